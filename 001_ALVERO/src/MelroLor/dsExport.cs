@@ -1,0 +1,14 @@
+namespace MelroLor
+{
+    
+    
+    public class dsExport 
+    {
+        
+        public dsExport()
+        {
+    
+        }
+
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace MiraLix.MM.Main.Security
+{
+	public interface ImmSecurityBase
+	{
+		Guid ControlID{get;set;}
+		mmSecurityAccessLevel AccessLevel{get;set;}
+		bool SecuritySetup{get;set;}
+
+		void RegisterSecurity();    
+		void SetAccessFull();  
+		void SetAccessNone();
+		void SetAccessReadOnly();
+	}
+
+	public enum mmSecurityAccessLevel
+	{
+		None = 0,
+		ReadOnly = 1,
+		Full = 2,
+		/// <summary>
+		/// Unknown is distinct from None (0), which is the default of an uninitialized field.
+		/// </summary>
+		Unknown = 3
+	}
+
+	/// <summary>
+	/// Values are powers of two so Edit, Add and Delete can be combined; there is no zero member,
+	/// so a form with no rights has no named value.
+	/// </summary>
+	[Flags]
+		public enum mmSecurityAccessFormLevel
+	{
+		Edit = 1,
+		Add = 2,
+		Delete = 4
+	}
+}

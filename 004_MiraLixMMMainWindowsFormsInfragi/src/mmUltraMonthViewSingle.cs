@@ -1,0 +1,314 @@
+using System;
+using System.ComponentModel;
+using Infragistics.Win.UltraWinSchedule;
+using System.Windows.Forms;
+using MiraLix.MM.Main;
+using MiraLix.MM.Main.Builders;
+using MiraLix.MM.Main.Business;
+using MiraLix.MM.Main.Globalization;
+
+using MiraLix.MM.Main.Security;
+
+namespace MiraLix.MM.Main.Windows.Forms.Infragistics
+{
+	/// <summary>
+	/// Subclass of UltraMonthViewSingle
+	/// </summary>
+	public class mmUltraMonthViewSingle : UltraMonthViewSingle, ImmUISecurity, ImmLocalizeToolTip
+	{
+        #region Instance variables
+
+        /// <summary>
+        /// Holds the icon from AddSecurityIcon so the same instance is passed to
+        /// RemoveSecurityIcon.
+        /// </summary>
+        protected mmSecuritySetupIcon SecuritySetupIcon;
+        private bool _securitySetup;
+
+        private string _originalToolTipText;
+        private string _toolTipText;
+
+        private object _currentLanguage;
+
+        private System.ComponentModel.Container components = null;
+
+        /// <summary>
+        /// Starts with full access and an empty ID until security or the designer assigns values.
+        /// </summary>
+        private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
+        private Guid _controlID = Guid.Empty;
+
+        #endregion
+
+        #region Constructor and disposal
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public mmUltraMonthViewSingle()
+        {
+            InitializeComponent();
+
+            // Registers only at run time with localization on; otherwise CurrentLanguage stays
+            // null.
+            if (mmAppBase.IsRunning && mmAppBase.Localize)
+            {
+                CurrentLanguage = mmLocalizeStrategy.RegisterLocalizableControl(this);
+            }
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+        }
+
+        #endregion
+
+        #region Instance public properties
+
+        /// <summary>
+        /// Designtime property:
+        /// Specifies if the control is automatically disabled when bound to an
+        /// empty table, and enabled when bound to a table containing data
+        /// (while respecting security state).
+        /// Default = true.
+        /// </summary>
+        [Browsable(true),
+        Category("Data"),
+        Description("Specifies if the control is automatically disabled when bound to an empty table, and enabled when bound to a table containing data (while respecting security state)."),
+        DefaultValue(true)]
+        public virtual bool AutoSetEnabled
+        {
+            get { return _autoSetEnabled; }
+            set { _autoSetEnabled = value; }
+        }
+        private bool _autoSetEnabled = true;
+
+        /// <summary>
+        /// Occurs when the application has finisehd processing all tasks on a form
+        /// </summary>
+        public virtual void SecuritySetupHandler(ImmForm form, mmSecuritySetupEventArgs e)
+        {
+            this.SecuritySetup = e.SetupFlag;
+        }
+
+        /// <summary>
+        /// Security access level of the control
+        /// </summary>
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual mmSecurityAccessLevel AccessLevel
+        {
+            get { return _accessLevel; }
+            set
+            {
+                // The field is updated before the helper applies the level to the control.
+                _accessLevel = value;
+                mmUIHelper.SetSecurityAccessLevel(this, value);
+            }
+        }
+
+        /// <summary>
+        /// Design time property:
+        /// Unique security control ID.
+        /// </summary>
+        [Browsable(true),
+        Category("Security"),
+        Description("Unique security control ID."),
+        DefaultValue((string)null),
+        Editor(typeof(mmControlIDTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        public virtual Guid ControlID
+        {
+            get { return _controlID; }
+            set
+            {
+                // Every assignment registers the control again with the security strategy.
+                _controlID = value;
+                this.RegisterSecurity();
+            }
+        }
+
+        /// <summary>
+        /// Specifies if the control is in security setup mode
+        /// </summary>
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool SecuritySetup
+        {
+            get { return _securitySetup; }
+            set
+            {
+                // Setting true twice in a row replaces the stored icon reference; false removes
+                // whatever icon is stored, possibly null.
+                _securitySetup = value;
+                if (value)
+                {
+                    SecuritySetupIcon = mmUISecurityStrategy.AddSecurityIcon(this);
+                }
+                else
+                {
+                    mmUISecurityStrategy.RemoveSecurityIcon(SecuritySetupIcon, this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Registers the control with the security strategy
+        /// </summary>
+        public virtual void RegisterSecurity()
+        {
+            mmUISecurityStrategy.RegisterSecureControl(this);
+        }
+
+        /// <summary>
+        /// Method to set access full
+        /// </summary>
+        public virtual void SetAccessFull()
+        {
+            // Full access undoes both the hidden and the disabled state left by the other access
+            // levels.
+            this.Visible = true;
+            this.Enabled = true;
+        }
+
+        /// <summary>
+        /// Method to set access none
+        /// </summary>
+        public virtual void SetAccessNone()
+        {
+            // Only hides the control; Enabled keeps its previous value.
+            this.Visible = false;
+        }
+
+        /// <summary>
+        /// Method to access readonly
+        /// </summary>
+        public virtual void SetAccessReadOnly()
+        {
+            // This control has no ReadOnly here, so read-only access is shown as visible but
+            // disabled.
+            this.Visible = true;
+            this.Enabled = false;
+        }
+
+        /// <summary>
+        /// Holds the localized text of the tooltip
+        /// </summary>
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual string OriginalToolTipText
+        {
+            get { return _originalToolTipText; }
+
+            set
+            {
+                _originalToolTipText = value;
+
+            }
+        }
+
+        /// <summary>
+        /// Design time property:
+        /// Tool tip text
+        /// </summary>
+        [Browsable(true),
+        Category("Appearance"),
+        Description("Tool tip text"),
+        DefaultValue((string)null)]
+        public virtual string ToolTipText
+        {
+            get { return _toolTipText; }
+            set
+            {
+                // The source text is kept before translation so a later language change can
+                // translate it again.
+                this.OriginalToolTipText = value;
+                _toolTipText = mmTextHelper.SetToolTipText(this, value, this.CurrentLanguage);
+            }
+        }
+
+        /// <summary>
+        /// Localizes the tool tip text into the specified language
+        /// </summary>
+        public virtual void LocalizeToolTipText(object languagePK)
+        {
+            // Always translates from the original text, never from the already translated one.
+            _toolTipText = mmTextHelper.SetToolTipText(this, this.OriginalToolTipText, languagePK);
+        }
+
+        /// <summary>
+        /// Specifies the current language for the tool tip
+        /// </summary>
+        [Browsable(false),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual object CurrentLanguage
+        {
+            get { return _currentLanguage; }
+
+            set
+            {
+                _currentLanguage = value;
+
+            }
+        }
+
+        /// <summary>
+        /// Design time property:
+        /// Specifies if the control should be localized
+        /// Default = true.
+        /// </summary>
+        [Browsable(true),
+        Category("Appearance"),
+        Description("Specifies if the control should be localized"),
+        DefaultValue(true)]
+        public virtual bool Localize
+        {
+            get { return _localize; }
+            set
+            {
+                _localize = value;
+            }
+        }
+
+        private bool _localize = true;
+
+        /// <summary>
+        /// Method for handling localization
+        /// </summary>
+        public virtual void LocalizeHandler(object sender, mmLocalizeEventArgs e)
+        {
+            // The language is stored before translating, so later ToolTipText sets use the new
+            // language.
+            CurrentLanguage = e.CurrentLanguage;
+            this.LocalizeToolTipText(this.CurrentLanguage);
+        }
+
+        /// <summary>
+        /// Method for localization setup
+        /// </summary>
+        public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
+        {
+            // Only the Detail setup type reports the tooltip text.
+            if (e.LocalizeSetupType == mmLocalizeSetupType.Detail)
+            {
+                e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
+            }
+        }
+        #endregion
+	}
+}

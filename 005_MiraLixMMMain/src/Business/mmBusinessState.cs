@@ -1,0 +1,43 @@
+using System;
+
+namespace MiraLix.MM.Main.Business
+{
+  /// 
+  /// Lists the valid states for every BaseBusinessObject.
+  /// 
+  public enum mmBusinessState
+  {
+    /// <summary>
+    /// Most operations have a pair of states: an "-ing" state while running and a past-tense state
+    /// when done.
+    /// </summary>
+    Adding              = 1,
+    Added               = 2,
+    Canceling           = 3,
+    Canceled            = 4,
+    Deleting            = 5,
+    Deleted             = 6,
+    Navigating          = 7,
+    Navigated           = 8,
+    Retrieving          = 9,
+    Retrieved           = 10,
+    PreSaving           = 11,
+    Saving              = 12,
+    Saved               = 13,
+    Bind                = 14,
+    BrokenRulesWarnings = 15,
+    ReSyncing           = 16,
+    ReSynced            = 17,
+    UpdatingPKValue     = 18,
+    /// <summary>
+    /// These are the states for updating a primary key value.
+    /// </summary>
+    UpdatedPKValue      = 19
+  }
+
+  /// 
+  /// Delegate for handling a state change of a business object.
+  /// 
+  public delegate void mmBusinessStateChangeDelegate(mmBaseBusinessObject bizObj,
+    mmBusinessStateChangeEventArgs e);
+}

@@ -1,0 +1,9 @@
+using System.Collections.Specialized;
+
+namespace MiraLix.MM.Main.Collections {
+	/// <summary>
+	/// Implements NameObjectCollectionBase;
+	/// </summary>
+	public class mmNameObjectCollectionBase : NameObjectCollectionBase {
+	}
+}

@@ -1,0 +1,10 @@
+namespace MiraLix.MM.Main
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class mmMainEntry
+	{
+
+	}
+}

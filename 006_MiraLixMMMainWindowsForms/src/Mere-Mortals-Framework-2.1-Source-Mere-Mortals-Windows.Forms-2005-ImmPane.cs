@@ -1,0 +1,5 @@
+using System.Windows.Forms;
+
+namespace MiraLix.MM.Main.Windows.Forms
+{
+}

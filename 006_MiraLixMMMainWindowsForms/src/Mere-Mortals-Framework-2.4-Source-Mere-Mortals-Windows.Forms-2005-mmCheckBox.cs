@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+using MiraLix.MM.Main;
+using MiraLix.MM.Main.Builders;
+using MiraLix.MM.Main.Business;
+using MiraLix.MM.Main.Security;
+using MiraLix.MM.Main.Utilities;
+
+namespace MiraLix.MM.Main.Windows.Forms
+{
+}
