@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Managers;
-using MiraLix.MM.Main.Controls;
 using MiraLix.MM.Main.Patterns;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
@@ -120,7 +119,7 @@ namespace MiraLix.MM.Main
 							_bindingTypeDefault = mmBindingSourceType.Data;
 							break;
 						case "objectproperty":
-							_bindingTypeDefault = mmBindingSourceType.Property;
+							_bindingTypeDefault = mmBindingSourceType.ObjectProperty;
 							break;
 					}
 

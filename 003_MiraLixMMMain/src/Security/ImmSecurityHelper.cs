@@ -22,16 +22,21 @@ namespace MiraLix.MM.Main.Security
 		/// <summary>
 		/// Unknown is distinct from None (0), which is the default of an uninitialized field.
 		/// </summary>
-		Unknown = 3
+		Unknown = 3,
+		/// <summary>
+		/// Shown but not enabled.
+		/// </summary>
+		Disabled = 4
 	}
 
 	/// <summary>
-	/// Values are powers of two so Edit, Add and Delete can be combined; there is no zero member,
-	/// so a form with no rights has no named value.
+	/// Values are powers of two so Edit, Add and Delete can be combined; None is a form with no
+	/// rights.
 	/// </summary>
 	[Flags]
 		public enum mmSecurityAccessFormLevel
 	{
+		None = 0,
 		Edit = 1,
 		Add = 2,
 		Delete = 4

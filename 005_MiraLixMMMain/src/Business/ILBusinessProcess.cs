@@ -1,6 +1,5 @@
 using System.Diagnostics;
 
-using MiraLix.MM.Main.Db;
 using MiraLix.MM.Main.Security;
 
 

@@ -1,7 +1,4 @@
 using System;
-using MiraLix.MM.Interfaces.Business;
-using MiraLix.MM.Interfaces.Data;
-using MiraLix.MM.Interfaces.UIObjects;
 
 
 namespace MiraLix.MM.Main.Business

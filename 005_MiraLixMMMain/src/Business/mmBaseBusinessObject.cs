@@ -1,8 +1,5 @@
 using System;
 
-using MiraLix.MM.Interfaces.Business;
-using MiraLix.MM.Interfaces.Data;
-using MiraLix.MM.Interfaces.UIObjects;
 
 namespace MiraLix.MM.Main.Business
 {

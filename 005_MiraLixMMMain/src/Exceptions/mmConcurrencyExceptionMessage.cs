@@ -1,5 +1,4 @@
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.Logging;
 
 namespace MiraLix.MM.Main.Exceptions
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using MiraLix.MM.Interfaces;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Data;

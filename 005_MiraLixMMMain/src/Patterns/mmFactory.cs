@@ -47,6 +47,9 @@ namespace MiraLix.MM.Main.Patterns
 				case "dataaccessoledb":
 					da = CreateDataAccessOleDb();
 					break;
+				case "mmdataaccesssqlce":
+					da = new mmDataAccessSqlCe();
+					break;
 				default:
 					// Default to SQL Server
 					da = CreateDataAccessSql();

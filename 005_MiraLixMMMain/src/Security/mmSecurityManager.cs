@@ -276,48 +276,48 @@ namespace MiraLix.MM.Main.Security
 				securityID, dsRoleSecurity, dsUserRoles, Result);
 			if(mmAppBase.UseMostPrivilegedRoleAccess)
 			{
-				if((Result & mmSecurityAccessFormLevel.ReadOnlyForm) 
-					== mmSecurityAccessFormLevel.ReadOnlyForm || (ControlResult 
-					& mmSecurityAccessFormLevel.ReadOnlyForm) == mmSecurityAccessFormLevel.ReadOnlyForm)
+				if((Result & mmSecurityAccessFormLevel.Edit) 
+					== mmSecurityAccessFormLevel.Edit || (ControlResult 
+					& mmSecurityAccessFormLevel.Edit) == mmSecurityAccessFormLevel.Edit)
 				{
-					Result |= mmSecurityAccessFormLevel.ReadOnlyForm;
+					Result |= mmSecurityAccessFormLevel.Edit;
 				}
-				if((Result & mmSecurityAccessFormLevel.EditForm) 
-					== mmSecurityAccessFormLevel.EditForm || (ControlResult 
-					& mmSecurityAccessFormLevel.EditForm) == mmSecurityAccessFormLevel.EditForm)
+				if((Result & mmSecurityAccessFormLevel.Add) 
+					== mmSecurityAccessFormLevel.Add || (ControlResult 
+					& mmSecurityAccessFormLevel.Add) == mmSecurityAccessFormLevel.Add)
 				{
-					Result |= mmSecurityAccessFormLevel.EditForm;
+					Result |= mmSecurityAccessFormLevel.Add;
 				}
-				if((Result & mmSecurityAccessFormLevel.DeleteForm) 
-					== mmSecurityAccessFormLevel.DeleteForm || (ControlResult 
-					& mmSecurityAccessFormLevel.DeleteForm) == mmSecurityAccessFormLevel.DeleteForm)
+				if((Result & mmSecurityAccessFormLevel.Delete) 
+					== mmSecurityAccessFormLevel.Delete || (ControlResult 
+					& mmSecurityAccessFormLevel.Delete) == mmSecurityAccessFormLevel.Delete)
 				{
-					Result |= mmSecurityAccessFormLevel.DeleteForm;
+					Result |= mmSecurityAccessFormLevel.Delete;
 				}
 			}
 			else
 			{
 				if((Result 
-					& mmSecurityAccessFormLevel.ReadOnlyForm) 
-					!= mmSecurityAccessFormLevel.ReadOnlyForm || (ControlResult
-					& mmSecurityAccessFormLevel.ReadOnlyForm) 
-					!= mmSecurityAccessFormLevel.ReadOnlyForm)
+					& mmSecurityAccessFormLevel.Edit) 
+					!= mmSecurityAccessFormLevel.Edit || (ControlResult
+					& mmSecurityAccessFormLevel.Edit) 
+					!= mmSecurityAccessFormLevel.Edit)
 				{
-					Result &= ~mmSecurityAccessFormLevel.ReadOnlyForm;
+					Result &= ~mmSecurityAccessFormLevel.Edit;
 				}
-				if((Result & mmSecurityAccessFormLevel.EditForm) 
-					!= mmSecurityAccessFormLevel.EditForm || (ControlResult 
-					& mmSecurityAccessFormLevel.EditForm) 
-					!= mmSecurityAccessFormLevel.EditForm)
+				if((Result & mmSecurityAccessFormLevel.Add) 
+					!= mmSecurityAccessFormLevel.Add || (ControlResult 
+					& mmSecurityAccessFormLevel.Add) 
+					!= mmSecurityAccessFormLevel.Add)
 				{
-					Result &= ~mmSecurityAccessFormLevel.EditForm;
+					Result &= ~mmSecurityAccessFormLevel.Add;
 				}
-				if((Result & mmSecurityAccessFormLevel.DeleteForm) 
-					!= mmSecurityAccessFormLevel.DeleteForm || (ControlResult 
-					& mmSecurityAccessFormLevel.DeleteForm) 
-					!= mmSecurityAccessFormLevel.DeleteForm)
+				if((Result & mmSecurityAccessFormLevel.Delete) 
+					!= mmSecurityAccessFormLevel.Delete || (ControlResult 
+					& mmSecurityAccessFormLevel.Delete) 
+					!= mmSecurityAccessFormLevel.Delete)
 				{
-					Result &= ~mmSecurityAccessFormLevel.DeleteForm;
+					Result &= ~mmSecurityAccessFormLevel.Delete;
 				}
 			}
 			return Result;		
@@ -375,7 +375,7 @@ namespace MiraLix.MM.Main.Security
 		{
 			mmSecurityAccessLevel Result;
 			// Stored values 0, 1 and 2 map to None, Disabled and ReadOnly. Any other value is
-			// treated as Enabled.
+			// treated as Full.
 			switch (Convert.ToInt16(setting))
 			{
 				case 0 :
@@ -388,13 +388,13 @@ namespace MiraLix.MM.Main.Security
 					Result = mmSecurityAccessLevel.ReadOnly;
 					break;
 				default:
-					Result = mmSecurityAccessLevel.Enabled;
+					Result = mmSecurityAccessLevel.Full;
 					break;
 			}
 			return Result;
 		}
 		/// <summary>
-		/// Enabled has no case here and returns -1.
+		/// Full has no case here and returns -1.
 		/// </summary>
 		public virtual int ConvertAccessLevel(mmSecurityAccessLevel setting)
 		{
@@ -424,28 +424,28 @@ namespace MiraLix.MM.Main.Security
 					Result = mmSecurityAccessFormLevel.None;
 					break;
 				case 1 :
-					Result = mmSecurityAccessFormLevel.ReadOnlyForm;
+					Result = mmSecurityAccessFormLevel.Edit;
 					break;
 				case 2 :
-					Result = mmSecurityAccessFormLevel.EditForm;
+					Result = mmSecurityAccessFormLevel.Add;
 					break;
 				case 3 :
-					Result = mmSecurityAccessFormLevel.EditNew;
+					Result = mmSecurityAccessFormLevel.Edit | mmSecurityAccessFormLevel.Add;
 					break;
 				case 4 :
-					Result = mmSecurityAccessFormLevel.DeleteForm;
+					Result = mmSecurityAccessFormLevel.Delete;
 					break;
 				case 6 :
-					Result = mmSecurityAccessFormLevel.EditDelete;
+					Result = mmSecurityAccessFormLevel.Add | mmSecurityAccessFormLevel.Delete;
 					break;
 				case 7 :
-					Result = mmSecurityAccessFormLevel.ReadEditNewDelete;
+					Result = mmSecurityAccessFormLevel.Edit | mmSecurityAccessFormLevel.Add | mmSecurityAccessFormLevel.Delete;
 					break;
 			}
 			return Result;
 		}
 		/// <summary>
-		/// The edit, add and delete flags map to the ReadOnlyForm, EditForm and DeleteForm bits
+		/// The edit, add and delete flags map to the Edit, Add and Delete bits
 		/// respectively.
 		/// </summary>
 		public virtual mmSecurityAccessFormLevel ConvertAccessLevelForm(
@@ -455,15 +455,15 @@ namespace MiraLix.MM.Main.Security
 				mmSecurityAccessFormLevel.None;
 			if(editAccess)
 			{
-				Result |= mmSecurityAccessFormLevel.ReadOnlyForm;
+				Result |= mmSecurityAccessFormLevel.Edit;
 			}
 			if(addAccess)
 			{
-				Result |= mmSecurityAccessFormLevel.EditForm;
+				Result |= mmSecurityAccessFormLevel.Add;
 			}
 			if(deleteAccess)
 			{
-				Result |= mmSecurityAccessFormLevel.DeleteForm;
+				Result |= mmSecurityAccessFormLevel.Delete;
 			}
 			return Result;
 		}

@@ -1,0 +1,88 @@
+// Stand-in for Crystal Reports (report viewer): shows the text objects the program set on the
+// report and the rows of its data source, so its figures can be read on screen.
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+
+namespace CrystalDecisions.Windows.Forms
+{
+	public class CrystalReportViewer : UserControl
+	{
+		private readonly TextBox txtObjects = new TextBox();
+		private readonly TabControl tabData = new TabControl();
+		private object reportSource;
+
+		public CrystalReportViewer()
+		{
+			txtObjects.Multiline = true;
+			txtObjects.ReadOnly = true;
+			txtObjects.ScrollBars = ScrollBars.Vertical;
+			txtObjects.Dock = DockStyle.Top;
+			txtObjects.Height = 120;
+			tabData.Dock = DockStyle.Fill;
+			Controls.Add(tabData);
+			Controls.Add(txtObjects);
+		}
+
+		// Designer settings of the page view; this viewer has a single view and no group tree.
+		public int ActiveViewIndex {get; set;}
+		public bool DisplayGroupTree {get; set;}
+		public string SelectionFormula {get; set;}
+		public string ViewTimeSelectionFormula {get; set;}
+
+		/// <summary>
+		/// The report shown; setting it, even to the same report, shows its current content.
+		/// </summary>
+		public object ReportSource
+		{
+			get {return reportSource;}
+			set
+			{
+				reportSource = value;
+				ShowReport(value as ReportDocument);
+			}
+		}
+
+		/// <summary>
+		/// Lists every text object with text, one "name: text" a line, then puts each bound table
+		/// in a tab of its own. The rows are left out when the details section is suppressed.
+		/// </summary>
+		private void ShowReport(ReportDocument report)
+		{
+			StringBuilder lines = new StringBuilder();
+			tabData.TabPages.Clear();
+			if (report != null)
+			{
+				foreach (ReportObject reportObject in report.ReportDefinition.ReportObjects)
+				{
+					TextObject textObject = reportObject as TextObject;
+					if (textObject != null && textObject.Text != null && textObject.Text.Trim().Length > 0)
+					{
+						lines.AppendLine(textObject.Name + ": " + textObject.Text);
+					}
+				}
+				if (report.ReportDefinition.Sections["sDetails"].SectionFormat.EnableSuppress)
+				{
+					lines.AppendLine("(detail rows suppressed)");
+				}
+				else
+				{
+					foreach (DataView view in report.DataViews)
+					{
+						DataGridView grid = new DataGridView();
+						grid.Dock = DockStyle.Fill;
+						grid.ReadOnly = true;
+						grid.AllowUserToAddRows = false;
+						grid.AllowUserToDeleteRows = false;
+						grid.DataSource = view;
+						TabPage page = new TabPage(view.Table.TableName);
+						page.Controls.Add(grid);
+						tabData.TabPages.Add(page);
+					}
+				}
+			}
+			txtObjects.Text = lines.ToString();
+		}
+	}
+}

@@ -1,0 +1,96 @@
+// Stand-in for System.Data.SqlServerCe (SQL Server Compact): hands the work on to SQLite
+// through Mono.Data.Sqlite.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+
+namespace System.Data.SqlServerCe
+{
+	/// <summary>
+	/// A parameter as the caller sets it; SqlCeCommand copies it to SQLite at execution.
+	/// </summary>
+	public sealed class SqlCeParameter : DbParameter, ICloneable
+	{
+		public SqlCeParameter()
+		{
+		}
+
+		public SqlCeParameter(string parameterName, object value)
+		{
+			ParameterName = parameterName;
+			Value = value;
+		}
+
+		/// <summary>
+		/// Null until a caller sets a type; SQLite then binds by the value's own type.
+		/// </summary>
+		internal DbType? GivenDbType { get; private set; }
+
+		public override DbType DbType
+		{
+			get { return GivenDbType ?? DbType.Object; }
+			set { GivenDbType = value; }
+		}
+
+		public override void ResetDbType()
+		{
+			GivenDbType = null;
+		}
+
+		public override ParameterDirection Direction { get; set; } = ParameterDirection.Input;
+		public override bool IsNullable { get; set; }
+		public override string ParameterName { get; set; } = "";
+		public override int Size { get; set; }
+		public override string SourceColumn { get; set; } = "";
+		public override bool SourceColumnNullMapping { get; set; }
+		public override DataRowVersion SourceVersion { get; set; } = DataRowVersion.Current;
+		public override object Value { get; set; }
+
+		public object Clone()
+		{
+			return MemberwiseClone();
+		}
+	}
+
+	public sealed class SqlCeParameterCollection : DbParameterCollection
+	{
+		private readonly List<SqlCeParameter> items = new List<SqlCeParameter>();
+
+		public override int Count { get { return items.Count; } }
+		public override object SyncRoot { get { return ((ICollection)items).SyncRoot; } }
+
+		public override int Add(object value)
+		{
+			items.Add((SqlCeParameter)value);
+			return items.Count - 1;
+		}
+
+		public override void AddRange(Array values)
+		{
+			foreach (object value in values) Add(value);
+		}
+
+		public override void Clear() { items.Clear(); }
+		public override bool Contains(object value) { return IndexOf(value) >= 0; }
+		public override bool Contains(string parameterName) { return IndexOf(parameterName) >= 0; }
+		public override void CopyTo(Array array, int index) { ((ICollection)items).CopyTo(array, index); }
+		public override IEnumerator GetEnumerator() { return items.GetEnumerator(); }
+		public override int IndexOf(object value) { return items.IndexOf(value as SqlCeParameter); }
+
+		public override int IndexOf(string parameterName)
+		{
+			return items.FindIndex(p => string.Equals(p.ParameterName, parameterName, StringComparison.OrdinalIgnoreCase));
+		}
+
+		public override void Insert(int index, object value) { items.Insert(index, (SqlCeParameter)value); }
+		public override void Remove(object value) { items.Remove((SqlCeParameter)value); }
+		public override void RemoveAt(int index) { items.RemoveAt(index); }
+		public override void RemoveAt(string parameterName) { items.RemoveAt(IndexOf(parameterName)); }
+		protected override DbParameter GetParameter(int index) { return items[index]; }
+		protected override DbParameter GetParameter(string parameterName) { return items[IndexOf(parameterName)]; }
+		protected override void SetParameter(int index, DbParameter value) { items[index] = (SqlCeParameter)value; }
+		protected override void SetParameter(string parameterName, DbParameter value) { items[IndexOf(parameterName)] = (SqlCeParameter)value; }
+	}
+}
