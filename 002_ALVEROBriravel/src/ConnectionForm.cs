@@ -503,6 +503,9 @@ namespace ALVERO.Briravel
                 this.sConnectionType = "DataAccessSql";
 
             this.sConnectionString = this.txtConnectionString.Text;
+            appCon.DatabaseName = this.sDatabase;
+            appCon.DataAccessClass = this.sConnectionType;
+            appCon.Connection = this.sConnectionString;
 
             // This file name must match the one the path labels open in Notepad.
             string sAppConfigPath = "eDepreciation.exe.config";

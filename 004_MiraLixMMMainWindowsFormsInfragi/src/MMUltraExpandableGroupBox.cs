@@ -9,10 +9,8 @@ using System.Drawing.Design;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Entities;
 using MiraLix.MM.Main.Business;
 
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -649,7 +647,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         {
             // Both originals are offered for localization setup, but only for the form text
             // property setup type.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.FormTextProperty)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 // The caption is added before the tool tip, which fixes the order in which the
                 // setup text receives them.

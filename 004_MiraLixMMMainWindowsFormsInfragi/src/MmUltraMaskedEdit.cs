@@ -9,10 +9,8 @@ using System.Drawing.Design;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Entities;
 using MiraLix.MM.Main.Business;
 
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -611,7 +609,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         {
             // The original tool tip is offered for localization setup only for the form text
             // property setup type.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.FormTextProperty)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);
             }

@@ -68,7 +68,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		/// Stored only; whatever enables or disables on empty data must read this flag.
 		/// </summary>
 		private bool _autoSetEnabled = true;
-		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.ReadWrite;
+		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 		private Guid _controlID = Guid.Empty;
 		private bool _localize = true;
 		private object _currentLanguage;
@@ -269,7 +269,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.Tooltips)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// Supplies the untranslated tooltip so it can be listed for translation.
 				e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);

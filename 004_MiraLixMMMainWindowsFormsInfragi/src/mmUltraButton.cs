@@ -10,7 +10,6 @@ using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Resources;
 
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 {
@@ -590,7 +589,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 			{
 				// Only the Current setup type contributes; both caption and tooltip originals are
 				// added, possibly null.
-				case mmLocalizeSetupType.Current:
+				case mmLocalizeSetupType.LocalizeForm:
 
 					//add to list
 					e.MessageManager.AddLocalizeSetupText(this.OriginalText);

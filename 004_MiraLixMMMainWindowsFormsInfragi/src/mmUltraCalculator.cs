@@ -10,7 +10,6 @@ using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Security.Collections;
 using MiraLix.MM.Main.Windows.Forms;
 #endregion // using directives
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
@@ -33,7 +32,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		// for use by ImmUISecurity
 		protected mmSecuritySetupIcon SecuritySetupIcon; 
 		private bool _securitySetup = false;
-		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FULL_ACCESS;  
+		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;  
 		private Guid _controlID = Guid.Empty; 
 		private bool _autoSetEnabled = true;
 
@@ -305,7 +304,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		#endregion // Localize
 		#region Localization Setup
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
-			if (e.LocalizeSetupType == mmLocalizeSetupType.TEXT_ONLY) {
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 				// Only the tooltip text is given to the message manager during text-only setup.
 				e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
 			}

@@ -9,9 +9,7 @@ using Infragistics.Win.UltraWinEditors.UltraWinCalc;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Logging;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Utilities;
 using MiraLix.MM.Main.Windows.Forms;
 
 #endregion
@@ -418,7 +416,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
         /// <param name="e"><see cref="mmLocalizeSetupEventArgs" />.</param>
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
             // Only AutoScan setup collects text; other setup types add nothing from this control.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.AutoScan)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);
         }
 

@@ -11,7 +11,6 @@ using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Resources;
 using MiraLix.MM.Main.Windows.Forms;
 
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics
@@ -546,7 +545,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 			{
 				// Only the Current setup type contributes text; other types fall through without
 				// adding anything.
-				case mmLocalizeSetupType.Current:
+				case mmLocalizeSetupType.LocalizeForm:
 
 					//add to list
 					e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);

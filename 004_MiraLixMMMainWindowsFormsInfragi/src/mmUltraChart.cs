@@ -313,7 +313,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 					// Only the ApplicationControls setup pass collects this chart's untranslated
 					// tooltip text.
-					if (e.LocalizeSetupType == mmLocalizeSetupType.ApplicationControls) {
+					if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 
 						//Add text to setup, which includes text such as toolText and but not textDisplayText
 

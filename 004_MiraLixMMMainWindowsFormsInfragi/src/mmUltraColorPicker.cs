@@ -466,7 +466,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 					// Only the ApplicationControls pass contributes; the untranslated text is
 					// submitted so setup stores source strings.
-					if (e.LocalizeSetupType == mmLocalizeSetupType.ApplicationControls) {
+					if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 
 						//Add text to setup, which includes text such as toolText and but not textDisplayText
 

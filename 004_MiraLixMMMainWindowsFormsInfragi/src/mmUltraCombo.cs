@@ -40,7 +40,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		/// Unlike the numeric editor, the access level starts explicitly at full access and the ID
 		/// at Guid.Empty.
 		/// </summary>
-		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FullAccess;
+		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 		private Guid _controlID = Guid.Empty;
 
 		private string _originalToolTipText;
@@ -484,7 +484,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		}
 
 		public virtual void LocalizeSetupHandler( object sender, mmLocalizeSetupEventArgs e ) {
-			if( e.LocalizeSetupType == mmLocalizeSetupType.Setup ) {
+			if( e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm ) {
 				e.MessageManager.AddLocalizeSetupText( this.OriginalToolTipText );
 			}
 		}

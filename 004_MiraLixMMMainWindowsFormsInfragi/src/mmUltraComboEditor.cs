@@ -82,7 +82,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		private string _bindingSourceValueMember;
 		private string _bindingValueSource;
 		private string _bindingValueSourceMember;
-		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.ReadWrite;
+		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 		private Guid _controlID = Guid.Empty;
 		private bool _localize = true;
 		private object _currentLanguage;
@@ -289,7 +289,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.Tooltips)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
 			}

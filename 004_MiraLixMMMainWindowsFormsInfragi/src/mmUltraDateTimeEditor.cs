@@ -337,7 +337,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		///<inheritdoc />
 		virtual public void LocalizeSetupHandler(object sender,  MiraLix.MM.Main.Globalization.mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.MessageManagerTextPopulate) 
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) 
 			{
 				// Only the tooltip source text is given to the message manager, even when it is
 				// null.

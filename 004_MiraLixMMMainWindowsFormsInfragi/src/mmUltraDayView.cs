@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinSchedule;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Security.Collections;
 #endregion // using directives
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 	/// <summary>
@@ -26,7 +25,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
       // for use by ImmUISecurity
       protected mmSecuritySetupIcon SecuritySetupIcon; 
       private bool _securitySetup = false;
-      private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FULL_ACCESS;  
+      private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;  
       private Guid _controlID = Guid.Empty;
       private bool _autoSetEnabled = true;
       
@@ -207,7 +206,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		#endregion // Localize
 		#region Localization Setup
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
-			if (e.LocalizeSetupType == mmLocalizeSetupType.TEXT_ONLY) {
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 				e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
 			}
 		}

@@ -107,7 +107,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		}
 		#endregion
 
-        private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FullAccess;
+        private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual mmSecurityAccessLevel AccessLevel
@@ -413,7 +413,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
         {
             // Only the LocalizeSetup type collects strings. The untranslated originals are added,
             // even when null.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeSetup)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 e.MessageManager.AddLocalizeSetupText(OriginalText);
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);

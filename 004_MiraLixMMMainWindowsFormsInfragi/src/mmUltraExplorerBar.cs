@@ -254,7 +254,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		///<inheritdoc />
 		virtual public void LocalizeSetupHandler(object sender,  MiraLix.MM.Main.Globalization.mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.MessageManagerTextPopulate) 
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) 
 			{
 				// The table is filled only when it is empty, so groups or items added after the
 				// first fill are not picked up here. LocalizeText adds them when it meets them.

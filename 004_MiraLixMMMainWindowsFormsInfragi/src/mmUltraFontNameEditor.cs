@@ -11,7 +11,6 @@ using MiraLix.MM.Main.Data;
 using System.Drawing.Design;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Windows.Forms.Localize;
 using MiraLix.MM.Main.Security;
 
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
@@ -364,7 +363,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
 			switch(e.LocalizeSetupType) {
-				case mmLocalizeSetupType.AddLocalizeSetupText:
+				case mmLocalizeSetupType.LocalizeForm:
 					// Other setup types are ignored; only the untranslated tooltip text is offered
 					// for translation setup.
 					e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);

@@ -533,7 +533,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		/// <param name="e">Localize even arguments.</param>
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.Setup)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// Null values of OriginalText or OriginalToolTipText are passed straight to the
 				// message manager.

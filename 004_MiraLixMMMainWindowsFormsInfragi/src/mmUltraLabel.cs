@@ -147,7 +147,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
             } 
         } 
         
-        private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FullAccess; 
+        private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full; 
         
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)] 
         public virtual mmSecurityAccessLevel AccessLevel { 
@@ -403,7 +403,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
             // For the LocalizeSetup type this hands over the untranslated strings, which may be
             // null, not the displayed ones. Other setup types are ignored.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeSetup) {
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
                 e.MessageManager.AddLocalizeSetupText(OriginalText);
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);
             }

@@ -11,7 +11,6 @@ using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Collections;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Security.Collections;
 using MiraLix.MM.Main.Windows.Forms;
 #endregion // using directives
 namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
@@ -35,7 +34,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
        // for use by ImmUISecurity
        protected mmSecuritySetupIcon SecuritySetupIcon;
        private bool _securitySetup = false;
-       private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FULL_ACCESS;   
+       private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;   
        private Guid _controlID = Guid.Empty; 
        private bool _autoSetEnabled = true;
 
@@ -235,7 +234,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
       #endregion // Localize
       #region Localization Setup
       public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
-         if (e.LocalizeSetupType == mmLocalizeSetupType.TEXT_ONLY) {
+         if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
             // Snapshots are taken only on the first TEXT_ONLY setup. Groups or items added later
             // enter the table only when LocalizeText first meets them.
             if (OriginalTextValues.Count==0) {

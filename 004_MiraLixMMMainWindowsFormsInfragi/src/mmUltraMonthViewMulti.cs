@@ -7,7 +7,6 @@ using MiraLix.MM.Main;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Data;
-using MiraLix.MM.Main.Interfaces;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Windows.Forms;
@@ -293,7 +292,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		/// </summary>
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.LanguageChange)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// The month view offers only its tooltip for translation, because it has no
 				// captions of its own here.
@@ -899,7 +898,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		/// </summary>
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.LanguageChange)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// The captions are captured only while the cache is empty. If LocalizeText has
 				// already run, the cache holds the untranslated captions. Reading
@@ -961,7 +960,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		{
 			// Row activation caused by NavigateData is ignored while Navigating is set, so the
 			// form does not navigate again. A user clicking a row on the form's navigation control
-			// makes the form move its business object to that row, using mmNavigate.None.
+			// makes the form move its business object to that row, using mmNavigate.Update.
 			if (mmAppBase.IsRunning && !Navigating)
 			{
 				mmBusinessBaseForm form = mmAppDesktop.FormMgr.GetParentBusinessForm(this);
@@ -969,7 +968,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 				{
 					if (form.NavControl == this)
 					{
-						form.NavigateData(mmNavigate.None);
+						form.NavigateData(mmNavigate.Update);
 					}
 				}
 			}

@@ -304,7 +304,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
         {
             // Only the Detail setup type reports the tooltip text.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.Detail)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
             }

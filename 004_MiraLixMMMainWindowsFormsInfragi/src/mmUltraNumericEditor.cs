@@ -392,7 +392,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 		/// types are ignored.
 		/// </summary>
 		public virtual void LocalizeSetupHandler( object sender, mmLocalizeSetupEventArgs e ) {
-			if( e.LocalizeSetupType == mmLocalizeSetupType.Setup ) {
+			if( e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm ) {
 				e.MessageManager.AddLocalizeSetupText( this.OriginalToolTipText );
 			}
 		}

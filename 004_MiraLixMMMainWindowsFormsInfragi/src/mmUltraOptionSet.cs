@@ -517,7 +517,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
         {
             // If this is being setup
-            if (e.LocalizeSetupType == mmLocalizeSetupType.Execute)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 // If this is the first pass, store item text for reversion
                 if (OriginalTextValues.Count == 0)

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinStatusBar;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Logging;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Utilities;
 using MiraLix.MM.Main.Windows.Forms;
 
 #endregion
@@ -307,7 +305,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
             // During AutoScan both the original text and the original tooltip are added to the
             // localization table.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.AutoScan) {
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
                 e.MessageManager.AddLocalizeSetupText(OriginalText);
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);
             }

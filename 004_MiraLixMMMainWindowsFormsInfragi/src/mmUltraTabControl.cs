@@ -479,7 +479,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
         {
             // Other setup types are ignored. Only Execute gathers the source strings.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.Execute)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 // The tables are filled only if no caption has been stored yet. Once LocalizeText
                 // has run, the tooltip table has normally been filled by the matching tooltip

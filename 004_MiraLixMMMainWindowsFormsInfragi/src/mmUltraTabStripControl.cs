@@ -416,7 +416,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		/// <param name="e">Localize even arguments.</param>
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.Setup)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// Originals are captured only when no tab text has been recorded yet. If
 				// LocalizeText already ran, tooltips of tabs not yet in OriginalToolTipValues are

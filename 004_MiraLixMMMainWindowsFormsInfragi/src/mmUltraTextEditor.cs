@@ -481,7 +481,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         {
             // Only the Detail setup type contributes the tooltip text; other setup types add
             // nothing from this control.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.Detail)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);
             }

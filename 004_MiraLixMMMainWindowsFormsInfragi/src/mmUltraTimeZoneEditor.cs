@@ -461,7 +461,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 					// Only the ApplicationControls setup pass collects text; other setup types are
 					// ignored.
-					if (e.LocalizeSetupType == mmLocalizeSetupType.ApplicationControls) {
+					if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 
 						//Add text to setup, which includes text such as toolText and but not textDisplayText
 

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Logging;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Utilities;
 using MiraLix.MM.Main.Windows.Forms;
 
 #endregion
@@ -258,7 +256,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
         /// <param name="e"><see cref="mmLocalizeSetupEventArgs" />.</param>
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e) {
             // Only AutoScan setup adds the original tooltip text to the localization table.
-            if (e.LocalizeSetupType == mmLocalizeSetupType.AutoScan)
+            if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
                 e.MessageManager.AddLocalizeSetupText(OriginalToolTipText);
         }
 

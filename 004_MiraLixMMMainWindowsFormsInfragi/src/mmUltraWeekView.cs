@@ -76,7 +76,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 		private object _currentLanguage;
 		private System.ComponentModel.Container components = null;
 		private bool _autoSetEnabled = true;
-		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.ReadWrite;
+		private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 		private Guid _controlID = Guid.Empty;
 		private bool _localize = true;
 
@@ -273,7 +273,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
 
 		public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
 		{
-			if (e.LocalizeSetupType == mmLocalizeSetupType.Tooltips)
+			if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
 			{
 				// Supplies the untranslated tooltip so it can be listed for translation.
 				e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Builders;
-using MiraLix.MM.Main.Diagnostics;
 using MiraLix.MM.Main.Globalization;
 
 namespace MiraLix.MM.Main.Windows.Forms

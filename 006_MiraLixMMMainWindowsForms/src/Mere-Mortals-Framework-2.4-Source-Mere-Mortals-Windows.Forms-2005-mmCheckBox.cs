@@ -3,7 +3,6 @@ using MiraLix.MM.Main;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Utilities;
 
 namespace MiraLix.MM.Main.Windows.Forms
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Builders;
-using MiraLix.MM.Main.Diagnostics;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Globalization;
 

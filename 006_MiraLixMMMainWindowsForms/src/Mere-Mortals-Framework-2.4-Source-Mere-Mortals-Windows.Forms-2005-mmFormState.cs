@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.Diagnostics;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Business;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using MiraLix.MM.Main.Diagnostics;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Utilities;
 
 namespace MiraLix.MM.Main.Windows.Forms
 {

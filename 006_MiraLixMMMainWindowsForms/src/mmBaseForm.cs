@@ -212,7 +212,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 		{
 			return GetMessage(message, message);
 		}
-		public event MiraLix.MM.Main.Globalization.mmLocalizeDelegate Localize;
+		public event mmLocalizeDelegate Localize;
 		public virtual void OnLocalize(object languagePK)
 		{
 			// CurrentLanguage is stored before handlers run, so controls reading it during the
@@ -261,7 +261,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 		{
 			SecuritySetup += new mmSecuritySetupDelegate(control.SecuritySetupHandler);
 		}
-		public event MiraLix.MM.Main.Security.mmSecuritySetupDelegate SecuritySetup;
+		public event mmSecuritySetupDelegate SecuritySetup;
 		public virtual void OnSecuritySetup(bool flag)
 		{
 			mmSecuritySetupDelegate securitySetupDelegate = SecuritySetup;

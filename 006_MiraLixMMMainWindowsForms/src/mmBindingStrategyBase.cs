@@ -79,6 +79,14 @@ namespace MiraLix.MM.Main.Windows.Forms
             return SetEnabled( control, bizObj, bizObj.TableName );
         }
 
+        /// <summary>
+        /// true is treated as a table with records, false as an empty table.
+        /// </summary>
+        public static bool SetEnabled( ImmUISecurity control, bool enabled )
+        {
+            return SetEnabled( control, enabled ? 1 : 0 );
+        }
+
         public static void GetBindingSource( mmBusinessObject bizObj, string member, out string dataTableName, out string dataViewName, out string memberName )
         {
             mmBindingStrategyCommon.GetBindingSource( bizObj, member, out dataTableName, out dataViewName, out memberName );
@@ -90,7 +98,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             // the call fills them.
             dataTableName = null;
             dataViewName = null;
-            mmBindingStrategyCommon.GetBindingSource( bizObj, member, ref dataTableName, ref dataViewName );
+            mmBindingStrategyCommon.GetBindingSource( bizObj, member, out dataTableName, out dataViewName );
         }
 
         public static void GetBindingSource( string member, out string dataTableName, out string dataViewName )

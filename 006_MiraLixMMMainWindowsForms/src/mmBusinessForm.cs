@@ -11,7 +11,7 @@ namespace MiraLix.MM.Main.Windows.Forms
   using MiraLix.MM.Main.Business;
   using MiraLix.MM.Main.Collections;
   using MiraLix.MM.Main.Data;
-  using MiraLix.MM.Main.Log;
+  using mmApp = MiraLix.MM.Main.Windows.Forms.mmAppDesktop;
 
   /// <summary>
   /// mmBusinessForm is a base class for developing Mere Mortals

@@ -6,7 +6,6 @@ using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Reporting;
 using mmAppDesktopInstance=MiraLix.MM.Main.Windows.Forms.mmAppDesktop;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Exceptions;

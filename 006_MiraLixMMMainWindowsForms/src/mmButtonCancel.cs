@@ -3,12 +3,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Collections;
-using MiraLix.MM.Main.Interfaces.Collections;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Exceptions;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Interfaces.Windows.Forms;
-using MiraLix.MM.Main.Interfaces.Business;
 
 namespace MiraLix.MM.Main.Windows.Forms
 {

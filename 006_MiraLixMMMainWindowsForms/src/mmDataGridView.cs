@@ -134,9 +134,9 @@ namespace MiraLix.MM.Main.Windows.Forms
             set {
                 _securitySetup = value;
                 if (value) {
-                    SecuritySetupIcon = mmUISecurityStrategy.AddSecurityIcon((ImmUISecurity) this);
+                    SecuritySetupIcon = mmUISecurityStrategy.AddSecurityIcon(this);
                 } else {
-                    mmUISecurityStrategy.RemoveSecurityIcon(SecuritySetupIcon, (ImmUISecurity) this);
+                    mmUISecurityStrategy.RemoveSecurityIcon(SecuritySetupIcon, this);
                 }
             }
         }

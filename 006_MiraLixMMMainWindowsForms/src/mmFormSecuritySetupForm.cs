@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Data;
-using MiraLix.MM.Main.Configuration;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Globalization;
-using MiraLix.MM.Main.Windows.Forms.Data.Binding;
 
 namespace MiraLix.MM.Main.Windows.Forms
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.Data.Views;
 
 namespace MiraLix.MM.Main.Windows.Forms
 {

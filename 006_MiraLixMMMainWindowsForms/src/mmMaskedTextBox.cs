@@ -9,7 +9,6 @@ using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
-using MiraLix.MM.Main.Windows.Forms.Globalization;
 
 using Font=System.Drawing.Font;
 

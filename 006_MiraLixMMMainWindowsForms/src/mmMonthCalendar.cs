@@ -8,7 +8,6 @@ using System.Windows.Forms.Design;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Builders;
-using MiraLix.MM.Main.Events;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Security;
 

@@ -43,7 +43,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             {
                 // pickListParms is dereferenced here and below, so the parameterless constructor
                 // only works when the application is not running.
-                oPickList = (mmBusinessObject)RegisterPrimaryBizObj(pickListParms.PickListBusinessObject);
+                oPickList = (mmBusinessObject)RegisterPrimaryBizObj((mmBaseBusinessObject)pickListParms.PickListBusinessObject);
             }
             InitializeComponent();
             if(mmAppBase.IsRunning)

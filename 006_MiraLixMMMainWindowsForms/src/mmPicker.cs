@@ -1170,20 +1170,6 @@ namespace MiraLix.MM.Main.Windows.Forms
 		#endregion
 	}
 
-	#region mmPickerClearEntryDelegate
-	/// <summary>
-	/// Defines the function signature for the event delegate.
-	/// </summary>
-	public delegate void mmPickerClearEntryDelegate(object sender, EventArgs e);
-	#endregion
-
-	#region mmPickerSetParametersDelegate
-	/// <summary>
-	/// Defines the function signature for the event delegate.
-	/// </summary>
-	public delegate void mmPickerSetParametersDelegate(object sender, mmPickerSetParametersEventArgs e);
-	#endregion
-
 	#region mmPickerItemSelectedEventArgs
 	/// <summary>
 	/// Defines the EventArgs parameter that is passed to the event delegate.

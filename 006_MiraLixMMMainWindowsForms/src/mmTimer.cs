@@ -3,7 +3,6 @@ using System.Drawing;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Business;
-using MiraLix.MM.Main.Configuration;
 using MiraLix.MM.Main.Globalization;
 
 namespace MiraLix.MM.Main.Windows.Forms

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.Interfaces;
 using MiraLix.MM.Main.Windows;
 using MiraLix.MM.Main.Windows.Forms;
 using MiraLix.MM.Main.Globalization;

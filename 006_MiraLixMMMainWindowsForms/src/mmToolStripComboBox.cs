@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.API;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
@@ -17,7 +16,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 /// not localized.
 /// </summary>
 [ToolboxBitmapAttribute( typeof(ToolStripComboBox) )]
-public class mmToolStripComboBox :  ToolStripComboBox, ImmLocalizeToolTip
+public class mmToolStripComboBox :  ToolStripComboBox, ImmLocalizeToolTip, ImmBindingSimple
 {
 
 

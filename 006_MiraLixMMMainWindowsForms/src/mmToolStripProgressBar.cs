@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using MiraLix.MM.Main;
-using MiraLix.MM.Main.API;
 using MiraLix.MM.Main.Builders;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Globalization;
@@ -13,7 +12,7 @@ using MiraLix.MM.Main.Globalization;
 namespace MiraLix.MM.Main.Windows.Forms
 {
 [ToolboxBitmapAttribute( typeof(ToolStripProgressBar) )]
-public class mmToolStripProgressBar : ToolStripProgressBar, ImmLocalizeText, ImmLocalizeToolTip
+public class mmToolStripProgressBar : ToolStripProgressBar, ImmLocalizeText, ImmLocalizeToolTip, ImmBindingSimple
 {
 
 

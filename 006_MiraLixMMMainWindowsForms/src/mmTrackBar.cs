@@ -8,7 +8,6 @@ using MiraLix.MM.Main;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Builders;
-using MiraLix.MM.Main.Configuration;
 using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Windows.Forms;

@@ -7,7 +7,6 @@ using MiraLix.MM.Main.Globalization;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Collections;
-using MiraLix.MM.Main.Messaging;
 using System.Drawing;
 
 

@@ -17,6 +17,7 @@ namespace System.Data.SqlServerCe
 		private static readonly Regex identity = new Regex(@"@@IDENTITY\b|\bSCOPE_IDENTITY\(\s*\)", NoCase);
 		private static readonly Regex tables = new Regex(@"\bINFORMATION_SCHEMA\.TABLES\b", NoCase);
 		private static readonly Regex columns = new Regex(@"\bINFORMATION_SCHEMA\.COLUMNS\b", NoCase);
+		private static readonly Regex usDate = new Regex(@"^'(\d{1,2})/(\d{1,2})/(\d{4})'$");
 		private static readonly Regex unionBracket = new Regex(@"\bUNION(\s+ALL)?\s*\((?=\s*SELECT\b)", NoCase);
 
 		private const string tablesView = "(SELECT name AS table_name, 'TABLE' AS table_type FROM sqlite_master"
@@ -28,11 +29,23 @@ namespace System.Data.SqlServerCe
 		{
 			// Literals are matched left to right, so a quote is never taken for an opening one
 			// when it closes a literal.
-			sql = concat.Replace(sql, m => (m.Groups[1].Success ? "|| " : "") + m.Groups[2].Value + (m.Groups[3].Success ? " ||" : ""));
+			sql = concat.Replace(sql, m => (m.Groups[1].Success ? "|| " : "") + DateLiteral(m.Groups[2].Value) + (m.Groups[3].Success ? " ||" : ""));
 			sql = identity.Replace(sql, "last_insert_rowid()");
 			sql = tables.Replace(sql, tablesView);
 			sql = columns.Replace(sql, columnsView);
 			return UnbracketUnion(sql);
+		}
+
+		/// <summary>
+		/// SQL Server reads '12/31/2024' as a date where it meets a date column; SQLite compares
+		/// text, and keeps dates as "2024-12-31 00:00:00", so such a literal is written that way.
+		/// </summary>
+		private static string DateLiteral(string literal)
+		{
+			Match m = usDate.Match(literal);
+			if (!m.Success)
+				return literal;
+			return "'" + m.Groups[3].Value + "-" + m.Groups[1].Value.PadLeft(2, '0') + "-" + m.Groups[2].Value.PadLeft(2, '0') + " 00:00:00'";
 		}
 
 		/// <summary>

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ALVERO.Briravel.Main;
 using ALVERO.Briravel.Business;
-using ALVERO.MelroLor;
-using MiraLix.MM.Main.Apps.ContactRelationship;
 using MiraLix.MM.Main.Windows.Forms;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main;

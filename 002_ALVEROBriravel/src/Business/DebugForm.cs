@@ -37,9 +37,9 @@ namespace ALVERO.Briravel.Business
             // Required for Windows Form Designer support
             InitializeComponent();
             // Stores the program path
-            lblProgramPath2.Text = this.appSettings.ExePath;
+            lblProgramPath2.Text = appSettings.ExePath;
             // Stores the data path
-            lblDataPath2.Text = this.appSettings.UserDataPath;
+            lblDataPath2.Text = appSettings.UserDataPath;
             // Stores the time stamp of the last changed ( or created in this case) executable
             FileInfo fi = new FileInfo("eDepreciation.exe");
             // The relative name resolves against the process's current directory, not against

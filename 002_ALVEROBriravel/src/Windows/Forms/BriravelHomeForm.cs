@@ -9,8 +9,6 @@ namespace ALVERO.Briravel.Windows.Forms
 
     using MiraLix.MM.Main.Business;
     using MiraLix.MM.Main.Windows.Forms;
-    using MiraLix.MM.Interfaces.Base;
-    using MiraLix.MM.Interfaces.Business;
 
     #endregion Namespaces
 

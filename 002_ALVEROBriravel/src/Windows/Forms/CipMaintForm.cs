@@ -9,7 +9,7 @@ using ALVERO.Briravel.Business;
 
 namespace ALVERO.Briravel.Windows.Forms
 {
-	public partial class CipMaintForm : ALVERO.Briravel.Windows.Forms.alveroBusinessForm
+	public partial class CipMaintForm : ALVERO.Briravel.alveroBusinessForm
 	{
 		/// <summary>
 		/// Primary business object for the cip table; the grid, the bound field controls and every

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Utilities.Instance;
-using MiraLix.MM.Utilities;
 
 namespace ALVERO.Briravel.Windows.Forms
 {

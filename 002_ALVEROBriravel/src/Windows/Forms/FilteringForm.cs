@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Globalization;
-using Infragistics.Shared;
-using Infragistics.Win.UltraWinPrintPreviewDialog;
 using Infragistics.Win.UltraWinGrid;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Common;
 using ALVERO.Briravel.Main;
 using MiraLix.MM.Main.Business;
-using ALVERO.Briravel.Common;
 using ALVERO.Briravel.Business;
 
 namespace ALVERO.Briravel.Windows.Forms
@@ -20,7 +16,7 @@ namespace ALVERO.Briravel.Windows.Forms
 	/// <summary>
 	/// Summary description for FilteringForm.
 	/// </summary>
-	public class FilteringForm : MiraLix.MM.Main.Windows.Forms.alveroBusinessForm, ALVERO.Briravel.Windows.Forms.IdstFilterObjectHost
+	public class FilteringForm : ALVERO.Briravel.alveroBusinessForm, ALVERO.Briravel.IdstFilterObjectHost
 	{
 		private ALVERO.Briravel.Business.mfields		oMfields;
         private ALVERO.Briravel.Business.mlist          oMlist;	
@@ -1351,14 +1347,14 @@ namespace ALVERO.Briravel.Windows.Forms
         private MiraLix.MM.Main.Windows.Forms.mmLabel lblOperator;
         private MiraLix.MM.Main.Windows.Forms.mmLabel lblAssetNo;
         private MiraLix.MM.Main.Windows.Forms.mmTabControl tabFilter;
-        private ALVERO.Briravel.Windows.Forms.FilterLinkObject filterLinkObject5;
-        private ALVERO.Briravel.Windows.Forms.FilterLinkObject filterLinkObject4;
-        private ALVERO.Briravel.Windows.Forms.FilterLinkObject filterLinkObject3;
-        private ALVERO.Briravel.Windows.Forms.FilterLinkObject filterLinkObject2;
+        private ALVERO.Briravel.FilterLinkObject filterLinkObject5;
+        private ALVERO.Briravel.FilterLinkObject filterLinkObject4;
+        private ALVERO.Briravel.FilterLinkObject filterLinkObject3;
+        private ALVERO.Briravel.FilterLinkObject filterLinkObject2;
         private MiraLix.MM.Main.Windows.Forms.mmButton btnAddlink;
         private MiraLix.MM.Main.Windows.Forms.mmLabel lblHeaderName;
         private MiraLix.MM.Main.Windows.Forms.mmLabel lblHeaderConnection;
-        private ALVERO.Briravel.Windows.Forms.FilterLinkObject filterLinkObject1;
+        private ALVERO.Briravel.FilterLinkObject filterLinkObject1;
         private MiraLix.MM.Main.Windows.Forms.mmButton btnSQLcode;
         private MiraLix.MM.Main.Windows.Forms.mmComboBox cboRetrieve;
         private MiraLix.MM.Main.Windows.Forms.mmLabel lblRetrieve;

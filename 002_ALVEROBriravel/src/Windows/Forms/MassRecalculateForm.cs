@@ -124,7 +124,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.lblYear				= new MiraLix.MM.Main.Windows.Forms.mmLabel();
 			this.lblThrough				= new MiraLix.MM.Main.Windows.Forms.mmLabel();
 			this.lblBaseyear			= new MiraLix.MM.Main.Windows.Forms.mmLabel();
-			this.aProgessBar1				= new ALVERO.Briravel.Windows.Forms.aProgessBar();
+			this.aProgessBar1				= new ALVERO.Briravel.aProgessBar();
 			this.SuspendLayout();
 			// 
 			// cmdOk

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinEditors;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Utilities;
 
 namespace ALVERO.Briravel.Windows.Forms
 {

@@ -4,6 +4,7 @@ namespace ALVERO.Briravel.Windows.Forms
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using MiraLix.MM.Main;
     using MiraLix.MM.Main.Windows.Forms;
     using ALVERO.Briravel.Business;
     using ALVERO.Briravel.Main;

@@ -9,7 +9,6 @@ using System.IO;
 using System.Diagnostics;
 
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinEditors;
 
 using MiraLix.MM.Main.Data;
@@ -18,13 +17,10 @@ using MiraLix.MM.Main.Managers;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Exceptions;
 
-using ClassLibrary_Briravel;
-using Components_Briravel;
 using ALVERO.Briravel.MelroLor;
 using ALVERO.Briravel.Business;
 using ALVERO.Briravel.Main;
 using ALVERO.Briravel.Windows.Forms;
-using MenuManagers;
 
 namespace ALVERO.Briravel.Windows.Forms
 {

@@ -4,7 +4,6 @@ using MiraLix.MM.Main.Windows.Forms;
 using ALVERO.Briravel.Main;
 using System.Windows.Forms;
 using System.Net;
-using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using System.IO;
 using ALVERO.Briravel.MelroLor;
@@ -12,7 +11,7 @@ using System.Data.SqlServerCe;
 
 namespace ALVERO.Briravel.Windows.Forms
 {
-    public class alveroUserOptionsForm : mmUserOptionsForm
+    public class alveroUserOptionsForm : mmOptionsForm
 	{
 		private System.ComponentModel.IContainer components = null;
 

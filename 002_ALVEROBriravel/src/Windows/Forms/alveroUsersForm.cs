@@ -10,7 +10,6 @@ using MiraLix.MM.Main.Security;
 
 using ALVERO.Briravel.Main;
 using ALVERO.Briravel.Business;
-using ALVERO.Briravel.Reports;
 
 
 namespace ALVERO.Briravel.Windows.Forms

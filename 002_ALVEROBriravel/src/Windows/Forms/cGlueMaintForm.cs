@@ -3,7 +3,6 @@ using System.Data;
 
 using MiraLix.MM.Main.Windows.Forms;
 using MiraLix.MM.Main.Business;
-using MiraLix.MM.Main.Common;
 using ALVERO.Briravel.Business;
 
 namespace ALVERO.Briravel.Windows.Forms

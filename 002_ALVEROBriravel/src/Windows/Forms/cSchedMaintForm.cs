@@ -5,9 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using ALVERO.Briravel.Main;
 using ALVERO.Briravel.Business;
-using MiraLix.MM.Main.Base;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Windows.Forms.NET2005;
 using MiraLix.MM.Main.Data;
 using MiraLix.MM.Main.Business;
 
@@ -107,13 +105,13 @@ namespace ALVERO.Briravel.Windows.Forms
       this.grcSchedName = new System.Windows.Forms.DataGridTextBoxColumn();
       this.grcDeprMethod = new System.Windows.Forms.DataGridTextBoxColumn();
       this.grcFirstYear = new System.Windows.Forms.DataGridTextBoxColumn();
-      this.cboSchedType = new ALVERO.Briravel.Windows.Forms.MlistCombo();
+      this.cboSchedType = new ALVERO.Briravel.MlistCombo();
       this.lblSchedType = new MiraLix.MM.Main.Windows.Forms.mmLabel();
       this.lblSchedName = new MiraLix.MM.Main.Windows.Forms.mmLabel();
       this.lblDeprMethod = new MiraLix.MM.Main.Windows.Forms.mmLabel();
       this.lblFirstYear = new MiraLix.MM.Main.Windows.Forms.mmLabel();
-      this.cboDeprMethod = new ALVERO.Briravel.Windows.Forms.MlistCombo();
-      this.cboFirstYear = new ALVERO.Briravel.Windows.Forms.MlistCombo();
+      this.cboDeprMethod = new ALVERO.Briravel.MlistCombo();
+      this.cboFirstYear = new ALVERO.Briravel.MlistCombo();
       this.txtSchedName = new MiraLix.MM.Main.Windows.Forms.mmTextBox();
       this.chkSchedActive = new MiraLix.MM.Main.Windows.Forms.mmCheckBox();
       this.btnSave = new MiraLix.MM.Main.Windows.Forms.mmButtonSave();

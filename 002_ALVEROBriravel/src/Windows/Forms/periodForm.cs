@@ -4,10 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using MiraLix.MM.Main.Business;
-using MiraLix.MM.Main.Database;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Windows.Library;
-using MiraLix.MM.Main.Windows.UIControls;
 using ALVERO.Briravel.Business;
 
 namespace ALVERO.Briravel.Windows.Forms

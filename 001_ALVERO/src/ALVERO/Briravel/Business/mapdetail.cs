@@ -1,11 +1,6 @@
 using System;
 using System.Data;
-using MiraLix.MM.Main.Calculation;
-using MiraLix.MM.Main.Common;
-using MiraLix.MM.Main.ErrorMessages;
-using MiraLix.MM.Main.Utilities;
 using MiraLix.MM.Main.Business;
-using MiraLix.MM.Main.Database;
 using MiraLix.MM.Main.Security;
 
 namespace ALVERO.Briravel.Business

@@ -1,4 +1,3 @@
-using ALVERO.MiraLix.MM.Main.Business.Base;
 
 namespace ALVERO.Briravel.Business
 {

@@ -232,7 +232,7 @@ namespace ALVERO.Briravel.MelroLor
 			}
 
 			//Setup Column Properties
-			grdMapping.DisplayLayout.Bands[0].Columns["Import_Column"].Style = ColumnStyle.DropDownList;
+			grdMapping.DisplayLayout.Bands[0].Columns["Import_Column"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 			grdMapping.DisplayLayout.Bands[0].Columns["Import_Column"].ValueList = grdMapping.DisplayLayout.ValueLists["ImportFlds"];
 
 

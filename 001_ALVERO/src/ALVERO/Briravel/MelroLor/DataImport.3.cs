@@ -3,14 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using MiraLix.MM.Main.Data;
-using MiraLix.MM.Main.Data.Business;
 using MiraLix.MM.Main.Windows.Forms;
-using MiraLix.MM.Main.Variables;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win;
-using Infragistics.Excel;
 using System.IO;
-using eDepreciation;
 using ALVERO.Briravel.Main;
 
 

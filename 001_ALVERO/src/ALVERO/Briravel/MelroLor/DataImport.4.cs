@@ -9,9 +9,7 @@ namespace ALVERO.Briravel.MelroLor
     using Infragistics.Win.UltraWinGrid;
     using MiraLix.MM.Main.Data;
     using MiraLix.MM.Main.Windows.Forms;
-    using Infragistics.Excel;
     using ALVERO.Briravel.Windows.Forms;
-    using ALVERO.EDpro.Business;
     using ALVERO.Briravel.Business;
     using ALVERO.Briravel.Main;
     

@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using ALVERO.Briravel.Main;
 using ALVERO.Briravel.Business;
-using MiraLix.MM.Main.Apps.ContactRelationship;
 using MiraLix.MM.Main.Windows.Forms;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main;

@@ -1,0 +1,12 @@
+namespace ALVERO.Briravel.Business
+{
+	/// <summary>
+	/// Book 3 of the asset on the asset form.
+	/// </summary>
+	public class bookDetailC : bookDetail
+	{
+		public bookDetailC() : base(3)
+		{
+		}
+	}
+}
