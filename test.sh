@@ -7,6 +7,7 @@ export MONO_IOMAP=all
 for project in \
 	stubs/System.Data.SqlServerCe/System.Data.SqlServerCe.csproj \
 	stubs/CrystalDecisions/CrystalDecisions.csproj \
+	build/MiraLix.MM.Main.Windows.Forms/MiraLix.MM.Main.Windows.Forms.csproj \
 	tests/eDepreciation.Tests/eDepreciation.Tests.csproj
 do
 	dotnet build -nologo -v q "$project"

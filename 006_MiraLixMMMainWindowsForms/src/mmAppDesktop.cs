@@ -179,11 +179,11 @@ namespace MiraLix.MM.Main.Windows.Forms
       // set the state so we won't pop any [Yes/No] type of confirm MessageBoxes
       if (forceShutdown)
       {
-        mmAppBase.State = mmApplicationState.ShuttingDown;
+        mmAppBase.State = mmApplicationState.ShutdownForced;
       }
       else
       {
-        mmAppBase.State = mmApplicationState.Closing;
+        mmAppBase.State = mmApplicationState.Shutdown;
       }
       bool preShutdownResult = HookPreShutdown();
       if ((forceShutdown) || (preShutdownResult))
@@ -191,7 +191,7 @@ namespace MiraLix.MM.Main.Windows.Forms
         FormMgr.CloseAllForms();
         // A form that sets State to Cancelling while closing keeps the main form open, and State
         // then returns to Running.
-        if (mmAppBase.State != mmApplicationState.Cancelling)
+        if (mmAppBase.State != mmApplicationState.ShutdownCanceled)
         {
           if(MainForm != null)
           {

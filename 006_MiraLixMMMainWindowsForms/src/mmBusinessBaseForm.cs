@@ -592,7 +592,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 						{
 						// Raising Navigate on each object makes its bound controls redisplay
 						// current values.
-						bizObj.CallStateChange(mmBusinessState.Navigate);
+						bizObj.CallStateChange(mmBusinessState.Navigated);
 						}
 					}
 

@@ -142,7 +142,7 @@ namespace MiraLix.MM.Main.Windows.Forms
     {
       foreach (mmBusinessObject rbizObj in this.RefBizObj)
       {
-        rbizObj.CallStateChange(mmBusinessState.Bound);
+        rbizObj.CallStateChange(mmBusinessState.Bind);
       }
     }
 
@@ -185,7 +185,7 @@ namespace MiraLix.MM.Main.Windows.Forms
       {
         if (mmAbstractBizObj.GetCurrentDataSet() != null)
         {
-          control.OnBindData(bizObj, new mmBusinessStateChangeEventArgs(mmBusinessState.Bound, mmAbstractBizObj.CurrentTableName, mmAbstractBizObj.GetPrimaryKeyValue(), mmAbstractBizObj.GetPrimaryKeyValues()));
+          control.OnBindData(bizObj, new mmBusinessStateChangeEventArgs(mmBusinessState.Bind, mmAbstractBizObj.CurrentTableName, mmAbstractBizObj.GetPrimaryKeyValue(), mmAbstractBizObj.GetPrimaryKeyValues()));
         }
       }
     }
@@ -1681,7 +1681,7 @@ namespace MiraLix.MM.Main.Windows.Forms
         // not asked again for each open form.
         if (mmApp.IsRunning == true && mmApp.State != mmApplicationState.ShutdownCanceled)
         {
-          if (mmApp.State != mmApplicationState.FinalShutdown)
+          if (mmApp.State != mmApplicationState.ShutdownForced)
           {
             if (this.IsChanged() == true)
             {
@@ -1708,13 +1708,13 @@ namespace MiraLix.MM.Main.Windows.Forms
         }
 
         // Cancel the shutdown
-        if (cancelClose == true || mmApp.State == mmApplicationState.FinalShutdown)
+        if (cancelClose == true || mmApp.State == mmApplicationState.ShutdownForced)
         {
           // During final shutdown the close is always cancelled here, even when nothing changed
           // and the user was never asked.
           e.Cancel = true;
           // Interrupt the shutdown
-          if (mmApp.State == mmApplicationState.InitialShutdown)
+          if (mmApp.State == mmApplicationState.Shutdown)
           {
             mmApp.State = mmApplicationState.ShutdownCanceled;
           }

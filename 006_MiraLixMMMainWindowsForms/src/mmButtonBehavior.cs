@@ -170,7 +170,7 @@ namespace MiraLix.MM.Main.Windows.Forms
       Result = mmButtonHelper.SaveHandler(this, BindingSource, BindingSourceMember, ref BizObj);
 
       // if the result is success and we want to close the form after successfully saving then close the form
-      if ((Result == mmSaveDataResult.Success) && (CloseOnSave))
+      if ((Result == mmSaveDataResult.RulesPassed) && (CloseOnSave))
       {
         mmButtonHelper.CloseHandler(this);
       }

@@ -272,7 +272,7 @@ public class mmButtonHelper {
 
         // Starts as Error, so any path that never reaches a Save call reports Error, unlike the
         // Delete and New handlers, which report success.
-        mmSaveDataResult result = mmSaveDataResult.Error;
+        mmSaveDataResult result = mmSaveDataResult.Exception;
 
         mmBusinessBaseForm parentForm = mmAppDesktop.FormMgr.GetParentBusinessForm(button);
 
@@ -319,11 +319,11 @@ public class mmButtonHelper {
         bool result = true;
 
         switch (e.State) {
-            case mmBusinessState.Add:
+            case mmBusinessState.Added:
                 // While adding, enabling depends only on the caller's flag, not on row count.
                 result = enableOnAdd;
                 break;
-            case mmBusinessState.Update:
+            case mmBusinessState.Saved:
             case mmBusinessState.Query:
             case mmBusinessState.QueryLoad:
                 result = GetEnabledSetting(bizObj, bindingSource, bindingSourceMember);

@@ -35,13 +35,13 @@ namespace MiraLix.MM.Main.Windows.Forms
 			{
 
 				mmEntityBusinessObject bizObj = (mmEntityBusinessObject)businessObject;
-				mmSaveDataResult saveResult = mmSaveDataResult.Success;
+				mmSaveDataResult saveResult = mmSaveDataResult.RulesPassed;
 			
 				switch(result)
 				{
 					case DialogResult.Yes:
 						saveResult = Save(bizObj);
-						if (saveResult != mmSaveDataResult.Success)
+						if (saveResult != mmSaveDataResult.RulesPassed)
 						{
 							// A failed save turns Yes into Cancel, so callers treat the prompt as
 							// cancelled and stay on the unsaved record instead of moving on.
@@ -72,7 +72,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 				control.OnBindData(
 					businessObject, 
 					new mmBusinessStateChangeEventArgs(
-						mmBusinessState.DataRetrieved, "", bizObject.GetPrimaryKeyValue(), 
+						mmBusinessState.Retrieved, "", bizObject.GetPrimaryKeyValue(), 
 						bizObject.GetPrimaryKeyValues()));
 
 			}
@@ -353,8 +353,8 @@ namespace MiraLix.MM.Main.Windows.Forms
 
 			switch(result)
 			{
-				case mmSaveDataResult.ValidationFailure :
-				case mmSaveDataResult.ValidationWarning :
+				case mmSaveDataResult.RulesBroken :
+				case mmSaveDataResult.RuleWarnings :
 					DisplayBrokenRules(businessObject.RuleManager);
 					break;
 				case mmSaveDataResult.Exception :
@@ -417,7 +417,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 
 			// Stays Failure when HookPreSave returns false, and PostSaveProcessing still runs with
 			// that result.
-			mmSaveDataResult result = mmSaveDataResult.Failure;
+			mmSaveDataResult result = mmSaveDataResult.RulesBroken;
 			
 			if (HookPreSave(bizObj))
 			{
@@ -431,7 +431,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 			// A new primary record replaces the saved one only after a successful save, and only
 			// when the saved object is the form's primary object; saving any other object leaves
 			// the primary registration alone.
-			if ((result == mmSaveDataResult.Success) && AutoNewOnSave && 
+			if ((result == mmSaveDataResult.RulesPassed) && AutoNewOnSave && 
 				(bizObj == PrimaryBizObj))
 			{
 				RegisterPrimaryBizObj(NewObject(bizObj));

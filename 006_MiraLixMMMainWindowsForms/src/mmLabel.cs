@@ -142,7 +142,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 					mmUIHelper.SetSecurityAccessLevel(this, value); 
 				}
 			}
-			private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.FullAccess;
+			private mmSecurityAccessLevel _accessLevel = mmSecurityAccessLevel.Full;
 
 			private bool _autoSetEnabled = true;
 			[Category("Data")]

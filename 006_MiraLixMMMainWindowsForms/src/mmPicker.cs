@@ -1159,7 +1159,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 			if (e.State == mmBusinessState.None || 
 				e.State == mmBusinessState.Changed || 
 				e.State == mmBusinessState.Edit || 
-				e.State == mmBusinessState.New || 
+				e.State == mmBusinessState.Added || 
 				e.State == mmBusinessState.SubmitCancel || 
 				e.State == mmBusinessState.SubmitComplete)
 			{

@@ -232,7 +232,7 @@ namespace MiraLix.MM.Main.Windows.Forms {
 		// Events
 		protected virtual void btnSave_Click(object sender, EventArgs e) {
 			// A failed save keeps the edits on screen.
-			if(btnSave.Result == mmSaveDataResult.PassValidation)
+			if(btnSave.Result == mmSaveDataResult.RulesPassed)
 				TabControl.SelectedTab = ListPage;
 		}
 

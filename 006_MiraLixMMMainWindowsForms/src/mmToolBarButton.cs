@@ -93,9 +93,9 @@ namespace MiraLix.MM.Main.Windows.Forms
 		public virtual void StateChangeHandler(mmBaseBusinessObject bizObj, mmBusinessStateChangeEventArgs e)
 		{
 			// Only these five states rebind; any other state change leaves the button as it is.
-			if (e.State == mmBusinessState.AfterNew | e.State == mmBusinessState.AfterLoad
-				| e.State == mmBusinessState.AfterClearItems | e.State == mmBusinessState.AfterCancel
-				| e.State == mmBusinessState.AfterDelete)
+			if (e.State == mmBusinessState.Added | e.State == mmBusinessState.Retrieved
+				| e.State == mmBusinessState.AfterClearItems | e.State == mmBusinessState.Canceled
+				| e.State == mmBusinessState.Deleted)
 			{
 				this.OnBindData(bizObj, e);
 			}

@@ -162,10 +162,10 @@ namespace MiraLix.MM.Main.Windows.Forms
     {
       // Only these five states rebind. Any other state leaves the button's bound value as it is.
       if (
-          (e.State == mmBusinessState.DataNavigated) ||
-          (e.State == mmBusinessState.CancelledChangesAccepted) ||
-          (e.State == mmBusinessState.DataLoaded) ||
-          (e.State == mmBusinessState.DataSaved) ||
+          (e.State == mmBusinessState.Navigated) ||
+          (e.State == mmBusinessState.Canceled) ||
+          (e.State == mmBusinessState.Retrieved) ||
+          (e.State == mmBusinessState.Saved) ||
           (e.State == mmBusinessState.Deleted) 
         )
       {

@@ -161,8 +161,8 @@ public class mmToolStripComboBox :  ToolStripComboBox, ImmLocalizeToolTip, ImmBi
 	{
 		// Binding is redone only for these states; any other state change leaves the control as it
 		// is.
-		if ( ( e.State == mmBusinessState.New ) || ( e.State == mmBusinessState.Load ) ||
-				( e.State == mmBusinessState.Edit ) || ( e.State == mmBusinessState.Delete ) ||
+		if ( ( e.State == mmBusinessState.Added ) || ( e.State == mmBusinessState.Retrieved ) ||
+				( e.State == mmBusinessState.Edit ) || ( e.State == mmBusinessState.Deleted ) ||
 				( e.State == mmBusinessState.Undelete ) )
 		{
 			this.OnBindData( bizObj, e );

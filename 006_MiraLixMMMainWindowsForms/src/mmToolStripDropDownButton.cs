@@ -252,8 +252,8 @@ namespace MiraLix.MM.Main.Windows.Forms
       public virtual void StateChangeHandler(mmBaseBusinessObject bizObj, mmBusinessStateChangeEventArgs e) 
       {
          // Only these five states rebind; any other state leaves the control unchanged.
-         if (e.State == mmBusinessState.Selected  || e.State == mmBusinessState.New || e.State == mmBusinessState.Clear || 
-            e.State == mmBusinessState.DataSourceChanged || e.State == mmBusinessState.PositionChanged) 
+         if (e.State == mmBusinessState.Selected  || e.State == mmBusinessState.Added || e.State == mmBusinessState.Clear || 
+            e.State == mmBusinessState.DataSourceChanged || e.State == mmBusinessState.Navigated) 
          {
             this.OnBindData(bizObj, e);
          }

@@ -122,10 +122,10 @@ namespace MiraLix.MM.Main.Windows.Forms {
 
             // Rebinds on Cancel too, so the label shows the restored values; other states leave
             // the current text untouched.
-            if (e.State == mmBusinessState.Update || e.State == mmBusinessState.Add ||
+            if (e.State == mmBusinessState.Saved || e.State == mmBusinessState.Added ||
                 e.State == mmBusinessState.QueryLoad || 
                 e.State == mmBusinessState.Query || 
-                e.State == mmBusinessState.Cancel) {
+                e.State == mmBusinessState.Canceled) {
 
                 ((ImmBinding) this).OnBindData(bizObj, e);
             }

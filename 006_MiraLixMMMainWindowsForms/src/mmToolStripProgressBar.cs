@@ -162,8 +162,8 @@ public class mmToolStripProgressBar : ToolStripProgressBar, ImmLocalizeText, Imm
 	public virtual void StateChangeHandler( mmBaseBusinessObject bizObj, mmBusinessStateChangeEventArgs e )
 	{
 		// Rebinds only on these business states; any other state is ignored.
-		if ( ( e.State == mmBusinessState.New ) || ( e.State == mmBusinessState.Load ) ||
-				( e.State == mmBusinessState.Edit ) || ( e.State == mmBusinessState.Delete ) ||
+		if ( ( e.State == mmBusinessState.Added ) || ( e.State == mmBusinessState.Retrieved ) ||
+				( e.State == mmBusinessState.Edit ) || ( e.State == mmBusinessState.Deleted ) ||
 				( e.State == mmBusinessState.Undelete ) )
 		{
 			this.OnBindData( bizObj, e );

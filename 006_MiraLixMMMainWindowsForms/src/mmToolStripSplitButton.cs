@@ -171,8 +171,8 @@ namespace MiraLix.MM.Main.Windows.Forms
         public virtual void StateChangeHandler(mmBaseBusinessObject bizObj, mmBusinessStateChangeEventArgs e)
         {
             // deal with messages we need to react to
-            if (e.State == mmBusinessState.Loaded
-                || e.State == mmBusinessState.PositionChanged
+            if (e.State == mmBusinessState.Retrieved
+                || e.State == mmBusinessState.Navigated
                 || e.State == mmBusinessState.Added
                 || e.State == mmBusinessState.Deleted
                 || e.State == mmBusinessState.Refreshed

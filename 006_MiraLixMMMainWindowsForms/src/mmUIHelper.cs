@@ -24,13 +24,13 @@ namespace MiraLix.MM.Main.Windows.Forms
             // leaves the control as it is.
             switch (accessLevel)
             {
-                case mmSecurityAccessLevel.AccessFull:
+                case mmSecurityAccessLevel.Full:
                     control.SetAccessFull();
                     break;
                 case mmSecurityAccessLevel.ReadOnly:
                     control.SetAccessReadOnly();
                     break;
-                case mmSecurityAccessLevel.NoAccess:
+                case mmSecurityAccessLevel.None:
                     control.SetAccessNone();
                     break;
             }

@@ -487,7 +487,7 @@ namespace MiraLix.MM.Main.Windows.Forms {
 
 		//Child Business Obj Event Handlers
 		protected virtual void mvrRoles_ParentStateChange(mmBusinessObject bizObj, mmBusinessStateChangeEventArgs e) {
-			if(e.State == mmBusinessState.SaveCompleted) {
+			if(e.State == mmBusinessState.Saved) {
 				System.Data.DataTable selectedRoles = mvrRoles.GetSelectedTable();
 				// The user key comes from the grid's current row, not from the event arguments.
 				oRole.UpdateUserRoles( grdUsers.GetCurrentRowPK(), selectedRoles );
@@ -514,12 +514,12 @@ namespace MiraLix.MM.Main.Windows.Forms {
 		protected virtual void btnSave_Click(object sender, EventArgs e) {
 			// The form returns to the list only when the save passed validation, so a failed save
 			// keeps the edits on screen.
-			if(btnSave.Result == mmSaveDataResult.PassValidation)
+			if(btnSave.Result == mmSaveDataResult.RulesPassed)
 				TabControl.SelectedTab = ListPage;
 		}
 
 		protected virtual void btnSaveRoles_Click(object sender, System.EventArgs e) {
-			if(btnSaveRoles.Result == mmSaveDataResult.PassValidation)
+			if(btnSaveRoles.Result == mmSaveDataResult.RulesPassed)
 				TabControl.SelectedTab = ListPage;
 		}
 

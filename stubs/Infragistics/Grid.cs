@@ -99,11 +99,13 @@ namespace Infragistics.Win.UltraWinGrid
 			View.EditingControlShowing += View_EditingControlShowing;
 			// A value that a drop-down column does not list is shown as it is.
 			View.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+			// The DataGridView covers the panel, so the grid paints when it does.
 			View.Paint += delegate(object sender, PaintEventArgs e) { OnPaint(e); };
 		}
 
 		public event EventHandler AfterCellActivate;
 		public event EventHandler AfterRowActivate;
+		/// <summary>Never raised: the DataGridView offers no row filter to change.</summary>
 		public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
 		public event CellEventHandler CellListSelect;
 		public event InitializeLayoutEventHandler InitializeLayout;

@@ -708,13 +708,26 @@ namespace MiraLix.MM.Main.Business
 			CallStateChange(mmBusinessState.Navigated, DataRow == null ? TableName : DataRow.Table.TableName, DataRow);
 		}
 
+		/// <summary>
+		/// Raises the state for the current table; Bind (from the form) binds the controls of
+		/// every table of the current DataSet.
+		/// </summary>
 		public virtual void CallStateChange(mmBusinessState state)
 		{
-			CallStateChange(state, CurrentTableName, DataRow);
+			if (state == mmBusinessState.Bind && DataSet != null)
+			{
+				foreach (DataTable dt in DataSet.Tables)
+					CallStateChange(state, dt.TableName, dt == DataRow?.Table ? DataRow : null);
+			}
+			else
+				CallStateChange(state, CurrentTableName, DataRow);
 		}
 
 		/// <summary>
-		/// Raises StateChange for the table, with the key values of the row.
+		/// Raises StateChange for the table, with the key values of the row. When the table's data
+		/// has changed (retrieved, added, deleted, cancelled) or the form binds its controls, the
+		/// controls bound to the table are then told to bind: BoundPartial when it holds rows,
+		/// else BoundEmpty.
 		/// </summary>
 		public virtual void CallStateChange(mmBusinessState state, string tableName, DataRow row)
 		{
@@ -728,6 +741,12 @@ namespace MiraLix.MM.Main.Business
 						keyValues[i] = row[PrimaryKeys[i]];
 				}
 				StateChange(this, new mmBusinessStateChangeEventArgs(state, tableName, GetPrimaryKeyValue(row), keyValues));
+				if (state == mmBusinessState.Bind || state == mmBusinessState.Retrieved || state == mmBusinessState.Added
+					|| state == mmBusinessState.Deleted || state == mmBusinessState.Canceled)
+				{
+					mmBusinessState bindState = GetRowCount(tableName) > 0 ? mmBusinessState.BoundPartial : mmBusinessState.BoundEmpty;
+					StateChange(this, new mmBusinessStateChangeEventArgs(bindState, tableName, GetPrimaryKeyValue(row), keyValues));
+				}
 			}
 		}
 

@@ -32,7 +32,37 @@ namespace MiraLix.MM.Main.Business
     /// <summary>
     /// These are the states for updating a primary key value.
     /// </summary>
-    UpdatedPKValue      = 19
+    UpdatedPKValue      = 19,
+    // States of the bound controls and of the data they show
+    None                = 0,
+    BoundEmpty          = 20,
+    BoundPartial        = 21,
+    UnboundBound        = 22,
+    UnboundChanged      = 23,
+    UnboundNew          = 24,
+    Error               = 25,
+    Edit                = 26,
+    Changed             = 27,
+    Undelete            = 28,
+    Query               = 29,
+    QueryLoad           = 30,
+    NullValue           = 31,
+    Undefined           = 32,
+    Clear               = 33,
+    ClearedForNew       = 34,
+    AfterClearItems     = 35,
+    Selected            = 36,
+    DataSourceChanged   = 37,
+    Refreshed           = 38,
+    SubmitCancel        = 39,
+    SubmitComplete      = 40,
+    ItemAdding          = 41,
+    ItemDeleted         = 42,
+    TransactionBeginning = 43,
+    TransactionCommitted = 44,
+    TransactionRolledBack = 45,
+    NoRowsExist         = 46,
+    NoParentRow         = 47
   }
 
   /// 

@@ -163,21 +163,9 @@ namespace ALVERO.Briravel.Windows.Forms
 		public void SetValues()
 		{
 			string condNum = _conditionNum.ToString();
-			cboConnector.BindingSource = "mlist";
-			cboConnector.BindingSourceDisplayMember = "Cond" + condNum + ".mvalue";
-			cboConnector.BindingSourceValueMember = "Cond" + condNum + ".mvalue";
-			cboConnector.BindingValueSource = "FilterDetail";
-			cboConnector.BindingValueSourceMember = "cConn" + condNum;
-			cboField.BindingSource = "mfields";
-			cboField.BindingSourceDisplayMember = "Field" + condNum + ".fieldlabel";
-			cboField.BindingSourceValueMember = "Field" + condNum + ".fieldname";
-			cboField.BindingValueSource = "FilterDetail";
-			cboField.BindingValueSourceMember = "cField" + condNum;
-			cboOperator.BindingSource = "mlist";
-			cboOperator.BindingSourceDisplayMember = "Oper" + condNum + ".mvalue";
-			cboOperator.BindingSourceValueMember = "Oper" + condNum + ".mvalue";
-			cboOperator.BindingValueSource = "FilterDetail";
-			cboOperator.BindingValueSourceMember = "cOper" + condNum;
+			BindList(cboConnector, "mlist", "Cond" + condNum + ".mvalue", "Cond" + condNum + ".mvalue", "cConn" + condNum);
+			BindList(cboField, "mfields", "Field" + condNum + ".fieldlabel", "Field" + condNum + ".fieldname", "cField" + condNum);
+			BindList(cboOperator, "mlist", "Oper" + condNum + ".mvalue", "Oper" + condNum + ".mvalue", "cOper" + condNum);
 			txtValue.BindingSource = "FilterDetail";
 			txtValue.BindingSourceMember = "cValue" + condNum;
 			SetConnector();
@@ -186,6 +174,19 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.Enabled = false;
 			if (!(this.ConditionNum == 1))
 				this.Visible = false;
+		}
+
+		/// <summary>
+		/// The combo lists displayMember of source and writes its valueMember to the FilterDetail
+		/// column.
+		/// </summary>
+		private static void BindList(MiraLix.MM.Main.Windows.Forms.mmComboBox combo, string source, string displayMember, string valueMember, string column)
+		{
+			combo.BindingSource = source;
+			combo.BindingSourceDisplayMember = displayMember;
+			combo.BindingSourceValueMember = valueMember;
+			combo.BindingValueSource = "FilterDetail";
+			combo.BindingValueSourceMember = column;
 		}
 
 		private void SetConnector()
@@ -201,16 +202,9 @@ namespace ALVERO.Briravel.Windows.Forms
 		/// </summary>
 		public void SetControls(int conditionCount)
 		{
-			if (this.ConditionNum <= (conditionCount + 1))
-			{
-				this.Enabled = true;
-				this.Visible = true;
-			}
-			else
-			{
-				this.Enabled = false;
-				this.Visible = false;
-			}
+			bool bShow = this.ConditionNum <= conditionCount + 1;
+			this.Enabled = bShow;
+			this.Visible = bShow;
 		}
 
 		private void cboOperator_SelectedIndexChanged(object sender, EventArgs e)

@@ -317,7 +317,7 @@ namespace ALVERO.Briravel.MelroLor
             {
                 CipMaintForm invDetail = new CipMaintForm();
                 invDetail.MdiParent = this.MdiParent;
-                invDetail.LoadPeriod(this.aPeriods[tnRow, 0], this.aPeriods[tnRow, 1], this.GetCalcMethod());
+                invDetail.LoadPeriod(this.aPeriods[tnRow - 1, 0], this.aPeriods[tnRow - 1, 1], this.GetCalcMethod());
                 invDetail.Show();
             }
             else
