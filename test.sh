@@ -8,6 +8,7 @@ for project in \
 	stubs/System.Data.SqlServerCe/System.Data.SqlServerCe.csproj \
 	stubs/CrystalDecisions/CrystalDecisions.csproj \
 	build/MiraLix.MM.Main.Windows.Forms/MiraLix.MM.Main.Windows.Forms.csproj \
+	build/MiraLix.MM.Main.Windows.Forms.Infragistics/MiraLix.MM.Main.Windows.Forms.Infragistics.csproj \
 	tests/eDepreciation.Tests/eDepreciation.Tests.csproj
 do
 	dotnet build -nologo -v q "$project"

@@ -17,9 +17,11 @@ namespace ALVERO.Briravel
         private ToolStripMenuItem mnuPaste;
         private ToolStripMenuItem mnuDelete;
         private ToolStripMenuItem mnuSelectAll;
+        private ToolStripMenuItem mnuEdit;
 
         public void ConnectMenus(ToolStripMenuItem editMenu)
         {
+            mnuEdit = editMenu;
             mnuUndo = AddItem(editMenu, "&Undo", "Ctrl+Z");
             editMenu.DropDownItems.Add(new ToolStripSeparator());
             mnuCut = AddItem(editMenu, "Cu&t", "Ctrl+X");
@@ -41,12 +43,13 @@ namespace ALVERO.Briravel
         }
 
         /// <summary>
-        /// The text box with the focus: the active control of the active window's active child
-        /// (or of the window itself when it has none), followed down through containers.
+        /// The text box with the focus: the active control of the active child of the window that
+        /// holds the menu (or of that window when it has no child), followed down through
+        /// containers.
         /// </summary>
         private TextBoxBase GetActiveTextBox()
         {
-            Form oForm = Form.ActiveForm;
+            Form oForm = mnuEdit.Owner == null ? null : mnuEdit.Owner.FindForm();
             if (oForm != null && oForm.ActiveMdiChild != null)
             {
                 oForm = oForm.ActiveMdiChild;

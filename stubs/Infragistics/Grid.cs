@@ -137,8 +137,10 @@ namespace Infragistics.Win.UltraWinGrid
 			activeRowIndex = -1;
 			View.DataSource = null;
 			View.Columns.Clear();
-			View.DataMember = dataMember ?? "";
+			View.DataMember = "";
+			// Mono clears DataMember when DataSource is set, so the member goes second.
 			View.DataSource = dataSource;
+			View.DataMember = dataMember ?? "";
 			AttachColumns();
 			if (dataSource != null && InitializeLayout != null)
 				InitializeLayout(this, new InitializeLayoutEventArgs(layout));

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 
-using MiraLix.MM.Main;
 using MiraLix.MM.Main.Business;
 using Xunit;
 
@@ -14,45 +13,11 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class CoreBusinessObjectTests : IDisposable
 	{
-		private class mlistObject : mmBusinessObject
-		{
-			public mlistObject()
-			{
-				TableName = "mlist";
-				PrimaryKey = "mlistPK";
-				RetrieveAutoIncrementPK = true;
-				SetRequiredFieldsFromDataSet = false;
-			}
-
-			protected override mmBusinessRule CreateBusinessRuleObject()
-			{
-				mmBusinessRule rules = new mmBusinessRule(this);
-				rules.AddRequiredField("mvalue");
-				return rules;
-			}
-
-			public DataSet GetByField(int fieldNum)
-			{
-				return GetDataSet("SELECT * FROM mlist WHERE fieldnum = @fieldnum ORDER BY mvalue", CreateParameter("@fieldnum", fieldNum));
-			}
-		}
-
-		private readonly string folder;
-		private readonly string oldDirectory = Environment.CurrentDirectory;
-
-		public CoreBusinessObjectTests()
-		{
-			folder = Path.Combine(Path.GetTempPath(), "coretest" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
-			Environment.CurrentDirectory = folder;
-			new mmAppBase();
-			new mlistObject().ExecNonQuery("CREATE TABLE mlist (mlistPK INTEGER PRIMARY KEY AUTOINCREMENT, clientid INTEGER, fieldnum INTEGER, mvalue NVARCHAR(30), description NVARCHAR(60))");
-		}
+		private readonly TestDatabase db = new TestDatabase();
 
 		public void Dispose()
 		{
-			Environment.CurrentDirectory = oldDirectory;
-			try { Directory.Delete(folder, true); } catch (IOException) { }
+			db.Dispose();
 		}
 
 		[Fact]
@@ -60,12 +25,12 @@ namespace eDepreciation.Tests
 		{
 			mlistObject list = new mlistObject();
 			list.NewRow();
-			list.DataRow["clientid"] = 1;
+			list.DataRow["Client_Id"] = 1;
 			list.DataRow["fieldnum"] = 7;
 			list.DataRow["mvalue"] = "OFFICE";
 			list.DataRow["description"] = "Office equipment";
 			Assert.Equal(mmSaveDataResult.RulesPassed, list.SaveRow());
-			object pk = list.DataRow["mlistPK"];
+			object pk = list.DataRow["iid"];
 			Assert.True(Convert.ToInt32(pk) > 0);
 
 			mlistObject other = new mlistObject();
@@ -104,11 +69,8 @@ namespace eDepreciation.Tests
 			mlistObject list = new mlistObject();
 			list.NewRow();
 			list.DataRow["mvalue"] = "X";
-			Environment.CurrentDirectory = Path.GetTempPath();
-			Directory.Delete(folder, true);
-			Directory.CreateDirectory(folder);
-			File.WriteAllText(Path.Combine(folder, "coretest.sdf"), "not a database");
-			Environment.CurrentDirectory = folder;
+			File.Delete("coretest.sdf");
+			File.WriteAllText("coretest.sdf", "not a database");
 			Assert.Equal(mmSaveDataResult.Exception, list.SaveRow());
 			Assert.NotNull(list.Exception);
 		}

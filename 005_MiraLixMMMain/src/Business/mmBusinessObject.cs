@@ -219,9 +219,17 @@ namespace MiraLix.MM.Main.Business
 		}
 
 		/// <summary>
-		/// The current DataSet, created when there is none.
+		/// The current DataSet; null until data is retrieved or a row is added.
 		/// </summary>
 		public virtual DataSet GetCurrentDataSet()
+		{
+			return DataSet;
+		}
+
+		/// <summary>
+		/// The current DataSet, created when there is none.
+		/// </summary>
+		protected virtual DataSet GetOrCreateDataSet()
 		{
 			if (DataSet == null)
 				DataSet = mmAppBase.Factory.CreateDataSet();
@@ -260,12 +268,14 @@ namespace MiraLix.MM.Main.Business
 		}
 
 		/// <summary>
-		/// Runs the query into the table of the given DataSet, replacing its rows. The DataSet
-		/// becomes the current DataSet and its first row the current DataRow.
+		/// Runs the query into the table of the given DataSet (a new one when null), replacing its
+		/// rows. The DataSet becomes the current DataSet and its first row the current DataRow.
 		/// </summary>
 		public virtual void FillDataSet(DataSet ds, string command, string tableName, string databaseKey, params IDbDataParameter[] parameters)
 		{
 			CallStateChange(mmBusinessState.Retrieving, tableName, null);
+			if (ds == null)
+				ds = mmAppBase.Factory.CreateDataSet();
 			mmDataAccessBase da = GetDataAccessObject(databaseKey);
 			da.FillDataSet(ds, command, tableName, CommandType.Text, parameters, true);
 			_currentTableName = tableName;
@@ -337,12 +347,12 @@ namespace MiraLix.MM.Main.Business
 
 		public virtual DataRow NewRow()
 		{
-			return NewRow(GetCurrentDataSet(), TableName);
+			return NewRow(GetOrCreateDataSet(), TableName);
 		}
 
 		public virtual DataRow NewRow(string tableName, object defaultValues)
 		{
-			return NewRow(GetCurrentDataSet(), tableName, defaultValues);
+			return NewRow(GetOrCreateDataSet(), tableName, defaultValues);
 		}
 
 		public virtual DataRow NewRow(DataSet ds, string tableName)
@@ -420,7 +430,7 @@ namespace MiraLix.MM.Main.Business
 		public virtual mmSaveDataResult SaveDataSet(string tableName, int position)
 		{
 			DataSet ds = GetCurrentDataSet();
-			DataTable dt = ds.Tables[tableName];
+			DataTable dt = ds == null ? null : ds.Tables[tableName];
 			if (dt != null && position >= 0 && position < dt.DefaultView.Count)
 				DataRow = dt.DefaultView[position].Row;
 			return SaveDataSet(ds, tableName);
@@ -714,20 +724,20 @@ namespace MiraLix.MM.Main.Business
 		/// </summary>
 		public virtual void CallStateChange(mmBusinessState state)
 		{
-			if (state == mmBusinessState.Bind && DataSet != null)
+			if (state != mmBusinessState.Bind)
+				CallStateChange(state, CurrentTableName, DataRow);
+			else if (DataSet != null)
 			{
 				foreach (DataTable dt in DataSet.Tables)
 					CallStateChange(state, dt.TableName, dt == DataRow?.Table ? DataRow : null);
 			}
-			else
-				CallStateChange(state, CurrentTableName, DataRow);
 		}
 
 		/// <summary>
 		/// Raises StateChange for the table, with the key values of the row. When the table's data
 		/// has changed (retrieved, added, deleted, cancelled) or the form binds its controls, the
-		/// controls bound to the table are then told to bind: BoundPartial when it holds rows,
-		/// else BoundEmpty.
+		/// controls bound to the table (when the current DataSet holds it) are then told to bind:
+		/// BoundPartial when it holds rows, else BoundEmpty.
 		/// </summary>
 		public virtual void CallStateChange(mmBusinessState state, string tableName, DataRow row)
 		{
@@ -741,8 +751,8 @@ namespace MiraLix.MM.Main.Business
 						keyValues[i] = row[PrimaryKeys[i]];
 				}
 				StateChange(this, new mmBusinessStateChangeEventArgs(state, tableName, GetPrimaryKeyValue(row), keyValues));
-				if (state == mmBusinessState.Bind || state == mmBusinessState.Retrieved || state == mmBusinessState.Added
-					|| state == mmBusinessState.Deleted || state == mmBusinessState.Canceled)
+				if ((state == mmBusinessState.Bind || state == mmBusinessState.Retrieved || state == mmBusinessState.Added
+					|| state == mmBusinessState.Deleted || state == mmBusinessState.Canceled) && DataSet != null && DataSet.Tables[tableName] != null)
 				{
 					mmBusinessState bindState = GetRowCount(tableName) > 0 ? mmBusinessState.BoundPartial : mmBusinessState.BoundEmpty;
 					StateChange(this, new mmBusinessStateChangeEventArgs(bindState, tableName, GetPrimaryKeyValue(row), keyValues));

@@ -1,10 +1,8 @@
 using System.Windows.Forms;
 using System.Data;
 
-using MiraLix.MM.Data;
 using MiraLix.MM.Main;
 using MiraLix.MM.Main.Data;
-using MiraLix.MM.Main.Service;
 using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Windows.Forms;
 

@@ -15,7 +15,6 @@ namespace ALVERO.Briravel.Windows.Forms
     using MiraLix.MM.Main.Business;
     using ALVERO.Briravel.Main;
     using MiraLix.MM.Main.Windows.Forms;
-    using ALVERO.Briravel.Report;
     using ALVERO.Briravel.Business;
 
     #endregion

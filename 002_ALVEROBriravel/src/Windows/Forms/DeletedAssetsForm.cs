@@ -12,7 +12,7 @@ namespace ALVERO.Briravel.Windows.Forms
     /// </summary>
     public class DeletedAssetsForm : mmBusinessForm
     {
-        private assetDetail oAsset;
+        private deletedAsset oAsset;
         private DataTable dtDeleted;
         private DataGrid grdDeleted;
         private DataGridTableStyle DeletedTableStyle;
@@ -25,7 +25,7 @@ namespace ALVERO.Briravel.Windows.Forms
 
         public DeletedAssetsForm()
         {
-            oAsset = (assetDetail)RegisterBizObj(new assetDetail());
+            oAsset = (deletedAsset)RegisterBizObj(new deletedAsset());
             InitializeComponent();
             dtDeleted = oAsset.GetDeletedAssets().Tables[0];
             grdDeleted.DataSource = dtDeleted;

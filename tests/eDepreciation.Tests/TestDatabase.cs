@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.IO;
+
+using MiraLix.MM.Main;
+using MiraLix.MM.Main.Business;
+
+namespace eDepreciation.Tests
+{
+	/// <summary>
+	/// Business object of the program's pick-list table (mlist), with a required value.
+	/// </summary>
+	public class mlistObject : mmBusinessObject
+	{
+		public mlistObject()
+		{
+			TableName = "mlist";
+			PrimaryKey = "iid";
+			DescriptionField = "description";
+			RetrieveAutoIncrementPK = true;
+			SetRequiredFieldsFromDataSet = false;
+		}
+
+		protected override mmBusinessRule CreateBusinessRuleObject()
+		{
+			mmBusinessRule rules = new mmBusinessRule(this);
+			rules.AddRequiredField("mvalue");
+			return rules;
+		}
+
+		public DataSet GetByField(int fieldNum)
+		{
+			return GetDataSet("SELECT * FROM mlist WHERE fieldnum = @fieldnum ORDER BY mvalue", CreateParameter("@fieldnum", fieldNum));
+		}
+
+		public void Add(int fieldNum, string value, string description)
+		{
+			NewRow();
+			DataRow["fieldnum"] = fieldNum;
+			DataRow["mvalue"] = value;
+			DataRow["description"] = description;
+			SaveRow();
+		}
+	}
+
+	/// <summary>
+	/// A SQL CE database file made from the shipped schema (BriravelCE.sql) for one test, in a
+	/// folder of its own, which is the current directory while the test runs (the test
+	/// configuration names "coretest.sdf").
+	/// </summary>
+	public class TestDatabase : IDisposable
+	{
+		public readonly string Folder;
+		private readonly string oldDirectory = Environment.CurrentDirectory;
+
+		public TestDatabase()
+		{
+			Folder = Path.Combine(Path.GetTempPath(), "edtest" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(Folder);
+			Environment.CurrentDirectory = Folder;
+			new MiraLix.MM.Main.Windows.Forms.mmAppDesktop();
+			mlistObject db = new mlistObject();
+			string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BriravelCE.sql"));
+			foreach (string statement in schema.Split(new string[] {";\n"}, StringSplitOptions.RemoveEmptyEntries))
+			{
+				if (statement.Trim().Length > 0)
+					db.ExecNonQuery(statement);
+			}
+		}
+
+		public void Dispose()
+		{
+			Environment.CurrentDirectory = oldDirectory;
+			try { Directory.Delete(Folder, true); } catch (IOException) { }
+		}
+	}
+}
