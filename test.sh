@@ -9,6 +9,7 @@ for project in \
 	stubs/CrystalDecisions/CrystalDecisions.csproj \
 	build/MiraLix.MM.Main.Windows.Forms/MiraLix.MM.Main.Windows.Forms.csproj \
 	build/MiraLix.MM.Main.Windows.Forms.Infragistics/MiraLix.MM.Main.Windows.Forms.Infragistics.csproj \
+	build/eDepreciation/eDepreciation.csproj \
 	tests/eDepreciation.Tests/eDepreciation.Tests.csproj
 do
 	dotnet build -nologo -v q "$project"

@@ -121,16 +121,16 @@ namespace ALVERO.Briravel
 
                    switch (navPosition)
                    {
-                       case mmNavigate.MoveNext:
+                       case mmNavigate.Next:
                            this.grdCip.PerformAction(UltraGridAction.NextRow, false, false);
                            break;
-                       case mmNavigate.MovePrevious:
+                       case mmNavigate.Prior:
                            this.grdCip.PerformAction(UltraGridAction.PrevRow, false, false);
                            break;
-                       case mmNavigate.MoveFirst:
+                       case mmNavigate.First:
                            this.grdCip.PerformAction(UltraGridAction.FirstRowInGrid, false, false);
                            break;
-                       case mmNavigate.MoveLast:
+                       case mmNavigate.Last:
                            this.grdCip.PerformAction(UltraGridAction.LastRowInGrid, false, false);
                            break;
                    }
@@ -1038,7 +1038,7 @@ namespace ALVERO.Briravel
             this.Controls.Add(this.btnExport);
             this.Controls.Add(this.TabMaint);
             this.Controls.Add(this.lblConsolidated);
-            this.DisplayNavigationToolbar = MiraLix.MM.Main.Windows.Forms.mmNavigationToolBars.Form;
+            this.DisplayNavigationToolbar = MiraLix.MM.Main.Windows.Forms.mmNavigationToolBars.ToolBarOnActiveForm;
             this.Name = "cBudgetMaintForm";
             this.Text = "CIP Budget Maintenance";
             ((System.ComponentModel.ISupportInitialize)(this.grdCip)).EndInit();

@@ -27,6 +27,10 @@ namespace MiraLix.MM.Main.Windows.Forms
 		protected MiraLix.MM.Main.Windows.Forms.mmButton btnOK;
 		protected MiraLix.MM.Main.Windows.Forms.mmButton btnCancel;
 		protected MiraLix.MM.Main.Windows.Forms.mmButton btnHelp;
+		/// <summary>
+		/// The database set to work on.
+		/// </summary>
+		protected mmDatabaseSetControl DataControl;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -146,6 +150,11 @@ namespace MiraLix.MM.Main.Windows.Forms
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.grpBottom);
 			this.Controls.Add(this.tvwOptions);
+			this.DataControl = new mmDatabaseSetControl();
+			this.DataControl.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			this.DataControl.Location = new System.Drawing.Point(6, 258);
+			this.DataControl.Size = new System.Drawing.Size(159, 44);
+			this.Controls.Add(this.DataControl);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "mmOptionsForm";
 			this.Text = "mmOptionsForm";

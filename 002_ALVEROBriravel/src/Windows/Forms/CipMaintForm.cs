@@ -147,18 +147,18 @@ namespace ALVERO.Briravel.Windows.Forms
 				base.NavigateData(navPosition, raiseEvents);
 				switch (navPosition)
 				{
-					case mmNavigate.NEXT:
+					case mmNavigate.Next:
 						// The framework's navigation moves the binding; these grid actions move
 						// the visible active row to match it.
 						this.grdCip.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.NextRowCellByTab, false, false);
 						break;
-					case mmNavigate.PREVIOUS:
+					case mmNavigate.Prior:
 						this.grdCip.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.PrevRowCellByTab, false, false);
 						break;
-					case mmNavigate.FIRST:
+					case mmNavigate.First:
 						this.grdCip.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.FirstRowFirstVisibleCell, false, false);
 						break;
-					case mmNavigate.LAST:
+					case mmNavigate.Last:
 						this.grdCip.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.LastRowFirstVisibleCell, false, false);
 						break;
 				}

@@ -198,13 +198,15 @@ namespace ALVERO.Briravel.Windows.Forms
 
 		/// <summary>
 		/// Shows the conditions already in use plus one spare: with conditionCount 2, conditions 1
-		/// to 3 are shown and enabled, and later ones are hidden.
+		/// to 3 are shown and enabled, and later ones are hidden. The connector is set again,
+		/// since the form's security setup shows every combo when the form loads.
 		/// </summary>
 		public void SetControls(int conditionCount)
 		{
 			bool bShow = this.ConditionNum <= conditionCount + 1;
 			this.Enabled = bShow;
 			this.Visible = bShow;
+			SetConnector();
 		}
 
 		private void cboOperator_SelectedIndexChanged(object sender, EventArgs e)

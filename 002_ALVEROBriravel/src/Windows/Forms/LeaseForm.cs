@@ -510,7 +510,7 @@ namespace ALVERO.Briravel.Windows.Forms
             oLease.Entity.frequency = cboFrequency.Text;
             // The form closes only when the save button reports a completed save. Otherwise it
             // stays open with the edits.
-            if (btnSave.Result == MiraLix.MM.Main.Business.mmSaveDataResult.Save)
+            if (btnSave.Result == MiraLix.MM.Main.Business.mmSaveDataResult.RulesPassed)
             {
                 this.Close();
             }

@@ -394,7 +394,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		/// </summary>
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			if(this.btnSave.Result==MiraLix.MM.Main.Business.mmSaveDataResult.Success)
+			if(this.btnSave.Result==MiraLix.MM.Main.Business.mmSaveDataResult.RulesPassed)
 				this.Close();
 		}
 

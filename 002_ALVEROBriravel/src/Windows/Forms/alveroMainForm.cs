@@ -116,7 +116,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			string sTrialProgram = "yes";
 
 			//kludge to make sure mm collection is in sync. with mdimainform
-			AppDesktop.oMainForm = (Form) this;
+			AppDesktop.oMainForm = this;
 			DateTime dtTestTime;
 			string sExeTime;
 			System.Globalization.DateTimeFormatInfo dtfi =

@@ -407,11 +407,11 @@ namespace ALVERO.Briravel.MelroLor
             mmPreviewGrid.Select();
             mmPreviewGrid.AutoResizeRows(DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders);
             mmPreviewGrid.BeginEdit(false);
-            mmPreviewGrid.NavigateData(mmNavigate.MoveFirst);
+            mmPreviewGrid.NavigateData(mmNavigate.First);
 
             previewGrid.DataSource = importSet.Tables[0].DefaultView;
             
-            previewGrid.NavigateData(mmNavigate.MoveFirst);
+            previewGrid.NavigateData(mmNavigate.First);
             
             myEnableHScrollBar(mmPreviewGrid);
             myEnableVScrollBar(mmPreviewGrid);
