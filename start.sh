@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build -nologo -v q build/eDepreciation/eDepreciation.csproj
-bin=bin/eDepreciation
+bin=${EDEP_OUT:-.}/bin/eDepreciation
 data=$(sed -n 's/.*key="DataPath" value="\([^"]*\)".*/\1/p' "$bin/eDepreciation.exe.config")
 # Mono gives /usr/share as the common application data folder.
 [ -n "$data" ] || data=/usr/share/ALVERO

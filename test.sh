@@ -17,7 +17,7 @@ done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" bin/eDepreciation.Tests/eDepreciation.Tests.dll -noshadow 2>&1 | tee "$log"
+xvfb-run -a mono "$runner" "${EDEP_OUT:-.}/bin/eDepreciation.Tests/eDepreciation.Tests.dll" -noshadow 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 totals=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)
