@@ -781,7 +781,7 @@ INSERT INTO Users (UserID, Password, FirstName, LastName, StartPage) VALUES
 
 -- client 1
 INSERT INTO cMaster (ClientId, ClientName, FiscalYear, PeriodBeg, PeriodEnd, baseyear, currmethod, RecoveryPeriods, FirstShortYear, RoundDollars, ServiceWarning, GlueAsset, GlueAccum, GlueExpense, MultipleExpense, CoAssetDecimals, SearchBy, SearchField, ExcludePriorDisposals, UserDefinedAMT, DefaultBonus, BonusFirst, depreciate179, auditing, CalendarYear, StateField, ExpenseField1, ExpenseField2) VALUES
-	(1, 'Demo Company', '2024-12-31 00:00:00', '2024-01-01 00:00:00', '2024-12-31 00:00:00', 2024, 'D', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+	(1, 'Demo Company', '2024-12-31 00:00:00', '2024-01-01 00:00:00', '2024-12-31 00:00:00', 2024, 'D', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 11, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
 INSERT INTO cSched (Clientid, SchedType, SchedName, DeprMethod, FirstYear, SchedInactive, FourFourFive, ThirteenPeriod, LuxuryAuto, UnitsProduction, MfgMining) VALUES
 	(1, 'IRS', 'IRS', 'MACRS', 'HALFYR', 0, 0, 0, 0, 0, 0),
 	(1, 'BOOK', 'Book', 'SL', 'HALFYR', 0, 0, 0, 0, 0, 0),

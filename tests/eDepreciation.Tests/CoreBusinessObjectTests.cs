@@ -69,8 +69,8 @@ namespace eDepreciation.Tests
 			mlistObject list = new mlistObject();
 			list.NewRow();
 			list.DataRow["mvalue"] = "X";
-			File.Delete("coretest.sdf");
-			File.WriteAllText("coretest.sdf", "not a database");
+			File.Delete("BriravelCE.sdf");
+			File.WriteAllText("BriravelCE.sdf", "not a database");
 			Assert.Equal(mmSaveDataResult.Exception, list.SaveRow());
 			Assert.NotNull(list.Exception);
 		}

@@ -45,8 +45,8 @@ namespace eDepreciation.Tests
 
 	/// <summary>
 	/// A SQL CE database file made from the shipped schema (BriravelCE.sql) for one test, in a
-	/// folder of its own, which is the current directory while the test runs (the test
-	/// configuration names "coretest.sdf").
+	/// folder of its own, which is the current directory while the test runs (the shipped
+	/// configuration names "BriravelCE.sdf").
 	/// </summary>
 	public class TestDatabase : IDisposable
 	{

@@ -32,6 +32,8 @@ namespace MiraLix.MM.Main.Business
 		private mmConcurrencyExceptionMessage _concurrencyExceptionMsg = null;
 		private Hashtable _dataAccessObjects = new Hashtable();
 		private ArrayList _childBizObjs = new ArrayList();
+		// The table that the controls of each table name were last told to bind to.
+		private Hashtable _boundTables = new Hashtable();
 
 		/// <summary>
 		/// Raised on each change of state: retrieving, adding, saving, deleting, navigating...
@@ -734,10 +736,11 @@ namespace MiraLix.MM.Main.Business
 		}
 
 		/// <summary>
-		/// Raises StateChange for the table, with the key values of the row. When the table's data
-		/// has changed (retrieved, added, deleted, cancelled) or the form binds its controls, the
-		/// controls bound to the table (when the current DataSet holds it) are then told to bind:
-		/// BoundPartial when it holds rows, else BoundEmpty.
+		/// Raises StateChange for the table, with the key values of the row. When the form binds
+		/// its controls, or the table's data has changed (retrieved, added, deleted, cancelled),
+		/// the controls bound to the table (when the current DataSet holds it) are then told so:
+		/// UnboundBound when the table is not the one they were last bound to (all controls bind
+		/// to it), else BoundPartial when it holds rows and BoundEmpty when not.
 		/// </summary>
 		public virtual void CallStateChange(mmBusinessState state, string tableName, DataRow row)
 		{
@@ -754,7 +757,13 @@ namespace MiraLix.MM.Main.Business
 				if ((state == mmBusinessState.Bind || state == mmBusinessState.Retrieved || state == mmBusinessState.Added
 					|| state == mmBusinessState.Deleted || state == mmBusinessState.Canceled) && DataSet != null && DataSet.Tables[tableName] != null)
 				{
+					DataTable dt = DataSet.Tables[tableName];
 					mmBusinessState bindState = GetRowCount(tableName) > 0 ? mmBusinessState.BoundPartial : mmBusinessState.BoundEmpty;
+					if (state == mmBusinessState.Bind || _boundTables[tableName] != dt)
+					{
+						bindState = mmBusinessState.UnboundBound;
+						_boundTables[tableName] = dt;
+					}
 					StateChange(this, new mmBusinessStateChangeEventArgs(bindState, tableName, GetPrimaryKeyValue(row), keyValues));
 				}
 			}

@@ -333,24 +333,11 @@ namespace ALVERO.Briravel.Windows.Forms
         {
             base.CreateNavToolBar();
 
-            // Adding a ToolStripItem to another ToolStrip removes it from its current owner. Each
-            // call therefore moves the next item into index 0, and these fourteen calls transfer
-            // the first fourteen AssetTools items in order. AssetTools needs at least fourteen
-            // items, or Items[0] throws.
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
-            this.NavToolBar.Items.Add(this.AssetTools.Items[0]);
+            // The fourteen AssetTools items move, in order, onto the toolbar. They are copied out
+            // first because Mono, unlike .NET, leaves an added item in its old strip's list too.
+            ToolStripItem[] aTools = new ToolStripItem[this.AssetTools.Items.Count];
+            this.AssetTools.Items.CopyTo(aTools, 0);
+            this.NavToolBar.Items.AddRange(aTools);
             
             // This runs after the toolbar is built, so the activity items already exist.
             this.RefreshActivity();

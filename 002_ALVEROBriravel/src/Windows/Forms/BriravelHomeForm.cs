@@ -1710,6 +1710,7 @@ ALVERO.Briravel.Main.AppDesktop.oMainForm.BriravelStatusBar.Text = "Refreshing .
             ALVERO.Briravel.Business.DeprDates.StartDate = BeginDate.ActualDate;
             ALVERO.Briravel.Business.DeprDates.EndDate = EndDate.ActualDate;
             ALVERO.Briravel.Business.DeprDates.YearEnd = YearEndDate.ActualDate;
+            new ALVERO.Briravel.Business.CalcCurrent().GetFields();
 
             if (ALVERO.Briravel.Business.DeprDates.YearEnd.Year > 1)
             {

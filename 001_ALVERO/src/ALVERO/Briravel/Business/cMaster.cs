@@ -36,11 +36,12 @@ namespace ALVERO.Briravel.Business
 		}
 
 		/// <summary>
-		/// The names of all clients, in the order they were created.
+		/// The names of all clients, in the order they were created, in a table of their own so the
+		/// controls bound to cMaster keep their columns.
 		/// </summary>
 		public mmDataSet GetAllClients()
 		{
-			dsCmaster = GetDataSet("SELECT ClientName, ClientId FROM cMaster ORDER BY ClientId");
+			dsCmaster = GetDataSet("SELECT ClientName, ClientId FROM cMaster ORDER BY ClientId", "ClientList");
 			return (mmDataSet)dsCmaster;
 		}
 

@@ -1,0 +1,68 @@
+using System;
+
+using MiraLix.MM.Main.Security;
+using MiraLix.MM.Main.Windows.Forms;
+using MiraLix.MM.Main.Windows.Forms.Infragistics;
+using Xunit;
+
+namespace eDepreciation.Tests
+{
+	/// <summary>
+	/// The grid and editor wrappers as the program's forms use them.
+	/// </summary>
+	public class WrapperTests : IDisposable
+	{
+		private class GridForm : mmBusinessForm
+		{
+			public readonly mlistObject List;
+			public readonly mmUltraGrid grdList = new mmUltraGrid();
+
+			public GridForm()
+			{
+				List = (mlistObject)RegisterPrimaryBizObj(new mlistObject());
+				Controls.Add(grdList);
+				grdList.BindingSource = "mlistObject";
+				grdList.BindingSourceMember = "mlist";
+				NavControl = grdList;
+			}
+		}
+
+		private readonly TestDatabase db = new TestDatabase();
+
+		public void Dispose()
+		{
+			db.Dispose();
+		}
+
+		[Fact]
+		public void GridShowsTheRowsOfItsSourceAndFollowsTheActiveRow()
+		{
+			mlistObject seed = new mlistObject();
+			seed.Add(7, "A", "Autos");
+			seed.Add(7, "B", "Buildings");
+			using (GridForm form = new GridForm())
+			{
+				form.Show();
+				form.List.GetByField(7);
+				Assert.Equal(2, form.grdList.Rows.Count);
+				Assert.Equal("Autos", form.grdList.Rows[0].Cells["description"].Value);
+
+				form.NavigateData(mmNavigate.Next);
+				Assert.Equal(1, form.grdList.ActiveRow.Index);
+				Assert.Equal("B", form.List.DataRow["mvalue"]);
+			}
+		}
+
+		[Fact]
+		public void EditorSetReadOnlyBySecurityRefusesEdits()
+		{
+			mmUltraTextEditor editor = new mmUltraTextEditor();
+			editor.Enabled = false;
+			mmUIHelper.SetSecurityAccessLevel(editor, mmSecurityAccessLevel.ReadOnly);
+			Assert.True(editor.ReadOnly);
+			Assert.True(editor.Enabled && editor.Visible);
+			mmUIHelper.SetSecurityAccessLevel(editor, mmSecurityAccessLevel.None);
+			Assert.False(editor.Visible);
+		}
+	}
+}
