@@ -972,7 +972,9 @@ namespace MiraLix.MM.Main.Windows.Forms {
 		public virtual bool EndEdit() {
 			// The base edit is committed first, then the DataRow at the same index is ended. This
 			// assumes the grid row index matches the table row index.
-			bool result = base.EndEdit(null,CurrentRowIndex,false);
+			// Mono's grid needs the column of the current cell (where null stands for it on .NET).
+			bool result = TableStyles.Count > 0 && CurrentRowIndex >= 0
+				&& base.EndEdit(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber],CurrentRowIndex,false);
 
 			// Handle late-binding datasets se we can cancel edit at a later time
 			DataSet ds = DataSource as DataSet;

@@ -45,8 +45,9 @@ namespace CrystalDecisions.Windows.Forms
 		}
 
 		/// <summary>
-		/// Lists every text object with text, one "name: text" a line, then puts each bound table
-		/// in a tab of its own. The rows are left out when the details section is suppressed.
+		/// Names the report's layout, lists every text object with text, one "name: text" a line,
+		/// then puts each bound table in a tab of its own. The rows are left out when the details
+		/// section is suppressed.
 		/// </summary>
 		private void ShowReport(ReportDocument report)
 		{
@@ -54,6 +55,11 @@ namespace CrystalDecisions.Windows.Forms
 			tabData.TabPages.Clear();
 			if (report != null)
 			{
+				ReportClass layout = report as ReportClass;
+				if (layout != null)
+				{
+					lines.AppendLine(layout.ResourceName);
+				}
 				foreach (ReportObject reportObject in report.ReportDefinition.ReportObjects)
 				{
 					TextObject textObject = reportObject as TextObject;

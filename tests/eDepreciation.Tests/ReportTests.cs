@@ -1,31 +1,142 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 
+using ALVERO.Briravel;
 using ALVERO.Briravel.Business;
-using MiraLix.MM.Main;
+using ALVERO.Briravel.Main;
+using ALVERO.Briravel.Windows.Forms;
+using CrystalDecisions.Windows.Forms;
+using MiraLix.MM.Main.Windows.Forms;
 using Xunit;
 
 namespace eDepreciation.Tests
 {
 	/// <summary>
-	/// Client 1 of the shipped schema with assets of different methods, a complete transfer and a
-	/// sale, made with the business objects as the login and the asset form use them; the period
-	/// is the client's (calendar 2024).
+	/// File › Print Reports, the Home page and the View menu's filter, columns and sort on the
+	/// report data: the demo user logs in, the main window opens behind the Product ID message and
+	/// the forms open as their menu handlers open them.
 	/// </summary>
-	public static class ReportData
+	public class ReportTests : IDisposable
 	{
-		/// <summary>
-		/// Loads client 1's settings as the login does.
-		/// </summary>
-		public static void LogIn()
+		private readonly TestDatabase db = new TestDatabase();
+		private readonly Timer answer = new Timer();
+		// viewer text and rows of each modal preview, and the text of each message box
+		private readonly List<string> shown = new List<string>();
+		private alveroMainForm main;
+
+		public ReportTests()
 		{
-			appSettings.ClientId = 1;
-			appSettings.SecurityFilterName = "none";
-			cMaster client = new cMaster();
-			client.GetClient2(1);
-			new SetBriravel().SetApp("CLIENT", client, new cSched().GetAllRecs(1), new cYear().GetAllRecs(1), new cGlue().GetAllRecs(1));
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
+			appSettings.UserDataPath = db.Folder;
+			answer.Interval = 100;
+			answer.Tick += delegate
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				{
+					if (form.Modal)
+					{
+						shown.Add(form is ReportPreviewForm ? Viewed(form) : form.Controls.Cast<Control>().Aggregate(form.Text, (text, c) => text + "|" + c.Text));
+						form.Close();
+					}
+				}
+			};
+			answer.Start();
+			using (UserLoginForm login = new UserLoginForm())
+			{
+				login.Controls.Find("txtUserID", true)[0].Text = "demo";
+				((Button)login.Controls.Find("btnOK", true)[0]).PerformClick();
+			}
+			ReportData.Make();
+			main = new alveroMainForm();
+			main.Show();
 		}
 
+		public void Dispose()
+		{
+			answer.Stop();
+			foreach (Form child in main.MdiChildren)
+			{
+				child.Close();
+			}
+			main.Dispose();
+			AppDesktop.oHomeForm = null;
+			AppDesktop.oReportForm = null;
+			AppDesktop.oAssetForm = null;
+			AppDesktop.oMainForm = null;
+			appSettings.UserDataPath = "";
+			db.Dispose();
+		}
+
+		private static T Get<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+
+		private void Menu(string item)
+		{
+			Get<ToolStripMenuItem>(main, item).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// The viewer's text lines, then each table's rows, one line a row with the cells joined by "|".
+		/// </summary>
+		private static string Viewed(Form preview)
+		{
+			CrystalReportViewer viewer = Get<CrystalReportViewer>(preview, "DepreciationReportViewer");
+			string text = viewer.Controls.OfType<TextBox>().First().Text;
+			foreach (DataGridView grid in viewer.Controls.OfType<TabControl>().First().TabPages.Cast<TabPage>().SelectMany(p => p.Controls.OfType<DataGridView>()))
+			{
+				DataView view = (DataView)grid.DataSource;
+				text += "columns: " + string.Join("|", view.Table.Columns.Cast<DataColumn>().Select(c => c.ColumnName)) + Environment.NewLine;
+				foreach (DataRowView row in view)
+				{
+					text += string.Join("|", row.Row.ItemArray) + Environment.NewLine;
+				}
+			}
+			return text;
+		}
+
+		[Fact]
+		public void Probe()
+		{
+			Menu("FilePrintReportsBar");
+			ReportSelectionForm form = AppDesktop.oReportForm;
+			foreach (ReportLink link in new Control[] {form}.SelectMany(All).OfType<ReportLink>())
+			{
+				Console.WriteLine("=== " + link.ReportName + " " + link.Text);
+				try
+				{
+					typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] {new LinkLabelLinkClickedEventArgs(link.Links[0])});
+					Application.DoEvents();
+					foreach (Form preview in Application.OpenForms.OfType<ReportPreviewForm>().ToArray())
+					{
+						Console.WriteLine(Viewed(preview));
+						preview.Close();
+					}
+					foreach (string s in shown) Console.WriteLine("modal: " + s);
+					shown.Clear();
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine(e.InnerException ?? e);
+				}
+			}
+		}
+
+		private static IEnumerable<Control> All(Control control)
+		{
+			return new Control[] {control}.Concat(control.Controls.Cast<Control>().SelectMany(All));
+		}
+	}
+
+	public static class ReportData
+	{
 		/// <summary>
 		/// The assets: 1 building (SL 39), 2 truck bought in the period (D200SL 5), 3 land, 4 computer
 		/// fully depreciated before the period (SL 3), 5 forklift sold in August (SL 5), 6 copier
@@ -33,7 +144,6 @@ namespace eDepreciation.Tests
 		/// </summary>
 		public static void Make()
 		{
-			LogIn();
 			NewAsset("Office building", new DateTime(2022, 3, 15), 500000, "SL", 39, "B-100", "1500");
 			NewAsset("Delivery truck", new DateTime(2024, 2, 10), 60000, "D200SL", 5, "V-200", "1600");
 			NewAsset("Land", new DateTime(2020, 7, 1), 200000, "LAND", 0, "L-300", "1400");

@@ -14,12 +14,14 @@ namespace ALVERO.Briravel.Main
 	/// </summary>
 	public class AppConfig : mmAppConfiguration
 	{
-		public string DataPath = "";
-		public string DebugMode = "";
-		public string ProductID = "";
-		public string ImportReplace = "";
+		// A key left null (not read, not set) is not written, so a caller that sets only some
+		// keys leaves the others in the file as they are.
+		public string DataPath;
+		public string DebugMode;
+		public string ProductID;
+		public string ImportReplace;
 		public int BaseYear = 0;
-		public string OrganizationName = "";
+		public string OrganizationName;
 		public decimal CurrFieldNumber = 0;
 
 		public AppConfig() : base(false)
@@ -48,6 +50,11 @@ namespace ALVERO.Briravel.Main
 			keys["BaseYear"] = BaseYear.ToString(CultureInfo.InvariantCulture);
 			keys["OrganizationName"] = OrganizationName;
 			keys["CurrFieldNumber"] = CurrFieldNumber.ToString(CultureInfo.InvariantCulture);
+			foreach (string key in keys.AllKeys)
+			{
+				if (keys[key] == null)
+					keys.Remove(key);
+			}
 			WriteKeys(fileName, "appSettings", keys);
 		}
 

@@ -579,11 +579,15 @@ namespace MiraLix.MM.Main.Business
 			DataTable dt = row.Table;
 			CallStateChange(mmBusinessState.Deleting, dt.TableName, row);
 			row.Delete();
+			// A deleted row can no longer be read, so it stops being the current row before the save.
+			bool current = DataRow == row;
+			if (current)
+				DataRow = null;
 			bool autoCheckRules = AutoCheckRules;
 			AutoCheckRules = false;
 			mmSaveDataResult result = SaveDataSet(dt.DataSet, dt.TableName);
 			AutoCheckRules = autoCheckRules;
-			if (DataRow == row)
+			if (current)
 				DataRow = dt.Rows.Count > 0 ? dt.Rows[0] : null;
 			CallStateChange(mmBusinessState.Deleted, dt.TableName, null);
 			return result != mmSaveDataResult.Exception;

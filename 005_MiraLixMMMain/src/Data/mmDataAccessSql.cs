@@ -126,8 +126,11 @@ namespace MiraLix.MM.Main.Data
 			{
 				if(column.AutoIncrement)
 				{
-					column.AutoIncrementSeed = -1;
+					// Step first, and the seed set twice, so the next key starts afresh at -1
+					// rather than from the keys already loaded.
 					column.AutoIncrementStep = -1;
+					column.AutoIncrementSeed = 0;
+					column.AutoIncrementSeed = -1;
 				}
 			}
 		}

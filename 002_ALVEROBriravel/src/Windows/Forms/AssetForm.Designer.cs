@@ -92,6 +92,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.rdbSched2 = new MiraLix.MM.Main.Windows.Forms.mmRadioButton();
 			this.rdbSched3 = new MiraLix.MM.Main.Windows.Forms.mmRadioButton();
 			this.rdbSched4 = new MiraLix.MM.Main.Windows.Forms.mmRadioButton();
+			this.pnlPeriods = new MiraLix.MM.Main.Windows.Forms.mmPanel();
 			this.lblPeriod = new System.Windows.Forms.Label();
 			this.lblPeriod1 = new System.Windows.Forms.Label();
 			this.lblPeriod2 = new System.Windows.Forms.Label();
@@ -182,6 +183,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			((System.ComponentModel.ISupportInitialize)(this.grdDetail)).BeginInit();
 			this.pnlBooks.SuspendLayout();
 			this.grpSchedules.SuspendLayout();
+			this.pnlPeriods.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.grdDepreciation)).BeginInit();
 			this.pnlTransfers.SuspendLayout();
 			this.mmPanel1.SuspendLayout();
@@ -338,23 +340,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			// pagDetail
 			// 
 			this.pagDetail.Controls.Add(this.grpSchedules);
-			this.pagDetail.Controls.Add(this.lblPeriod);
-			this.pagDetail.Controls.Add(this.lblPeriod1);
-			this.pagDetail.Controls.Add(this.lblPeriod2);
-			this.pagDetail.Controls.Add(this.lblPeriod3);
-			this.pagDetail.Controls.Add(this.lblPeriod4);
-			this.pagDetail.Controls.Add(this.lblPeriod5);
-			this.pagDetail.Controls.Add(this.lblPeriod6);
-			this.pagDetail.Controls.Add(this.lblPeriod7);
-			this.pagDetail.Controls.Add(this.lblPeriod8);
-			this.pagDetail.Controls.Add(this.lblPeriod9);
-			this.pagDetail.Controls.Add(this.lblPeriod10);
-			this.pagDetail.Controls.Add(this.lblPeriod11);
-			this.pagDetail.Controls.Add(this.lblPeriod12);
-			this.pagDetail.Controls.Add(this.lblPeriod13);
-			this.pagDetail.Controls.Add(this.lblAnnual);
-			this.pagDetail.Controls.Add(this.lblCumulative);
-			this.pagDetail.Controls.Add(this.lblRemaining);
+			this.pagDetail.Controls.Add(this.pnlPeriods);
 			this.pagDetail.Controls.Add(this.grdDepreciation);
 			this.pagDetail.Location = new System.Drawing.Point(4, 22);
 			this.pagDetail.Name = "pagDetail";
@@ -1056,100 +1042,124 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.rdbSched4.Text = ALVERO.Briravel.Business.appSettings.SchedName4;
 			this.rdbSched4.CheckedChanged += new System.EventHandler(this.rdbSched4_CheckedChanged);
 			// 
+			// pnlPeriods
+			// 
+			this.pnlPeriods.Controls.Add(this.lblPeriod);
+			this.pnlPeriods.Controls.Add(this.lblPeriod1);
+			this.pnlPeriods.Controls.Add(this.lblPeriod2);
+			this.pnlPeriods.Controls.Add(this.lblPeriod3);
+			this.pnlPeriods.Controls.Add(this.lblPeriod4);
+			this.pnlPeriods.Controls.Add(this.lblPeriod5);
+			this.pnlPeriods.Controls.Add(this.lblPeriod6);
+			this.pnlPeriods.Controls.Add(this.lblPeriod7);
+			this.pnlPeriods.Controls.Add(this.lblPeriod8);
+			this.pnlPeriods.Controls.Add(this.lblPeriod9);
+			this.pnlPeriods.Controls.Add(this.lblPeriod10);
+			this.pnlPeriods.Controls.Add(this.lblPeriod11);
+			this.pnlPeriods.Controls.Add(this.lblPeriod12);
+			this.pnlPeriods.Controls.Add(this.lblPeriod13);
+			this.pnlPeriods.Controls.Add(this.lblAnnual);
+			this.pnlPeriods.Controls.Add(this.lblCumulative);
+			this.pnlPeriods.Controls.Add(this.lblRemaining);
+			this.pnlPeriods.Location = new System.Drawing.Point(8, 50);
+			this.pnlPeriods.Name = "pnlPeriods";
+			this.pnlPeriods.Size = new System.Drawing.Size(760, 18);
+			this.pnlPeriods.Visible = false;
+			// 
 			// lblPeriod
 			// 
-			this.lblPeriod.Location = new System.Drawing.Point(8, 54);
+			this.lblPeriod.Location = new System.Drawing.Point(0, 2);
 			this.lblPeriod.Name = "lblPeriod";
 			this.lblPeriod.Size = new System.Drawing.Size(60, 13);
 			this.lblPeriod.Text = "Period";
 			// 
 			// lblPeriod1
 			// 
-			this.lblPeriod1.Location = new System.Drawing.Point(72, 54);
+			this.lblPeriod1.Location = new System.Drawing.Point(64, 2);
 			this.lblPeriod1.Name = "lblPeriod1";
 			this.lblPeriod1.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod1.Text = "1";
 			// 
 			// lblPeriod2
 			// 
-			this.lblPeriod2.Location = new System.Drawing.Point(110, 54);
+			this.lblPeriod2.Location = new System.Drawing.Point(102, 2);
 			this.lblPeriod2.Name = "lblPeriod2";
 			this.lblPeriod2.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod2.Text = "2";
 			// 
 			// lblPeriod3
 			// 
-			this.lblPeriod3.Location = new System.Drawing.Point(148, 54);
+			this.lblPeriod3.Location = new System.Drawing.Point(140, 2);
 			this.lblPeriod3.Name = "lblPeriod3";
 			this.lblPeriod3.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod3.Text = "3";
 			// 
 			// lblPeriod4
 			// 
-			this.lblPeriod4.Location = new System.Drawing.Point(186, 54);
+			this.lblPeriod4.Location = new System.Drawing.Point(178, 2);
 			this.lblPeriod4.Name = "lblPeriod4";
 			this.lblPeriod4.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod4.Text = "4";
 			// 
 			// lblPeriod5
 			// 
-			this.lblPeriod5.Location = new System.Drawing.Point(224, 54);
+			this.lblPeriod5.Location = new System.Drawing.Point(216, 2);
 			this.lblPeriod5.Name = "lblPeriod5";
 			this.lblPeriod5.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod5.Text = "5";
 			// 
 			// lblPeriod6
 			// 
-			this.lblPeriod6.Location = new System.Drawing.Point(262, 54);
+			this.lblPeriod6.Location = new System.Drawing.Point(254, 2);
 			this.lblPeriod6.Name = "lblPeriod6";
 			this.lblPeriod6.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod6.Text = "6";
 			// 
 			// lblPeriod7
 			// 
-			this.lblPeriod7.Location = new System.Drawing.Point(300, 54);
+			this.lblPeriod7.Location = new System.Drawing.Point(292, 2);
 			this.lblPeriod7.Name = "lblPeriod7";
 			this.lblPeriod7.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod7.Text = "7";
 			// 
 			// lblPeriod8
 			// 
-			this.lblPeriod8.Location = new System.Drawing.Point(338, 54);
+			this.lblPeriod8.Location = new System.Drawing.Point(330, 2);
 			this.lblPeriod8.Name = "lblPeriod8";
 			this.lblPeriod8.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod8.Text = "8";
 			// 
 			// lblPeriod9
 			// 
-			this.lblPeriod9.Location = new System.Drawing.Point(376, 54);
+			this.lblPeriod9.Location = new System.Drawing.Point(368, 2);
 			this.lblPeriod9.Name = "lblPeriod9";
 			this.lblPeriod9.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod9.Text = "9";
 			// 
 			// lblPeriod10
 			// 
-			this.lblPeriod10.Location = new System.Drawing.Point(414, 54);
+			this.lblPeriod10.Location = new System.Drawing.Point(406, 2);
 			this.lblPeriod10.Name = "lblPeriod10";
 			this.lblPeriod10.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod10.Text = "10";
 			// 
 			// lblPeriod11
 			// 
-			this.lblPeriod11.Location = new System.Drawing.Point(452, 54);
+			this.lblPeriod11.Location = new System.Drawing.Point(444, 2);
 			this.lblPeriod11.Name = "lblPeriod11";
 			this.lblPeriod11.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod11.Text = "11";
 			// 
 			// lblPeriod12
 			// 
-			this.lblPeriod12.Location = new System.Drawing.Point(490, 54);
+			this.lblPeriod12.Location = new System.Drawing.Point(482, 2);
 			this.lblPeriod12.Name = "lblPeriod12";
 			this.lblPeriod12.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod12.Text = "12";
 			// 
 			// lblPeriod13
 			// 
-			this.lblPeriod13.Location = new System.Drawing.Point(528, 54);
+			this.lblPeriod13.Location = new System.Drawing.Point(520, 2);
 			this.lblPeriod13.Name = "lblPeriod13";
 			this.lblPeriod13.Size = new System.Drawing.Size(34, 13);
 			this.lblPeriod13.Text = "13";
@@ -1157,21 +1167,21 @@ namespace ALVERO.Briravel.Windows.Forms
 			// 
 			// lblAnnual
 			// 
-			this.lblAnnual.Location = new System.Drawing.Point(566, 54);
+			this.lblAnnual.Location = new System.Drawing.Point(558, 2);
 			this.lblAnnual.Name = "lblAnnual";
 			this.lblAnnual.Size = new System.Drawing.Size(60, 13);
 			this.lblAnnual.Text = "Annual";
 			// 
 			// lblCumulative
 			// 
-			this.lblCumulative.Location = new System.Drawing.Point(630, 54);
+			this.lblCumulative.Location = new System.Drawing.Point(622, 2);
 			this.lblCumulative.Name = "lblCumulative";
 			this.lblCumulative.Size = new System.Drawing.Size(60, 13);
 			this.lblCumulative.Text = "Cumulative";
 			// 
 			// lblRemaining
 			// 
-			this.lblRemaining.Location = new System.Drawing.Point(694, 54);
+			this.lblRemaining.Location = new System.Drawing.Point(686, 2);
 			this.lblRemaining.Name = "lblRemaining";
 			this.lblRemaining.Size = new System.Drawing.Size(60, 13);
 			this.lblRemaining.Text = "Remaining";
@@ -1183,9 +1193,9 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.grdDepreciation.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
 			this.grdDepreciation.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
 			this.grdDepreciation.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
-			this.grdDepreciation.Location = new System.Drawing.Point(8, 72);
+			this.grdDepreciation.Location = new System.Drawing.Point(8, 56);
 			this.grdDepreciation.Name = "grdDepreciation";
-			this.grdDepreciation.Size = new System.Drawing.Size(760, 466);
+			this.grdDepreciation.Size = new System.Drawing.Size(760, 482);
 			this.grdDepreciation.TabIndex = 1;
 			// 
 			// pnlTransfers
@@ -1531,6 +1541,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			// 
 			// lblImage
 			// 
+			this.lblImage.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.lblImage.Location = new System.Drawing.Point(9, 13);
 			this.lblImage.Name = "lblImage";
 			this.lblImage.Size = new System.Drawing.Size(80, 13);
@@ -1549,6 +1560,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			// btnGetImage
 			// 
 			this.btnGetImage.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.btnGetImage.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnGetImage.Location = new System.Drawing.Point(9, 45);
 			this.btnGetImage.Name = "btnGetImage";
 			this.btnGetImage.Size = new System.Drawing.Size(80, 23);
@@ -1559,6 +1571,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			// btnClearImage
 			// 
 			this.btnClearImage.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.btnClearImage.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnClearImage.Location = new System.Drawing.Point(9, 75);
 			this.btnClearImage.Name = "btnClearImage";
 			this.btnClearImage.Size = new System.Drawing.Size(80, 23);
@@ -1571,6 +1584,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.grpSize.Controls.Add(this.rbtnNormal);
 			this.grpSize.Controls.Add(this.rbtnAutosize);
 			this.grpSize.Controls.Add(this.rbtnZoom);
+			this.grpSize.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.grpSize.Location = new System.Drawing.Point(9, 110);
 			this.grpSize.Name = "grpSize";
 			this.grpSize.Size = new System.Drawing.Size(80, 110);
@@ -1621,7 +1635,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			// 
 			this.picImage.Location = new System.Drawing.Point(0, 0);
 			this.picImage.Name = "picImage";
-			this.picImage.Size = new System.Drawing.Size(664, 489);
+			this.picImage.Size = new System.Drawing.Size(640, 460);
 			this.picImage.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
 			this.picImage.TabStop = false;
 			// 
@@ -1706,6 +1720,8 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.pnlBooks.PerformLayout();
 			this.grpSchedules.ResumeLayout(false);
 			this.grpSchedules.PerformLayout();
+			this.pnlPeriods.ResumeLayout(false);
+			this.pnlPeriods.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.grdDepreciation)).EndInit();
 			this.pnlTransfers.ResumeLayout(false);
 			this.pnlTransfers.PerformLayout();
@@ -1724,5 +1740,10 @@ namespace ALVERO.Briravel.Windows.Forms
 		}
 
 		private MiraLix.MM.Main.Windows.Forms.mmPanel pnlHeader;
+		/// <summary>
+		/// Holds the period captions of the detail tab out of sight: the depreciation grid shows its own
+		/// headers, while the constructor still turns lblPeriod13 on for thirteen-period books.
+		/// </summary>
+		private MiraLix.MM.Main.Windows.Forms.mmPanel pnlPeriods;
 	}
 }

@@ -1478,9 +1478,8 @@ namespace ALVERO.Briravel.Windows.Forms
             {
                 if (!lNew)
                 {
-                    // The combo value is cast to int, so a bound value of any other type throws
-                    // here.
-                    oCurrent = (int)cboRetrieve.SelectedValue;
+                    // The combo value is the layout's key, a 64-bit number from the database.
+                    oCurrent = Convert.ToInt32(cboRetrieve.SelectedValue);
                     HeaderNumber = oCurrent;
                 }
                 else
@@ -1504,7 +1503,7 @@ namespace ALVERO.Briravel.Windows.Forms
                 {
                     if (!lNew)
                     {
-                        oCurrent = (int)cboSort.SelectedValue;
+                        oCurrent = Convert.ToInt32(cboSort.SelectedValue);
                         HeaderNumber = oCurrent;
                     }
                     else

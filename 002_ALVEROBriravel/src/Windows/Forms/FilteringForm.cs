@@ -83,7 +83,7 @@ namespace ALVERO.Briravel.Windows.Forms
                 // value is skipped once, and the flag is reset.
                 if (lNew==false)
                 {
-                int ifilter = (int)this.cboRetrieve.SelectedValue;
+                int ifilter = Convert.ToInt32(this.cboRetrieve.SelectedValue);
                 HeaderNumber = ifilter;
                 }
                 else

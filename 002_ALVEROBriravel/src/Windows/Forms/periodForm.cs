@@ -136,7 +136,7 @@ namespace ALVERO.Briravel.Windows.Forms
 				this.txtP13e.BindingSourceMember="";
 			}
 
-			PrimaryBindingSourceTable = "period";
+			PrimaryBindingSourceTable = "period445";
 			dsPeriodsHeader = oPeriods.GetYears();
 			// ptr is the index of the last header row and is -1 when no years exist. In that case
 			// the form opens on the blank detail set instead of a selected year.

@@ -22,7 +22,7 @@ namespace ALVERO.Briravel.Business
 			stmt += " " + DeprDates.SelJoin + sWhere + " group by 'A' + Accum_GL ";
 			stmt += " UNION ALL (SELECT ";
 			stmt += sFields2;
-			stmt += " " + DeprDates.SelJoin + sWhere + "group by 'E' + Expense_GL ";
+			stmt += " " + DeprDates.SelJoin + sWhere + " group by 'E' + Expense_GL ";
 			stmt += ") " + order_by;
 			dsOutput = (mmDataSet)GetDataSet(stmt,"Summary");
 
@@ -49,7 +49,7 @@ namespace ALVERO.Briravel.Business
 		{
 			string tmpField = "SELECT " + cField;
 
-			return ((decimal)this.ExecScalar(tmpField + DeprDates.SelJoin + sWhere)).ToString();
+			return System.Convert.ToDecimal(this.ExecScalar(tmpField + DeprDates.SelJoin + sWhere)).ToString();
 		}
 
 	}

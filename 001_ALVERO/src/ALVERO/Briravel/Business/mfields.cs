@@ -149,7 +149,10 @@ namespace ALVERO.Briravel.Business
 			foreach (DataRow field in source.Select())
 			{
 				DataRow row = NewRow();
-				row.ItemArray = field.ItemArray;
+				// The copy keeps the new row's own key (iid); a null leaves a column as it is.
+				object[] values = field.ItemArray;
+				values[source.Columns["iid"].Ordinal] = null;
+				row.ItemArray = values;
 				row["fieldnum"] = FieldKey(Convert.ToInt32(field["fieldnum"]));
 				row["Client_Id"] = appSettings.ClientId;
 			}

@@ -146,7 +146,7 @@ namespace ALVERO.Briravel.Business
 			}
 			foreach (string value in values)
 			{
-				DataRow row = NewRow(GetCurrentDataSet(), TableName, null);
+				DataRow row = NewRow(TableName, null);
 				row["fieldnum"] = fieldNum;
 				row["mvalue"] = value;
 				row["description"] = value;

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.OleDb.Jet;
 using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;

@@ -766,7 +766,7 @@ namespace ALVERO.Briravel.MelroLor
             // With no filter selected, an empty criteria string is returned.
             if (cboFilter.SelectedIndex != -1)
             {
-                nFilterHeaderNum = (int)cboFilter.SelectedValue;
+                nFilterHeaderNum = Convert.ToInt32(cboFilter.SelectedValue);
                 cFilter = oFilterHeader.GetHeaderResult(nFilterHeaderNum);
             }
             return cFilter;
