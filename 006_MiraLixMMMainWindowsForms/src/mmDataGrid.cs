@@ -391,8 +391,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 
 			}
 
-			// Display cell after resize
-			if (CurrentRowIndex > -1) {
+			// Display cell after resize (Mono's grid refuses a current cell before its window exists)
+			if (CurrentRowIndex > -1 && IsHandleCreated) {
 				if (SelectRowOnCellClick) {
 					SelectRow(CurrentCell.RowNumber);   // select current row only
 				} else {

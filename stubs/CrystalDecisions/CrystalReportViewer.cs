@@ -1,5 +1,6 @@
 // Stand-in for Crystal Reports (report viewer): shows the text objects the program set on the
-// report and the rows of its data source, so its figures can be read on screen.
+// report, the totals and the rows of its data source, so its figures can be read on screen.
+using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
@@ -46,8 +47,9 @@ namespace CrystalDecisions.Windows.Forms
 
 		/// <summary>
 		/// Names the report's layout, lists every text object with text, one "name: text" a line,
-		/// then puts each bound table in a tab of its own. The rows are left out when the details
-		/// section is suppressed.
+		/// and the report totals of each bound table (the sum of each decimal column, as the
+		/// report footers print them), then puts each table in a tab of its own. The rows are left
+		/// out when the details section is suppressed.
 		/// </summary>
 		private void ShowReport(ReportDocument report)
 		{
@@ -68,13 +70,28 @@ namespace CrystalDecisions.Windows.Forms
 						lines.AppendLine(textObject.Name + ": " + textObject.Text);
 					}
 				}
-				if (report.ReportDefinition.Sections["sDetails"].SectionFormat.EnableSuppress)
+				bool suppressed = report.ReportDefinition.Sections["sDetails"].SectionFormat.EnableSuppress;
+				if (suppressed)
 				{
 					lines.AppendLine("(detail rows suppressed)");
 				}
-				else
+				foreach (DataView view in report.DataViews)
 				{
-					foreach (DataView view in report.DataViews)
+					lines.Append(view.Table.TableName + " totals (" + view.Count + " rows):");
+					foreach (DataColumn column in view.Table.Columns)
+					{
+						if (column.DataType == typeof(decimal))
+						{
+							decimal total = 0;
+							foreach (DataRowView row in view)
+							{
+								total += row[column.ColumnName] == DBNull.Value ? 0 : (decimal)row[column.ColumnName];
+							}
+							lines.Append(" " + column.ColumnName + " " + total.ToString("N2"));
+						}
+					}
+					lines.AppendLine();
+					if (!suppressed)
 					{
 						DataGridView grid = new DataGridView();
 						grid.Dock = DockStyle.Fill;

@@ -151,12 +151,17 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return View.CurrentCell == null ? null : rows[View.CurrentCell.RowIndex]; }
 			set
 			{
+				// Activating a row raises AfterRowActivate, not AfterCellActivate.
+				rowOnly = true;
 				if (value == null)
 					View.CurrentCell = null;
 				else
 					Activate(value.Index, View.CurrentCell == null ? -1 : View.CurrentCell.ColumnIndex);
+				rowOnly = false;
 			}
 		}
+
+		private bool rowOnly;
 
 		public UltraGridCell ActiveCell
 		{
@@ -371,7 +376,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (AfterRowActivate != null)
 					AfterRowActivate(this, EventArgs.Empty);
 			}
-			if (AfterCellActivate != null)
+			if (AfterCellActivate != null && !rowOnly)
 				AfterCellActivate(this, EventArgs.Empty);
 		}
 

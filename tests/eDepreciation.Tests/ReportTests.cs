@@ -48,6 +48,7 @@ namespace eDepreciation.Tests
 			answer.Start();
 			using (UserLoginForm login = new UserLoginForm())
 			{
+				login.Show();
 				login.Controls.Find("txtUserID", true)[0].Text = "demo";
 				((Button)login.Controls.Find("btnOK", true)[0]).PerformClick();
 			}

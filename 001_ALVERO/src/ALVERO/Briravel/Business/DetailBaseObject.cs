@@ -68,5 +68,17 @@ namespace ALVERO.Briravel.Business
 			return GetDataSet("SELECT CAST(asset.AssetNo AS INTEGER) AS AssetNo, " + columns + " " + DeprDates.SelJoin + Condition
 				+ DeprDates.SelFilter + DeprDates.SelSort);
 		}
+
+		/// <summary>
+		/// The result gets a view "dv" + TableName, to which the asset form's grid binds.
+		/// </summary>
+		protected override void HookPostGetData()
+		{
+			MiraLix.MM.Main.Data.mmDataSet ds = (MiraLix.MM.Main.Data.mmDataSet)GetCurrentDataSet();
+			if (ds.GetDataView("dv" + TableName, TableName) == null)
+			{
+				ds.AddDataView(new DataView(ds.Tables[TableName]), "dv" + TableName, TableName);
+			}
+		}
 	}
 }

@@ -124,6 +124,13 @@ namespace ALVERO.Briravel.Business
 		/// </summary>
 		private static string Expression(string name, string field, string formula, string[] expressions, int index)
 		{
+			// "totalN" sums the N report fields before this one, whatever the field's name (D3's
+			// twelve months make its totaldepre).
+			int count;
+			if (formula.StartsWith("total") && int.TryParse(formula.Substring(5), out count) && count <= index)
+			{
+				return "(" + String.Join(" + ", expressions, index - count, count) + ")";
+			}
 			switch (name)
 			{
 				case "priordepre":
@@ -162,12 +169,6 @@ namespace ALVERO.Briravel.Business
 				case "D1netbook":
 				case "T1netbook":
 					return "(" + Basis + " - " + Total() + ")";
-			}
-			// "totalN" sums the N report fields before this one.
-			int count;
-			if (formula.StartsWith("total") && int.TryParse(formula.Substring(5), out count) && count <= index)
-			{
-				return "(" + String.Join(" + ", expressions, index - count, count) + ")";
 			}
 			return field;
 		}
