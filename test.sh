@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds every project of the build and runs the tests under Mono (and Xvfb for the forms).
-# Prints "N passed, N failed" and exits non-zero on a failure.
+# Prints "N passed, N failed" and exits non-zero on a failure (or when the run passes 40 minutes).
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
@@ -17,7 +17,7 @@ done
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" "${EDEP_OUT:-.}/bin/eDepreciation.Tests/eDepreciation.Tests.dll" -noshadow 2>&1 | tee "$log"
+timeout 2400 xvfb-run -a mono "$runner" "${EDEP_OUT:-.}/bin/eDepreciation.Tests/eDepreciation.Tests.dll" -noshadow 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 totals=$(grep -E "Total: [0-9]+" "$log" | tail -n 1)

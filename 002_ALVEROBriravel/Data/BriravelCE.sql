@@ -776,8 +776,8 @@ CREATE TABLE Report4xI1 (
 );
 
 -- the login user "demo", no password
-INSERT INTO Users (UserID, Password, FirstName, LastName, StartPage) VALUES
-	('demo', '', 'Demo', 'User', 'Home');
+INSERT INTO Users (UserID, Password, FirstName, LastName, StartPage, DefaultView) VALUES
+	('demo', '', 'Demo', 'User', 'Home', 'AllAssets');
 
 -- client 1
 INSERT INTO cMaster (ClientId, ClientName, FiscalYear, PeriodBeg, PeriodEnd, baseyear, currmethod, RecoveryPeriods, FirstShortYear, RoundDollars, ServiceWarning, GlueAsset, GlueAccum, GlueExpense, MultipleExpense, CoAssetDecimals, SearchBy, SearchField, ExcludePriorDisposals, UserDefinedAMT, DefaultBonus, BonusFirst, depreciate179, auditing, CalendarYear, StateField, ExpenseField1, ExpenseField2) VALUES
@@ -813,11 +813,11 @@ INSERT INTO mfields (fieldnum, fieldname, fieldlabel, default_value, required, m
 	(21, 'user21', 'User 21', '', 0, 0, 0, 0, 0, 0, 'Character', 25, 1, 24, 24, 1, '', '', 1, 0, 0),
 	(22, 'user22', 'User 22', '', 0, 0, 0, 0, 0, 0, 'Character', 25, 1, 25, 25, 1, '', '', 1, 0, 0),
 	(41, 'classcode', 'Class Code', '', 0, 1, 0, 1, 1, 1, 'Character', 25, 1, 26, 26, 1, '', '', 1, 0, 0),
-	(42, 'asset_gl', 'Asset G/L', '', 0, 1, 0, 1, 1, 1, 'Character', 25, 0, 27, 27, 0, '', '', 1, 0, 0),
+	(42, 'ASSET_GL', 'Asset G/L', '', 0, 1, 0, 1, 1, 1, 'Character', 25, 1, 27, 27, 0, '', '', 1, 0, 0),
 	(43, 'accum_gl', 'Accum G/L', '', 0, 0, 0, 0, 0, 0, 'Character', 25, 0, 28, 28, 0, '', '', 1, 0, 0),
 	(44, 'expense_gl', 'Expense G/L', '', 0, 0, 0, 0, 0, 0, 'Character', 25, 0, 29, 29, 0, '', '', 1, 0, 0),
-	(45, 'propertype', 'Property Type', '', 0, 0, 0, 0, 0, 0, 'Character', 1, 0, 30, 30, 1, '', '', 1, 0, 0),
-	(46, 'listprop', 'Listed Property', '', 0, 0, 0, 0, 0, 0, 'Character', 1, 0, 31, 31, 0, '', '', 1, 0, 0),
+	(45, 'propertype', 'Property Type', 'P', 0, 1, 0, 1, 1, 1, 'Character', 1, 0, 30, 30, 1, '', '', 1, 0, 0),
+	(46, 'listprop', 'Listed Property', 'N', 0, 1, 0, 1, 1, 1, 'Character', 1, 0, 31, 31, 0, '', '', 1, 0, 0),
 	(47, 'itcoption', 'ITC Option', '', 0, 0, 0, 0, 0, 0, 'Character', 1, 0, 32, 32, 0, '', '', 1, 0, 0),
 	(48, 'itcamount', 'ITC Amount', '', 0, 0, 0, 0, 0, 0, 'Numeric', 12, 0, 0, 0, 0, '', '', 1, 0, 0),
 	(49, 'itcrecapt', 'ITC Recapture', '', 0, 0, 0, 0, 0, 0, 'Numeric', 12, 0, 0, 0, 0, '', '', 1, 0, 0),
@@ -882,7 +882,8 @@ INSERT INTO mfields (fieldnum, fieldname, fieldlabel, default_value, required, m
 	(219, 'DEFAULT_FORMULA', 'Default_Formula', '', 0, 0, 0, 0, 0, 0, 'Character', 0, 0, 0, 0, 1, '', '', 1, 0, 0);
 
 -- client 1's pick lists of methods (62), conventions (63), schedule types (64) and data types (203), as
--- mlist.newClient makes them; the filter lists 201 and 202 are added by the filter form
+-- mlist.newClient makes them, and of property types (45: personal, real) and listed property (46); the filter lists
+-- 201 and 202 are added by the filter form
 INSERT INTO mlist (fieldnum, mvalue, description, Client_Id, mlistid) VALUES
 	(62, 'MACRS', 'MACRS', 1, 1),
 	(62, 'ACRS', 'ACRS', 1, 2),
@@ -907,7 +908,11 @@ INSERT INTO mlist (fieldnum, mvalue, description, Client_Id, mlistid) VALUES
 	(203, 'Character', 'Character', 1, 21),
 	(203, 'Numeric', 'Numeric', 1, 22),
 	(203, 'Integer', 'Integer', 1, 23),
-	(203, 'Date', 'Date', 1, 24);
+	(203, 'Date', 'Date', 1, 24),
+	(45, 'P', 'P', 1, 25),
+	(45, 'R', 'R', 1, 26),
+	(46, 'Y', 'Y', 1, 27),
+	(46, 'N', 'N', 1, 28);
 
 -- the blank filter and column and sort layouts ClientSettings gives a new client
 INSERT INTO FilterHeader (HeaderName, HeaderResult, HeaderDisplay, TableType, Client_Id) VALUES

@@ -27,6 +27,22 @@ namespace ALVERO.Briravel
         }
 
         /// <summary>
+        /// Each book's combo of a list (the four method combos all show list 62) keeps its own
+        /// choice: it shows the list's table through a view of its own, since combos on one
+        /// table share its position.
+        /// </summary>
+        protected override void OnDataSourceChanged(System.EventArgs e)
+        {
+            System.Data.DataTable oList = DataSource as System.Data.DataTable;
+            if (oList != null)
+            {
+                DataSource = new System.Data.DataView(oList);
+                return;
+            }
+            base.OnDataSourceChanged(e);
+        }
+
+        /// <summary>
         /// Binds the items to table "user" + FieldNum of the form's mlist object, where the value
         /// kept is the text shown (FieldNum 62 gives "user62.mvalue"), and loads that list. The
         /// list is loaded only while the program runs on a form that has an mlist object; in the

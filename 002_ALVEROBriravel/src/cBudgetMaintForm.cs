@@ -84,21 +84,11 @@ namespace ALVERO.Briravel
             base.CreateNavToolBar();
 
 
-            // Adding a tool strip item to another strip removes it from the strip it was in. Each
-            // call therefore moves what is now the first CipTools item, which brings over twelve
-            // items in their original order.
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
-            NavToolBar.Items.Add(CipTools.Items[0]);
+            // The CipTools items move, in order, onto the toolbar. They are copied out first because
+            // Mono, unlike .NET, leaves an added item in its old strip's list too.
+            ToolStripItem[] aTools = new ToolStripItem[CipTools.Items.Count];
+            CipTools.Items.CopyTo(aTools, 0);
+            NavToolBar.Items.AddRange(aTools);
         }
 
         /// <summary>

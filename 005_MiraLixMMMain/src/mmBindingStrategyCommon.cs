@@ -52,7 +52,19 @@ namespace MiraLix.MM.Main
             memberName = GetBindingSourceMember(member);
             break;
         }
+        dataTableName = TableCase(bizObj, dataTableName);
       }
+    }
+
+    /// <summary>
+    /// The name of the business object's table as its DataSet spells it. Mono's BindingContext
+    /// tells binding members apart by case, where .NET does not, so a member written "CIP" for
+    /// the table "cip" would otherwise get a position of its own.
+    /// </summary>
+    private static string TableCase(mmBusinessObject bizObj, string dataTableName)
+    {
+      System.Data.DataSet ds = bizObj == null ? null : bizObj.GetCurrentDataSet();
+      return ds != null && dataTableName != "" && ds.Tables[dataTableName] != null ? ds.Tables[dataTableName].TableName : dataTableName;
     }
 
     /// 
@@ -73,6 +85,7 @@ namespace MiraLix.MM.Main
       {
         dataTableName = bizObj.TableName;
       }
+      dataTableName = TableCase(bizObj, dataTableName);
     }
 
     /// 

@@ -348,6 +348,26 @@ namespace MiraLix.MM.Main.Windows.Forms
         #endregion
         #region Errors and Bindings
 
+        /// <summary>
+        /// Takes the bindings off a control. Each stops moving values first: Mono leaves a removed
+        /// binding attached to its control and its record, so it would go on writing the control's
+        /// text into the old record and showing the old record's values.
+        /// </summary>
+        public static void ClearBindings( Control control )
+        {
+            foreach ( Binding binding in control.DataBindings )
+            {
+                ReleaseBinding( binding );
+            }
+            control.DataBindings.Clear();
+        }
+
+        public static void ReleaseBinding( Binding binding )
+        {
+            binding.ControlUpdateMode = ControlUpdateMode.Never;
+            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+        }
+
         public static void ClearError( Control control )
         {
             mmBusinessBaseForm businessForm = mmAppDesktop.FormMgr.GetParentBusinessForm( control );

@@ -246,6 +246,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             RemoveBindingSourceDataView((Control)listControl, dv);
           }
         }
+        ReleaseBinding(listControl.ValueBinding);
         listControl.DataBindings.Remove(listControl.ValueBinding);
       }
 
@@ -280,6 +281,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             RemoveBindingSourceDataTable((Control)listControl, ds.Tables[mmString.JustStem(listControl.ValueBinding.BindingMemberInfo.BindingMember)]);
           }
         }
+        ReleaseBinding(listControl.ValueBinding);
         listControl.DataBindings.Remove(listControl.ValueBinding);
       }
 

@@ -40,7 +40,7 @@ namespace MiraLix.MM.Main.Windows.Forms
         public static void BindData( ImmBindingSimple mmControl, mmEntityBusinessObject bizObj, mmBusinessStateChangeEventArgs e )
         {
             Control control = (Control)mmControl;
-            control.DataBindings.Clear();
+            ClearBindings( control );
 
             string bindingProperty = GetBindingProperty( mmControl );
 
@@ -129,7 +129,7 @@ namespace MiraLix.MM.Main.Windows.Forms
                 }
             }
 
-            control.DataBindings.Clear();
+            ClearBindings( control );
             // A field error shown for the old record would be wrong for the new binding.
             ClearError( control );
 
@@ -209,7 +209,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             }
 
 
-            control.DataBindings.Clear();
+            ClearBindings( control );
             ClearError( control );
 
             string bindingProperty = GetBindingProperty( mmControl );

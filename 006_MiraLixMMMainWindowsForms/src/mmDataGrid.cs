@@ -396,7 +396,12 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				if (SelectRowOnCellClick) {
 					SelectRow(CurrentCell.RowNumber);   // select current row only
 				} else {
-					BeginEdit(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber],CurrentCell.RowNumber);  // open editor to show cursor
+					// Mono gives row 0 as current in an empty list, and lays out a row just added to
+					// the list only when it paints it: until then there is no cell to edit there.
+					try {
+						BeginEdit(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber],CurrentCell.RowNumber);  // open editor to show cursor
+					} catch (IndexOutOfRangeException) {
+					}
 				}
 			}
 

@@ -135,12 +135,17 @@ namespace Infragistics.Win.UltraWinGrid
 				dataMember = ds.Tables[0].TableName;
 			this.hideNewColumns = hideNewColumns;
 			activeRowIndex = -1;
+			// Binding activates no row: the DataGridView's own choice of a first cell is undone
+			// without raising the activation events.
+			binding = true;
 			View.DataSource = null;
 			View.Columns.Clear();
 			View.DataMember = "";
 			// Mono clears DataMember when DataSource is set, so the member goes second.
 			View.DataSource = dataSource;
 			View.DataMember = dataMember ?? "";
+			View.CurrentCell = null;
+			binding = false;
 			AttachColumns();
 			if (dataSource != null && InitializeLayout != null)
 				InitializeLayout(this, new InitializeLayoutEventArgs(layout));
@@ -161,7 +166,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		private bool rowOnly;
+		internal bool rowOnly;
+		private bool binding;
 
 		public UltraGridCell ActiveCell
 		{
@@ -368,7 +374,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void View_CurrentCellChanged(object sender, EventArgs e)
 		{
-			if (View.CurrentCell == null)
+			if (View.CurrentCell == null || binding)
 				return;
 			if (View.CurrentCell.RowIndex != activeRowIndex)
 			{
@@ -572,11 +578,13 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnsCollection Columns { get; private set; }
 		public UltraGridOverride Override { get; private set; }
 
-		/// <summary>Adds a row to the bound list and makes it the active row.</summary>
+		/// <summary>Adds a row to the bound list and makes it the active row (a row activation).</summary>
 		public UltraGridRow AddNew()
 		{
 			CurrencyManager manager = Grid.Manager;
+			Grid.rowOnly = true;
 			manager.AddNew();
+			Grid.rowOnly = false;
 			Grid.ActiveRow = Grid.Rows[manager.Position];
 			return Grid.ActiveRow;
 		}

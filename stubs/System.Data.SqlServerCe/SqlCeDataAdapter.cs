@@ -3,6 +3,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe
 {
@@ -17,6 +18,22 @@ namespace System.Data.SqlServerCe
 		protected override void OnRowUpdating(RowUpdatingEventArgs value)
 		{
 			if (RowUpdating != null) RowUpdating(this, value);
+		}
+
+		// A UNION's columns come from no one table, so, as with SQL CE, it fills without keys.
+		protected override int Fill(DataSet dataSet, int startRecord, int maxRecords, string srcTable, IDbCommand command, CommandBehavior behavior)
+		{
+			MissingSchemaAction action = MissingSchemaAction;
+			if (action == MissingSchemaAction.AddWithKey && Regex.IsMatch(command.CommandText, @"\bUNION\b", RegexOptions.IgnoreCase))
+				MissingSchemaAction = MissingSchemaAction.Add;
+			try
+			{
+				return base.Fill(dataSet, startRecord, maxRecords, srcTable, command, behavior);
+			}
+			finally
+			{
+				MissingSchemaAction = action;
+			}
 		}
 	}
 

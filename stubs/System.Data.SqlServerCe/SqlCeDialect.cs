@@ -22,7 +22,8 @@ namespace System.Data.SqlServerCe
 
 		private const string tablesView = "(SELECT name AS table_name, 'TABLE' AS table_type FROM sqlite_master"
 			+ " WHERE type = 'table' AND name NOT LIKE 'sqlite%')";
-		private const string columnsView = "(SELECT m.name AS table_name, p.name AS column_name, p.type AS data_type,"
+		// The pragma's columns are given as expressions: Mono.Data.Sqlite cannot look up their origin.
+		private const string columnsView = "(SELECT m.name AS table_name, '' || p.name AS column_name, '' || p.type AS data_type,"
 			+ " p.cid + 1 AS ordinal_position FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table')";
 
 		internal static string Translate(string sql)

@@ -174,7 +174,8 @@ namespace ALVERO.Briravel.Main
                 // The main window also opens after a cancelled login when SafeMode is on.
                 if (oResponse == System.Windows.Forms.DialogResult.OK | ALVERO.Briravel.Business.appSettings.SafeMode == true)
                 {
-                    // display main form
+                    // display main form; an exception in its message loop is passed on to the catch below
+                    System.Windows.Forms.Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw(); };
                     System.Windows.Forms.Application.Run(new Windows.Forms.alveroMainForm());
                     // save updated defaults
                     // Read the config file and update the date fields and write back out

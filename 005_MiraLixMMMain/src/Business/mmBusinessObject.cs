@@ -459,6 +459,12 @@ namespace MiraLix.MM.Main.Business
 		{
 			if (ds == null || ds.Tables[tableName] == null)
 				return mmSaveDataResult.SaveCanceled;
+			// What a bound control wrote stays a proposed value until its row's edit ends.
+			foreach (DataRow editing in ds.Tables[tableName].Rows)
+			{
+				if (editing.HasVersion(DataRowVersion.Proposed))
+					editing.EndEdit();
+			}
 			CallStateChange(mmBusinessState.PreSaving, tableName, DataRow);
 			mmSaveDataResult result = mmSaveDataResult.RulesPassed;
 			if (AutoCheckRules)
@@ -623,11 +629,31 @@ namespace MiraLix.MM.Main.Business
 		}
 
 		/// <summary>
-		/// True when the current DataSet holds unsaved changes.
+		/// True when the current DataSet holds unsaved changes: an added or deleted row, or a
+		/// value that differs from the one read (a bound control that writes back the same value
+		/// changes nothing).
 		/// </summary>
 		public override bool IsChanged()
 		{
-			return DataSet != null && DataSet.HasChanges();
+			if (DataSet == null || !DataSet.HasChanges())
+				return false;
+			foreach (DataTable dt in DataSet.Tables)
+			{
+				foreach (DataRow row in dt.Rows)
+				{
+					if (row.RowState == DataRowState.Added || row.RowState == DataRowState.Deleted)
+						return true;
+					if (row.RowState == DataRowState.Modified)
+					{
+						foreach (DataColumn column in dt.Columns)
+						{
+							if (!object.Equals(row[column, DataRowVersion.Original], row[column, DataRowVersion.Current]))
+								return true;
+						}
+					}
+				}
+			}
+			return false;
 		}
 
 		/// <summary>

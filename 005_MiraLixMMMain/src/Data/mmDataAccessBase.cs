@@ -443,6 +443,7 @@ namespace MiraLix.MM.Main.Data
 		public virtual int ExecNonQuery(IDbCommand command)
 		{
 			// Create connection
+			bool inUse = InUse();
 			command.Connection = OpenConnection();
 			if (ParameterTranslation)
 			{
@@ -453,9 +454,10 @@ namespace MiraLix.MM.Main.Data
 			// Execute the command
 			int affectedRows = command.ExecuteNonQuery();
 			// A command enlisted in a transaction keeps its connection open, so later statements
-			// in that transaction can still run. Any other command closes its connection here. An
+			// in that transaction can still run, and so does a shared connection that was open
+			// already (a fill still reading it). Any other command closes its connection here. An
 			// exception before this line leaves the connection open.
-			if (command.Transaction == null)
+			if (command.Transaction == null && !inUse)
 			{
 				command.Connection.Close();
 			}
@@ -524,9 +526,10 @@ namespace MiraLix.MM.Main.Data
 			{
 				TranslateParameters(command);
 			}
+			bool inUse = InUse();
 			command.Connection = OpenConnection();
 			object scalar = command.ExecuteScalar();
-			if (command.Transaction == null)
+			if (command.Transaction == null && !inUse)
 			{
 				command.Connection.Close();
 			}
@@ -628,6 +631,15 @@ namespace MiraLix.MM.Main.Data
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Whether the shared connection is open already, so a command run on it leaves it open.
+		/// </summary>
+		private bool InUse()
+		{
+			IDbConnection shared = GetConnection();
+			return shared != null && shared.State == ConnectionState.Open;
+		}
 
 		// Open a connection to the database
 		protected virtual IDbConnection OpenConnection()

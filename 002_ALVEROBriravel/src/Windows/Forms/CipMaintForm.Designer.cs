@@ -721,7 +721,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.Controls.Add(this.btnPrintGrid);
 			this.Controls.Add(this.btnExport);
 			this.Controls.Add(this.TabMaint);
-			this.DisplayNavigationToolbar = MiraLix.MM.Main.Windows.Forms.mmNavigationToolBars.ToolBarOnMainForm;
+			this.DisplayNavigationToolbar = MiraLix.MM.Main.Windows.Forms.mmNavigationToolBars.ToolBarOnActiveForm;
 			this.FocusOnLoadControl = this.grdCip;
 			this.Name = "CipMaintForm";
 			this.Text = "Construction In Progress";

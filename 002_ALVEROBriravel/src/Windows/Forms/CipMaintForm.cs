@@ -83,21 +83,11 @@ namespace ALVERO.Briravel.Windows.Forms
 			base.CreateNavToolBar();
 
 			//Add more buttons to Nav toolbar
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			// Items.Add moves each item out of CipTools, so index 0 always refers to the next item
-			// still left there. The count of these calls must match the number of items CipTools
-			// holds.
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
-			this.NavToolBar.Items.Add(this.CipTools.Items[0]);
+			// The CipTools items move, in order, onto the toolbar. They are copied out first because
+			// Mono, unlike .NET, leaves an added item in its old strip's list too.
+			ToolStripItem[] aTools = new ToolStripItem[this.CipTools.Items.Count];
+			this.CipTools.Items.CopyTo(aTools, 0);
+			this.NavToolBar.Items.AddRange(aTools);
 		}
 
 		private void CipMaintForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -501,11 +491,9 @@ namespace ALVERO.Briravel.Windows.Forms
 			if (searchString != "Cancel")
 			{
 				//Save Navigation Save
-				if (lFormLoad)
-				{
-					lFormLoad = false;
-				}
-				else
+				// lFormLoad is cleared only once the row is reached, so the navigation the grid
+				// raises on the way does not save (and check) the new row either.
+				if (!lFormLoad)
 				{
 					CipSave();
 				}
@@ -543,6 +531,7 @@ namespace ALVERO.Briravel.Windows.Forms
 						}
 					}
 				}
+				lFormLoad = false;
 			}
 		}
 

@@ -1644,7 +1644,11 @@ namespace ALVERO.Briravel.Windows.Forms
                     oCyear.ClearClient();
 
                     oCmaster.Delete(this.ClientNumber);
+                    // Mono raises SelectedIndexChanged when the selected item is removed (Windows
+                    // does not); the client it would load no longer exists.
+                    this.bFormLoad = true;
                     cboClientName.Items.Remove(ClientToDelete);
+                    this.bFormLoad = false;
                     // After deletion the first client becomes the selected one again.
                     ClientName = cboClientName.Items[0].ToString();
                     cboClientName.Text = ClientName;

@@ -1252,8 +1252,8 @@ namespace ALVERO.Briravel.Windows.Forms
                     // HeaderNumber is set from the new record here so Delete and the set methods
                     // act on it.
                     HeaderNumber = oColumns.NewColumns(NewValue, DetailType, ColumnsType);
-                    dsColumnHeader = oColumns.GetAllRecs();
                     lNew = true;
+                    dsColumnHeader = oColumns.GetAllRecs();
                     if (DetailType == "Columns")
                     {
                         cboRetrieve.Text = NewValue;

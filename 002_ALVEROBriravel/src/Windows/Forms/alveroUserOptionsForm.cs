@@ -225,7 +225,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.nudBaseYear.ControlID = new System.Guid("00000000-0000-0000-0000-000000000000");
 			this.nudBaseYear.Location = new System.Drawing.Point(6, 284);
 			this.nudBaseYear.Maximum = new decimal(new int[] {
-            2020,
+            2099,
             0,
             0,
             0});
@@ -413,7 +413,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			ALVERO.Briravel.Business.appSettings.ProductId = this.txtProduct.Text;
 			appCon.ProductID=ALVERO.Briravel.Business.appSettings.ProductId;
-			// The cast is exact because the control only holds whole years from 2000 to 2020.
+			// The cast is exact because the control only holds whole years from 2000 to 2099.
 			ALVERO.Briravel.Business.DeprDates.BaseYear = (Int32)this.nudBaseYear.Value;
 			appCon.BaseYear = ALVERO.Briravel.Business.DeprDates.BaseYear;
 			ALVERO.Briravel.Business.appSettings.OrganizationName = this.txtCompany.Text;
@@ -559,7 +559,7 @@ namespace ALVERO.Briravel.Windows.Forms
       FileInfo f = new FileInfo(System.Windows.Forms.Application.ExecutablePath);
       string exeDate = f.LastWriteTime.ToShortDateString();
 
-      registrationURL = "http://www.registration.example/test/supportupload/register.asp";
+      registrationURL = MiraLix.MM.Main.mmAppBase.AppSettingsMgr.GetSetting("RegistrationURL", "");
       registrationURL += "?Name=" + QueryValue(ALVERO.Briravel.Business.appSettings.FirstName.Trim() + " " + ALVERO.Briravel.Business.appSettings.LastName.Trim());
       registrationURL += "&eMail=" + QueryValue(ALVERO.Briravel.Business.appSettings.EmailAddress);
       registrationURL += "&Phone=" + QueryValue(ALVERO.Briravel.Business.appSettings.PhoneNumber);

@@ -39,7 +39,7 @@ namespace ALVERO.Briravel.Business
 		public static string SelDisplay = "";
 		public static string SelFields = "";
 		public static string SelColumns = "";
-		public static string SelSort = null;
+		public static string SelSort = "";
 		public static string ColumnChoice = "";
 		public static string SortChoice = "";
 		public static string AllAssets = "";

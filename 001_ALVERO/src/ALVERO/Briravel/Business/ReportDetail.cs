@@ -23,13 +23,22 @@ namespace ALVERO.Briravel.Business
 		/// preview shows them. {0} is the condition "placed in service in the tax year".
 		/// </summary>
 		private static readonly string[,] Lines4562 = {
-			{"6", "amount179 > 0 AND {0}"},
+			{"6", "amount179 > 0 AND ISNULL(listprop, 'N') <> 'Y' AND {0}"},
 			{"19h", "depremetho = 'MACRS' AND estlifeyea = 27 AND estlifemon = 6 AND {0}"},
 			{"19i", "depremetho = 'MACRS' AND estlifeyea = 39 AND {0}"},
-			{"20c", "estlifeyea = 40 AND {0}"},
+			{"20c", "depremetho = 'AMACRS' AND estlifeyea = 40 AND {0}"},
 			{"26", "listprop = 'Y' AND percentall > 50"},
 			{"27", "listprop = 'Y' AND percentall <= 50"},
 			{"42", "depremetho = 'AMORT'"}};
+
+		/// <summary>
+		/// Section 179 dollar limit and investment threshold by tax year; a year outside the list
+		/// takes the nearest.
+		/// </summary>
+		private static readonly int[,] Limits179 = {
+			{2015, 500000, 2000000}, {2016, 500000, 2010000}, {2017, 510000, 2030000}, {2018, 1000000, 2500000},
+			{2019, 1020000, 2550000}, {2020, 1040000, 2590000}, {2021, 1050000, 2620000}, {2022, 1080000, 2700000},
+			{2023, 1160000, 2890000}, {2024, 1220000, 3050000}, {2025, 2500000, 4000000}};
 
 		private Abasis _abasis;
 		private Allocate _allocate;
@@ -262,6 +271,88 @@ namespace ALVERO.Briravel.Business
 				}
 				_ds4562.Tables.Add(line);
 			}
+			SetLines4562(report, inYear, yearEnd.AddYears(-1));
+		}
+
+		/// <summary>
+		/// The Form 4562 line amounts (ReportVariables) from the report rows: section 179 (Part I),
+		/// bonus and other depreciation (II), MACRS by recovery period with ADS (AMACRS) on line 20
+		/// (III), the summary (IV), listed property (V) and amortization (VI). Listed property is
+		/// left out of Parts I to III but line 7. No carryover or business income is kept, so line
+		/// 10 is 0 and line 11 is line 5.
+		/// </summary>
+		private static void SetLines4562(DataTable report, string inYear, DateTime priorYearEnd)
+		{
+			string before = " AND depredate <= #" + priorYearEnd.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "#";
+			string other = "ISNULL(listprop, 'N') <> 'Y' AND ";
+			string listed = "listprop = 'Y' AND ";
+			string macrs = other + inYear + " AND depremetho = 'MACRS' AND estlifeyea = ";
+			string ads = other + inYear + " AND depremetho = 'AMACRS' AND estlifeyea ";
+			int limit = 0;
+			while (limit < Limits179.GetLength(0) - 1 && Limits179[limit, 0] < DeprDates.ReportYearEnd.Year)
+			{
+				limit++;
+			}
+			ReportVariables.nLine1 = Limits179[limit, 1];
+			ReportVariables.nLine2 = Sum(report, "cost", "amount179 > 0 AND " + inYear);
+			ReportVariables.nLine3 = Limits179[limit, 2];
+			ReportVariables.nLine4 = Math.Max(0, ReportVariables.nLine2 - ReportVariables.nLine3);
+			ReportVariables.nLine5 = Math.Max(0, ReportVariables.nLine1 - ReportVariables.nLine4);
+			ReportVariables.nLine6 = Sum(report, "amount179", other + inYear);
+			ReportVariables.nLine25 = Sum(report, "amount1", listed + "percentall > 50 AND " + inYear);
+			ReportVariables.nLine26h = Sum(report, "currentdepre", listed + "percentall > 50");
+			ReportVariables.nLine26i = Sum(report, "amount179", listed + "percentall > 50 AND " + inYear);
+			ReportVariables.nLine27h = Sum(report, "currentdepre", listed + "percentall <= 50");
+			ReportVariables.nLine28 = ReportVariables.nLine25 + ReportVariables.nLine26h + ReportVariables.nLine27h;
+			ReportVariables.nLine29 = ReportVariables.nLine26i;
+			ReportVariables.nLine7 = ReportVariables.nLine29;
+			ReportVariables.nLine8 = ReportVariables.nLine6 + ReportVariables.nLine7;
+			ReportVariables.nLine9 = Math.Min(ReportVariables.nLine5, ReportVariables.nLine8);
+			ReportVariables.nLine10 = 0;
+			ReportVariables.nLine11 = ReportVariables.nLine5;
+			ReportVariables.nLine12 = Math.Min(ReportVariables.nLine9 + ReportVariables.nLine10, ReportVariables.nLine11);
+			ReportVariables.nLine13 = ReportVariables.nLine9 + ReportVariables.nLine10 - ReportVariables.nLine12;
+			ReportVariables.nLine14 = Sum(report, "amount1", other + inYear);
+			ReportVariables.nLine15 = 0;
+			ReportVariables.nLine16 = Sum(report, "currentdepre", other + "depremetho NOT IN ('MACRS', 'AMACRS', 'AMORT')");
+			ReportVariables.nLine17 = Sum(report, "currentdepre", other + "depremetho IN ('MACRS', 'AMACRS')" + before);
+			ReportVariables.nLine19ac = Sum(report, "amount2", macrs + "3");
+			ReportVariables.nLine19ag = Sum(report, "currentdepre", macrs + "3");
+			ReportVariables.nLine19bc = Sum(report, "amount2", macrs + "5");
+			ReportVariables.nLine19bg = Sum(report, "currentdepre", macrs + "5");
+			ReportVariables.nLine19cc = Sum(report, "amount2", macrs + "7");
+			ReportVariables.nLine19cg = Sum(report, "currentdepre", macrs + "7");
+			ReportVariables.nLine19dc = Sum(report, "amount2", macrs + "10");
+			ReportVariables.nLine19dg = Sum(report, "currentdepre", macrs + "10");
+			ReportVariables.nLine19ec = Sum(report, "amount2", macrs + "15");
+			ReportVariables.nLine19eg = Sum(report, "currentdepre", macrs + "15");
+			ReportVariables.nLine19fc = Sum(report, "amount2", macrs + "20");
+			ReportVariables.nLine19fg = Sum(report, "currentdepre", macrs + "20");
+			ReportVariables.nLine19gc = Sum(report, "amount2", macrs + "25");
+			ReportVariables.nLine19gg = Sum(report, "currentdepre", macrs + "25");
+			ReportVariables.nLine19h = Sum(report, "currentdepre", macrs + "27 AND estlifemon = 6");
+			ReportVariables.nLine19i = Sum(report, "currentdepre", macrs + "39");
+			ReportVariables.nLine20ac = Sum(report, "amount2", ads + "NOT IN (12, 40)");
+			ReportVariables.nLine20ag = Sum(report, "currentdepre", ads + "NOT IN (12, 40)");
+			ReportVariables.nLine20bc = Sum(report, "amount2", ads + "= 12");
+			ReportVariables.nLine20bg = Sum(report, "currentdepre", ads + "= 12");
+			ReportVariables.nLine20cg = Sum(report, "currentdepre", ads + "= 40");
+			ReportVariables.nLine21 = ReportVariables.nLine28;
+			ReportVariables.nLine22 = ReportVariables.nLine12 + ReportVariables.nLine14 + ReportVariables.nLine15
+				+ ReportVariables.nLine16 + ReportVariables.nLine17 + ReportVariables.nLine19ag + ReportVariables.nLine19bg
+				+ ReportVariables.nLine19cg + ReportVariables.nLine19dg + ReportVariables.nLine19eg + ReportVariables.nLine19fg
+				+ ReportVariables.nLine19gg + ReportVariables.nLine19h + ReportVariables.nLine19i + ReportVariables.nLine20ag
+				+ ReportVariables.nLine20bg + ReportVariables.nLine20cg + ReportVariables.nLine21;
+			ReportVariables.nLine23 = 0;
+			ReportVariables.nLine42 = Sum(report, "currentdepre", "depremetho = 'AMORT' AND " + inYear);
+			ReportVariables.nLine43 = Sum(report, "currentdepre", "depremetho = 'AMORT'" + before);
+			ReportVariables.nLine44 = ReportVariables.nLine42 + ReportVariables.nLine43;
+		}
+
+		private static decimal Sum(DataTable report, string column, string filter)
+		{
+			object sum = report.Compute("SUM(" + column + ")", filter);
+			return sum == DBNull.Value ? 0 : Convert.ToDecimal(sum);
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Collections;
+
 namespace ALVERO.Briravel.Business
 {
 	/// <summary>
@@ -12,6 +14,10 @@ namespace ALVERO.Briravel.Business
 			PrimaryKey = "iid";
 			RetrieveAutoIncrementPK = true;
 			ClientColumn = "Clientid";
+			// A new segment shows length 0 in its numeric box, which cannot show a null.
+			Hashtable defaults = new Hashtable();
+			defaults["GLlength"] = 0;
+			DefaultValues = defaults;
 		}
 	}
 }

@@ -36,11 +36,12 @@ namespace ALVERO.Briravel.Business
 		}
 
 		/// <summary>
-		/// Adds and saves a map header and returns its number.
+		/// Adds and saves a map header and returns its number. The row goes into a data set of its
+		/// own, as the current one may hold getSavedMaps' names only.
 		/// </summary>
 		public long NewMap(string text, string mAPFOR)
 		{
-			DataRow row = NewRow();
+			DataRow row = NewRow(new DataSet(), TableName);
 			row["MapName"] = text;
 			row["MapFor"] = mAPFOR;
 			row["Client_Id"] = appSettings.ClientId;

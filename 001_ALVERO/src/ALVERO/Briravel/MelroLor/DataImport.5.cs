@@ -384,7 +384,7 @@ namespace ALVERO.Briravel.MelroLor
 			// 
 			this.nudPreviewColumn.Location = new System.Drawing.Point(16, 102);
 			this.nudPreviewColumn.Minimum = new decimal(new int[] {
-            1,
+            0,
             0,
             0,
             0});

@@ -811,7 +811,7 @@ namespace ALVERO.Briravel.MelroLor
             aFields[0, Column_Display] = "NO";
 
             //set up asset id number field
-            aFields[1, Column_Field] = "iid";
+            aFields[1, Column_Field] = "asset.iid";
             //1 caption
             aFields[1, Column_Caption] = "ID";
             //2 length
