@@ -133,7 +133,7 @@ namespace eDepreciation.Tests
 			Assert.Equal(new[] {"MACRS", "SL", "MACRS", "AMACRS"}, rows.Rows.Cast<DataRow>().Select(row => row["DeprMethod"].ToString()));
 			// client 1's fields under the client's own numbers, and the method list the books pick from
 			Assert.Equal("User 1", new mfields("asset").GetMfields(1).Tables[0].Rows[0]["fieldlabel"]);
-			Assert.Equal(11, new mlist().GetCount("fieldnum = 62"));
+			Assert.Equal(12, new mlist().GetCount("fieldnum = 62"));
 		}
 
 		[Fact]

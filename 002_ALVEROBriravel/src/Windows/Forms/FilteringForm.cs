@@ -507,6 +507,9 @@ namespace ALVERO.Briravel.Windows.Forms
                 oFilterDetail.NewFilter(iNewNo);
                 Conditions=0;
                 lNew=true;
+                // The first filter of a list (a CIP list has no blank filter) is already at the
+                // last index, so the combo is cleared first to make the change load it.
+                this.cboRetrieve.SelectedIndex=-1;
                 this.cboRetrieve.SelectedIndex=oFilterHeader.dsFilterHeader.Tables[0].Rows.Count-1;
                 DeprDates.SelFilterName =reqDesc.txtDescription.Text;
             }

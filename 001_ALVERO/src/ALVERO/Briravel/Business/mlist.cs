@@ -20,7 +20,7 @@ namespace ALVERO.Briravel.Business
 		private static readonly string[] Connectors = {"and", "or"};
 		private static readonly string[] DataTypes = {"Character", "Numeric", "Integer", "Date"};
 		private static readonly string[] Methods = {"MACRS", "ACRS", "AMACRS", "AACRS", "SL", "SUMY", "D150SL", "D200SL",
-			"AMORT", "LAND", "NONE"};
+			"AMORT", "RLIFE", "LAND", "NONE"};
 		private static readonly string[] Conventions = {"HALFYR", "MIDQ", "MIDM", "FULLYR", "FULLMO"};
 		private static readonly string[] ScheduleTypes = {"IRS", "BOOK", "STATE", "AMT"};
 
