@@ -113,6 +113,48 @@ namespace MiraLix.MM.Main.Windows.Forms
 				base.Dispose( disposing );
 			}
 
+			/// <summary>
+			/// As in .NET, text that still shows the record's value is not read back. Mono reads it
+			/// back whenever the box is left: that puts the record into edit, so values code sets
+			/// later are not shown, and keeps the focus in text it cannot read back, such as a
+			/// currency amount.
+			/// </summary>
+			protected override void OnValidating(CancelEventArgs e)
+			{
+				System.Collections.ArrayList aUnchanged = new System.Collections.ArrayList();
+				foreach (Binding binding in this.DataBindings)
+				{
+					if (binding.DataSourceUpdateMode == DataSourceUpdateMode.OnValidation && binding.PropertyName == "Text"
+						&& this.Text == ShownText(binding))
+					{
+						binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+						aUnchanged.Add(binding);
+					}
+				}
+				base.OnValidating(e);
+				foreach (Binding binding in aUnchanged)
+				{
+					binding.DataSourceUpdateMode = DataSourceUpdateMode.OnValidation;
+				}
+			}
+
+			/// <summary>
+			/// The text the binding shows for its record's value; null when it has no record.
+			/// </summary>
+			private string ShownText(Binding binding)
+			{
+				BindingManagerBase manager = binding.BindingManagerBase;
+				if (manager == null || manager.Position < 0 || manager.Count == 0)
+					return null;
+				PropertyDescriptor property = manager.GetItemProperties().Find(binding.BindingMemberInfo.BindingField, true);
+				if (property == null)
+					return null;
+				object value = property.GetValue(manager.Current);
+				if (this.Format != null)
+					value = mmString.GetText(value, this.NullText, this.Format, this.FormatInfo, oTypeConverter);
+				return Convert.ToString(value);
+			}
+
 			[DefaultValue("")]
 			public override string Text
 			{

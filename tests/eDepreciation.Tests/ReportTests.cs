@@ -97,6 +97,12 @@ namespace eDepreciation.Tests
 			AppDesktop.oAssetForm = null;
 			AppDesktop.oMainForm = null;
 			appSettings.UserDataPath = "";
+			// the filters and layouts chosen stay chosen for the program's run
+			DeprDates.SelFilterName = null;
+			DeprDates.SelFilter = "";
+			DeprDates.CipFilter = "";
+			DeprDates.SortChoice = "";
+			DeprDates.ColumnChoice = "";
 			db.Dispose();
 		}
 
@@ -205,7 +211,7 @@ namespace eDepreciation.Tests
 		/// of the assets; each page of Choose a Page opens the asset grid on the assets behind its
 		/// figure, and a figure of none says so.
 		/// </summary>
-		[Fact(Skip = "J20 drill-down: AssetForm does not open yet on a client with assets (issue [assets])")]
+		[Fact]
 		public void HomePageSumsThePeriodAndDrillsDownToItsAssets()
 		{
 			BriravelHomeForm home = new BriravelHomeForm();

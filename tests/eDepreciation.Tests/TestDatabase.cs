@@ -70,6 +70,8 @@ namespace eDepreciation.Tests
 
 		public void Dispose()
 		{
+			// the next test starts as a new run of the program: no form of this one stays registered
+			MiraLix.MM.Main.Windows.Forms.mmAppDesktop.FormMgr.Clear();
 			Environment.CurrentDirectory = oldDirectory;
 			try { Directory.Delete(Folder, true); } catch (IOException) { }
 		}

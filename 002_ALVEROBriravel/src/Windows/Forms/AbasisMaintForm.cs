@@ -272,7 +272,7 @@ namespace ALVERO.Briravel.Windows.Forms
         {
             // Moves to the last row so the defaults below are written to it. This relies on the
             // new row being at the end of the table.
-            BindingContext[oAbasis.GetCurrentDataSet(),"abasis"].Position = oAbasis.GetCurrentDataSet().Tables["abasis"].Rows.Count - 1;
+            BindingContext[oAbasis.GetCurrentDataSet(),"Abasis"].Position = oAbasis.GetCurrentDataSet().Tables["abasis"].Rows.Count - 1;
             
             oAbasis.DataRow["assetid"] = ALVERO.Briravel.Business.appSettings.Assetid;
             oAbasis.DataRow["booktype"] = sType;

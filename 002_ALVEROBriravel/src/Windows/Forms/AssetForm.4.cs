@@ -28,11 +28,15 @@ namespace ALVERO.Briravel.Windows.Forms
 			if (this.lblActivity.Text != "Consolidating") this.lblActivity.Text = "";
 			// All toolbar actions are enabled first; items 6, 9 and 10 are disabled again further
 			// down when the asset has been transferred out or disposed.
+			// The first asset is shown while the form is built, before its toolbar exists.
+			if (this.NavToolBar != null)
+			{
 			this.NavToolBar.Items[5].Enabled = true;
 			this.NavToolBar.Items[6].Enabled = true;
 			this.NavToolBar.Items[7].Enabled = true;
 			this.NavToolBar.Items[9].Enabled = true;
 			this.NavToolBar.Items[10].Enabled = true;
+			}
 			 
 			if (oAssetDetail.Entity.t_date_in != null)
 			{

@@ -303,7 +303,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			// Moves the binding position to the last row of Mlist, e.g. 5 rows gives position 4;
 			// an empty table gives -1.
-			this.BindingContext[oMlist.GetCurrentDataSet(), "Mlist"].Position = oMlist.GetCurrentDataSet().Tables["Mlist"].Rows.Count - 1;
+			this.BindingContext[oMlist.GetCurrentDataSet(), "mlist"].Position = oMlist.GetCurrentDataSet().Tables["Mlist"].Rows.Count - 1;
 			// Switches to the second tab page and focuses the value box so entry can start at
 			// once.
 			this.TabControl.SelectedTab = this.TabControl.TabPages[1];

@@ -173,7 +173,7 @@ namespace ALVERO.Briravel.Windows.Forms
             this.cboLessee.BindingSource = null;
             this.cboLessee.BindingSourceDisplayMember = null;
             this.cboLessee.BindingSourceValueMember = null;
-            this.cboLessee.BindingValueSource = "Lease";
+            this.cboLessee.BindingValueSource = null;
             this.cboLessee.BindingValueSourceMember = "lessee";
             this.cboLessee.ControlID = new System.Guid("a0a4fcf2-5009-486b-b7c8-ec09ccc0b189");
             this.cboLessee.Items.AddRange(new object[] {
@@ -202,7 +202,7 @@ namespace ALVERO.Briravel.Windows.Forms
             this.cboOpen.BindingSource = null;
             this.cboOpen.BindingSourceDisplayMember = null;
             this.cboOpen.BindingSourceValueMember = null;
-            this.cboOpen.BindingValueSource = "Lease";
+            this.cboOpen.BindingValueSource = null;
             this.cboOpen.BindingValueSourceMember = "opncldend";
             this.cboOpen.ControlID = new System.Guid("a0a4fcf2-5009-486b-b7c8-ec09ccc0b189");
             this.cboOpen.Items.AddRange(new object[] {
@@ -231,7 +231,7 @@ namespace ALVERO.Briravel.Windows.Forms
             this.cboFrequency.BindingSource = null;
             this.cboFrequency.BindingSourceDisplayMember = null;
             this.cboFrequency.BindingSourceValueMember = null;
-            this.cboFrequency.BindingValueSource = "Lease";
+            this.cboFrequency.BindingValueSource = null;
             this.cboFrequency.BindingValueSourceMember = "frequency";
             this.cboFrequency.ControlID = new System.Guid("a0a4fcf2-5009-486b-b7c8-ec09ccc0b189");
             this.cboFrequency.Items.AddRange(new object[] {

@@ -290,7 +290,7 @@ namespace ALVERO.Briravel.MelroLor
 			// 
 			this.mmDataGrid1.AddRowsWithDownArrow = false;
 			this.mmDataGrid1.AutoResizeColumns = false;
-			this.mmDataGrid1.BindingSource = "currConv";
+			this.mmDataGrid1.BindingSource = null;
 			this.mmDataGrid1.BindingSourceMember = null;
 			this.mmDataGrid1.ControlID = new System.Guid("00000000-0000-0000-0000-000000000000");
 			this.mmDataGrid1.DataMember = "";
