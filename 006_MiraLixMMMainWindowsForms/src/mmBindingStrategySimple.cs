@@ -152,6 +152,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             Binding binding = new Binding( bindingProperty, ds, tableName + "." + fieldName );
             mmControl.RegisterBindingFormatEventHandlers( binding );
             control.DataBindings.Add( binding );
+            ShowColumnChanges( binding, ds.Tables[tableName] );
 
             TextBox tb = mmControl as TextBox;
             if ( tb != null )
@@ -172,6 +173,29 @@ namespace MiraLix.MM.Main.Windows.Forms
 
             // Set the CurrentTable Reference Count.
             AddBindingSourceDataTable( control, ds.Tables[tableName] );
+        }
+
+        /// <summary>
+        /// A value that code writes into the current row is shown at once, as the binding's
+        /// currency manager does it on .NET (Mono's does not). The handler goes with the binding.
+        /// </summary>
+        private static void ShowColumnChanges( Binding binding, DataTable table )
+        {
+            DataColumnChangeEventHandler handler = null;
+            handler = delegate( object sender, DataColumnChangeEventArgs e )
+            {
+                if ( binding.Control == null || binding.Control.DataBindings[binding.PropertyName] != binding )
+                {
+                    table.ColumnChanged -= handler;
+                }
+                else if ( e.Column.ColumnName == binding.BindingMemberInfo.BindingField && binding.BindingManagerBase != null
+                    && binding.BindingManagerBase.Position >= 0 && binding.BindingManagerBase.Current is DataRowView
+                    && ( (DataRowView)binding.BindingManagerBase.Current ).Row == e.Row )
+                {
+                    binding.ReadValue();
+                }
+            };
+            table.ColumnChanged += handler;
         }
 
         /// <summary>
@@ -226,6 +250,7 @@ namespace MiraLix.MM.Main.Windows.Forms
             Binding binding = new Binding( bindingProperty, dv, fieldName );
             mmControl.RegisterBindingFormatEventHandlers( binding );
             control.DataBindings.Add( binding );
+            ShowColumnChanges( binding, dv.Table );
 
             if ( mmControl is TextBox )
             {

@@ -29,17 +29,6 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class AssetTests : IDisposable
 	{
-		/// <summary>
-		/// Answers the framework's questions No.
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.No;
-			}
-		}
-
 		private readonly TestDatabase db = new TestDatabase();
 		private readonly mmMessageBox messages = mmAppDesktop.MessageBox;
 		private readonly Timer answer = new Timer();
@@ -51,9 +40,7 @@ namespace eDepreciation.Tests
 
 		public AssetTests()
 		{
-			mmAppDesktop.MessageBox = new KeptMessages();
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
-			appSettings.UserDataPath = db.Folder;
+			mmAppDesktop.MessageBox = new KeptMessages(DialogResult.No);
 			answer.Interval = 100;
 			answer.Tick += delegate
 			{
@@ -61,8 +48,7 @@ namespace eDepreciation.Tests
 				{
 					if (modal.GetType().Name == "MessageBoxForm")
 					{
-						FieldInfo text = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-						boxes.Add(text == null ? modal.Text : (string)text.GetValue(modal));
+						boxes.Add(ProgramForms.MessageText(modal) ?? modal.Text);
 						modal.Close();
 					}
 					else if (fill != null)
@@ -80,10 +66,7 @@ namespace eDepreciation.Tests
 				}
 			};
 			answer.Start();
-			using (DemoLogin login = new DemoLogin())
-			{
-				login.LogIn();
-			}
+			ProgramForms.LogIn(db);
 			main = new alveroMainForm();
 			main.Show();
 		}
@@ -106,41 +89,14 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// An asset placed in service on the date with its four books, as New and the schedule
-		/// defaults make them, over five years, calculated and saved.
-		/// </summary>
-		private static void NewAsset(string description, decimal cost, DateTime placed)
-		{
-			assetDetail asset = new assetDetail();
-			asset.AssetNew();
-			appSettings.Assetid = asset.AssetNumber;
-			asset.Entity.description = description;
-			asset.Entity.acqdate = placed;
-			asset.Entity.servdate = placed;
-			asset.Entity.purchase_amt = cost;
-			asset.SaveRow();
-			appSettings.PurchaseAmt = (double)cost;
-			appSettings.DepreDate = placed;
-			foreach (bookDetail book in new bookDetail[] {new bookDetailA(), new bookDetailB(), new bookDetailC(), new bookDetailD()})
-			{
-				book.BookNew();
-				book.SetDefaults();
-				book.DataRow["estlifeyea"] = 5;
-				book.DeprObj.SetAsset(asset.DataRow);
-				book.SingleReclaculate();
-				book.SaveRow();
-			}
-		}
-
-		/// <summary>
 		/// The truck (1), placed 3/15/2024, the forklift (2), 11/10/2024, which puts 45% of 2024's
 		/// cost in the last quarter, and the desk (3), 6/1/2023.
 		/// </summary>
 		private static void ThreeAssets()
 		{
-			NewAsset("Truck", 12000, new DateTime(2024, 3, 15));
-			NewAsset("Forklift", 10000, new DateTime(2024, 11, 10));
-			NewAsset("Desk", 3000, new DateTime(2023, 6, 1));
+			ProgramForms.NewAsset("Truck", 12000, new DateTime(2024, 3, 15));
+			ProgramForms.NewAsset("Forklift", 10000, new DateTime(2024, 11, 10));
+			ProgramForms.NewAsset("Desk", 3000, new DateTime(2023, 6, 1));
 		}
 
 		/// <summary>
@@ -468,8 +424,7 @@ namespace eDepreciation.Tests
 
 		/// <summary>
 		/// J35: two basis adjustments made in the form the Adjustment to Basis box opens are saved
-		/// and their total goes into the book. The date is typed: Mono does not show the default
-		/// New puts in the row, and the form does not close on a box showing "(null)".
+		/// and their total goes into the book; the date New puts in is kept.
 		/// </summary>
 		[Fact]
 		public void BasisAdjustmentGoesIntoTheBook()
@@ -482,7 +437,6 @@ namespace eDepreciation.Tests
 				foreach (string amount in new string[] {"700", "300"})
 				{
 					Click(dialog, "btnNew");
-					Type(ProgramForms.Get<Control>(dialog, "txtBasisDate"), "06/30/2024");
 					Type(ProgramForms.Get<Control>(dialog, "txtBasisAmount"), amount);
 					Click(dialog, "btnSave");
 				}

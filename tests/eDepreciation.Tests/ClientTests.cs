@@ -22,17 +22,6 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class ClientTests : IDisposable
 	{
-		/// <summary>
-		/// Keeps the framework's messages and answers No (on Mono every close asks to save).
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.No;
-			}
-		}
-
 		private readonly TestDatabase db = new TestDatabase();
 		private readonly Timer answer = new Timer();
 		// captions of the program's message boxes, each answered Yes (or OK)
@@ -45,7 +34,7 @@ namespace eDepreciation.Tests
 
 		public ClientTests()
 		{
-			mmAppDesktop.MessageBox = new KeptMessages();
+			mmAppDesktop.MessageBox = new KeptMessages(DialogResult.No);
 			appSettings.UserDataPath = db.Folder;
 			answer.Interval = 100;
 			answer.Tick += delegate

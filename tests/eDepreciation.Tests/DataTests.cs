@@ -36,8 +36,6 @@ namespace eDepreciation.Tests
 
 		public DataTests()
 		{
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
-			appSettings.UserDataPath = db.Folder;
 			// as Main sets it for the shipped configuration
 			appSettings.SqlType = "SqlCE";
 			answer.Interval = 100;
@@ -45,8 +43,8 @@ namespace eDepreciation.Tests
 			{
 				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
 				{
-					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-					shown.Add((text == null ? "" : text.GetValue(form) + "|") + form.Text);
+					string text = ProgramForms.MessageText(form);
+					shown.Add((text == null ? "" : text + "|") + form.Text);
 					Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == reply);
 					if (button != null)
 						button.PerformClick();
@@ -62,8 +60,7 @@ namespace eDepreciation.Tests
 		/// </summary>
 		private void Start()
 		{
-			using (DemoLogin login = new DemoLogin())
-				login.LogIn();
+			ProgramForms.LogIn(db);
 			main = new alveroMainForm();
 			main.Show();
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 using MiraLix.MM.Main;
@@ -44,20 +45,6 @@ namespace eDepreciation.Tests
 			public override void HookUserAuthenticated(object userPK)
 			{
 				AuthenticatedUser = userPK;
-			}
-		}
-
-		/// <summary>
-		/// Keeps the framework's messages instead of showing them.
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public string Last;
-
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				Last = text;
-				return DialogResult.OK;
 			}
 		}
 
@@ -114,13 +101,13 @@ namespace eDepreciation.Tests
 		[Fact]
 		public void LoginAcceptsAKnownUserAndRefusesAWrongPassword()
 		{
-			KeptMessages messages = new KeptMessages();
+			KeptMessages messages = new KeptMessages(DialogResult.OK);
 			mmAppDesktop.MessageBox = messages;
 			using (LoginForm login = new LoginForm())
 			{
 				login.LogIn("demo", "wrong");
 				Assert.Null(login.AuthenticatedUser);
-				Assert.Equal("Invalid User ID and Password", messages.Last);
+				Assert.Equal("Invalid User ID and Password", messages.Texts.Last());
 				login.LogIn("demo", "");
 				Assert.NotNull(login.AuthenticatedUser);
 				Assert.Equal("demo", mmAppBase.UserMgr.UserID);

@@ -26,17 +26,6 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class MoveTests : IDisposable
 	{
-		/// <summary>
-		/// Answers the framework's questions Yes (on Mono every close asks to save).
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
-			}
-		}
-
 		private static readonly DateTime Placed = new DateTime(2023, 1, 1);
 		private readonly TestDatabase db = new TestDatabase();
 		private readonly mmMessageBox messages = mmAppDesktop.MessageBox;
@@ -49,9 +38,7 @@ namespace eDepreciation.Tests
 
 		public MoveTests()
 		{
-			mmAppDesktop.MessageBox = new KeptMessages();
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
-			appSettings.UserDataPath = db.Folder;
+			mmAppDesktop.MessageBox = new KeptMessages(DialogResult.Yes);
 			answer.Interval = 100;
 			answer.Tick += delegate
 			{
@@ -65,19 +52,15 @@ namespace eDepreciation.Tests
 					}
 					else
 					{
-						FieldInfo text = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-						boxes.Add(text == null ? modal.Text : (string)text.GetValue(modal));
+						boxes.Add(ProgramForms.MessageText(modal) ?? modal.Text);
 						modal.Close();
 					}
 				}
 			};
 			answer.Start();
-			using (DemoLogin login = new DemoLogin())
-			{
-				login.LogIn();
-			}
-			NewAsset("Truck", 10000);
-			NewAsset("Desk", 6000);
+			ProgramForms.LogIn(db);
+			ProgramForms.NewAsset("Truck", 10000, Placed);
+			ProgramForms.NewAsset("Desk", 6000, Placed);
 			MlistAdd(61, "A", "S", "U");
 			main = new alveroMainForm();
 			main.Show();
@@ -98,33 +81,6 @@ namespace eDepreciation.Tests
 			appSettings.UserDataPath = "";
 			mmAppDesktop.MessageBox = messages;
 			db.Dispose();
-		}
-
-		/// <summary>
-		/// A new asset placed in service on 1/1/2023 with its four books, as the asset form's New
-		/// and the schedule defaults make them (five years), calculated and saved.
-		/// </summary>
-		private static void NewAsset(string description, decimal cost)
-		{
-			assetDetail asset = new assetDetail();
-			asset.AssetNew();
-			appSettings.Assetid = asset.AssetNumber;
-			asset.Entity.description = description;
-			asset.Entity.acqdate = Placed;
-			asset.Entity.servdate = Placed;
-			asset.Entity.purchase_amt = cost;
-			asset.SaveRow();
-			appSettings.PurchaseAmt = (double)cost;
-			appSettings.DepreDate = Placed;
-			foreach (bookDetail book in new bookDetail[] {new bookDetailA(), new bookDetailB(), new bookDetailC(), new bookDetailD()})
-			{
-				book.BookNew();
-				book.SetDefaults();
-				book.DataRow["estlifeyea"] = 5;
-				book.DeprObj.SetAsset(asset.DataRow);
-				book.SingleReclaculate();
-				book.SaveRow();
-			}
 		}
 
 		/// <summary>

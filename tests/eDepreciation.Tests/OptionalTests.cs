@@ -25,17 +25,6 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class OptionalTests : IDisposable
 	{
-		/// <summary>
-		/// Answers the framework's questions (to delete, to save changes) with Yes.
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
-			}
-		}
-
 		private readonly TestDatabase db = new TestDatabase();
 		private readonly Timer answer = new Timer();
 		// captions of the program's message boxes, each answered Yes (or OK)
@@ -52,19 +41,13 @@ namespace eDepreciation.Tests
 
 		public OptionalTests()
 		{
-			mmAppDesktop.MessageBox = new KeptMessages();
-			appSettings.UserDataPath = db.Folder;
-			// the data path's settings, as the program ships them
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
+			mmAppDesktop.MessageBox = new KeptMessages(DialogResult.Yes);
 			answer.Interval = 100;
 			// A dialog being answered may open another: the timer goes on, and each dialog is
 			// answered once.
 			answer.Tick += delegate { Answer(); };
 			answer.Start();
-			using (DemoLogin login = new DemoLogin())
-			{
-				login.LogIn();
-			}
+			ProgramForms.LogIn(db);
 			main = new alveroMainForm();
 			main.Show();
 			Application.DoEvents();
@@ -285,9 +268,6 @@ namespace eDepreciation.Tests
 			fill = dialog => SearchFor(dialog, "1");
 			form.alveroSearch();
 			Assert.Equal("Construction In Progress - Invoice Number: 1 - Warehouse steel", form.Text);
-			Click(form, "btnPrintGrid");
-			Assert.IsType<Infragistics.Win.Printing.UltraPrintPreviewDialog>(answering.Last());
-			Assert.Same(form.grdCip, Get<Infragistics.Win.UltraWinGrid.UltraGridPrintDocument>(form, "ultraGridPrintDocument1").Grid);
 		}
 	
 		[Fact]

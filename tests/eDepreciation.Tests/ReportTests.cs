@@ -37,8 +37,6 @@ namespace eDepreciation.Tests
 
 		public ReportTests()
 		{
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "alvero.config"), Path.Combine(db.Folder, "alvero.config"));
-			appSettings.UserDataPath = db.Folder;
 			answer.Interval = 100;
 			answer.Tick += delegate
 			{
@@ -68,17 +66,14 @@ namespace eDepreciation.Tests
 					}
 					else if (form.Modal && !(form is ColumnsForm))
 					{
-						FieldInfo message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-						shown.Add(form is ReportPreviewForm ? Viewed(form) : (message == null ? "" : message.GetValue(form) + "|") + form.Text);
+						string message = ProgramForms.MessageText(form);
+						shown.Add(form is ReportPreviewForm ? Viewed(form) : (message == null ? "" : message + "|") + form.Text);
 						form.Close();
 					}
 				}
 			};
 			answer.Start();
-			using (DemoLogin login = new DemoLogin())
-			{
-				login.LogIn();
-			}
+			ProgramForms.LogIn(db);
 			ReportData.Make();
 			main = new alveroMainForm();
 			main.Show();
@@ -97,12 +92,6 @@ namespace eDepreciation.Tests
 			AppDesktop.oAssetForm = null;
 			AppDesktop.oMainForm = null;
 			appSettings.UserDataPath = "";
-			// the filters and layouts chosen stay chosen for the program's run
-			DeprDates.SelFilterName = null;
-			DeprDates.SelFilter = "";
-			DeprDates.CipFilter = "";
-			DeprDates.SortChoice = "";
-			DeprDates.ColumnChoice = "";
 			db.Dispose();
 		}
 

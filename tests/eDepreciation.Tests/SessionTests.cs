@@ -37,22 +37,8 @@ namespace eDepreciation.Tests
 			}
 		}
 
-		/// <summary>
-		/// Keeps the framework's messages and answers Yes (or OK).
-		/// </summary>
-		private class KeptMessages : mmMessageBox
-		{
-			public readonly List<string> Texts = new List<string>();
-
-			public override DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, object languagePK)
-			{
-				Texts.Add(text);
-				return buttons == MessageBoxButtons.OK ? DialogResult.OK : DialogResult.Yes;
-			}
-		}
-
 		private readonly TestDatabase db = new TestDatabase();
-		private readonly KeptMessages kept = new KeptMessages();
+		private readonly KeptMessages kept = new KeptMessages(DialogResult.Yes);
 		private readonly Timer timer = new Timer();
 		private readonly HashSet<Form> seen = new HashSet<Form>();
 		private readonly List<string> Said = new List<string>();
@@ -121,8 +107,7 @@ namespace eDepreciation.Tests
 		{
 			if (Act(form) || !form.Modal)
 				return;
-			FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-			Said.Add(form.Text + ": " + (text == null ? "" : text.GetValue(form)));
+			Said.Add(form.Text + ": " + ProgramForms.MessageText(form));
 			Button button = Controls<Button>(form).FirstOrDefault(b => b.Text == "Yes" || b.Text == "OK");
 			if (button != null)
 				button.PerformClick();

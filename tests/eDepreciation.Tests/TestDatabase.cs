@@ -70,8 +70,14 @@ namespace eDepreciation.Tests
 
 		public void Dispose()
 		{
-			// the next test starts as a new run of the program: no form of this one stays registered
+			// the next test starts as a new run of the program: no form of this one stays
+			// registered, and the filter, columns and sort chosen (kept for a run) are none
 			MiraLix.MM.Main.Windows.Forms.mmAppDesktop.FormMgr.Clear();
+			ALVERO.Briravel.Business.DeprDates.SelFilterName = null;
+			ALVERO.Briravel.Business.DeprDates.SelFilter = "";
+			ALVERO.Briravel.Business.DeprDates.CipFilter = "";
+			ALVERO.Briravel.Business.DeprDates.SortChoice = "";
+			ALVERO.Briravel.Business.DeprDates.ColumnChoice = "";
 			Environment.CurrentDirectory = oldDirectory;
 			try { Directory.Delete(Folder, true); } catch (IOException) { }
 		}
