@@ -30,7 +30,6 @@ namespace eDepreciation.Tests
 	public class AssetTests : IDisposable
 	{
 		private readonly TestDatabase db = new TestDatabase();
-		private readonly mmMessageBox messages = mmAppDesktop.MessageBox;
 		private readonly Timer answer = new Timer();
 		private readonly List<string> boxes = new List<string>();
 		// fills the next dialog the program shows
@@ -79,11 +78,6 @@ namespace eDepreciation.Tests
 				child.Dispose();
 			}
 			main.Dispose();
-			AppDesktop.oHomeForm = null;
-			AppDesktop.oAssetForm = null;
-			AppDesktop.oMainForm = null;
-			appSettings.UserDataPath = "";
-			mmAppDesktop.MessageBox = messages;
 			db.Dispose();
 			Assert.Equal(new string[] {"The Product ID  is not valid."}, boxes);
 		}

@@ -84,7 +84,6 @@ namespace eDepreciation.Tests
 		{
 			answer.Stop();
 			CloseMain();
-			appSettings.UserDataPath = "";
 			db.Dispose();
 		}
 

@@ -72,10 +72,6 @@ namespace eDepreciation.Tests
 				child.Close();
 			answer.Stop();
 			main.Dispose();
-			AppDesktop.oAuditForm = null;
-			AppDesktop.oHomeForm = null;
-			AppDesktop.oMainForm = null;
-			appSettings.UserDataPath = "";
 			appSettings.SqlType = "";
 			appSettings.ImportReplace = false;
 			db.Dispose();

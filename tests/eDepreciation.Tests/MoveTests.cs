@@ -28,7 +28,6 @@ namespace eDepreciation.Tests
 	{
 		private static readonly DateTime Placed = new DateTime(2023, 1, 1);
 		private readonly TestDatabase db = new TestDatabase();
-		private readonly mmMessageBox messages = mmAppDesktop.MessageBox;
 		private readonly Timer answer = new Timer();
 		private readonly List<string> boxes = new List<string>();
 		// fills the next dialog the program shows and presses its OK button
@@ -74,12 +73,6 @@ namespace eDepreciation.Tests
 				child.Close();
 			}
 			main.Dispose();
-			AppDesktop.oHomeForm = null;
-			AppDesktop.oReportForm = null;
-			AppDesktop.oAssetForm = null;
-			AppDesktop.oMainForm = null;
-			appSettings.UserDataPath = "";
-			mmAppDesktop.MessageBox = messages;
 			db.Dispose();
 		}
 

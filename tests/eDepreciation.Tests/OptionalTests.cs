@@ -95,7 +95,6 @@ namespace eDepreciation.Tests
 			}
 			answer.Stop();
 			main.Dispose();
-			appSettings.UserDataPath = "";
 			db.Dispose();
 			if (failure != null)
 				throw new InvalidOperationException("Filling in a dialog failed", failure);

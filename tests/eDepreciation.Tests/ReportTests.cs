@@ -87,11 +87,6 @@ namespace eDepreciation.Tests
 			}
 			answer.Stop();
 			main.Dispose();
-			AppDesktop.oHomeForm = null;
-			AppDesktop.oReportForm = null;
-			AppDesktop.oAssetForm = null;
-			AppDesktop.oMainForm = null;
-			appSettings.UserDataPath = "";
 			db.Dispose();
 		}
 

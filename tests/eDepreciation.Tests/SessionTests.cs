@@ -94,7 +94,6 @@ namespace eDepreciation.Tests
 			File.WriteAllText(configFile, config);
 			File.WriteAllText(exeConfig, exeConfigText);
 			ConfigurationManager.RefreshSection("appSettings");
-			appSettings.UserDataPath = "";
 			appSettings.SafeMode = false;
 			appSettings.ConnectionString = null;
 			DeprDates.SelSchedule = "BookTypeB";

@@ -30,7 +30,6 @@ namespace eDepreciation.Tests
 
 		public void Dispose()
 		{
-			appSettings.UserDataPath = "";
 			db.Dispose();
 		}
 

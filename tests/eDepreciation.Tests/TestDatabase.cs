@@ -52,6 +52,8 @@ namespace eDepreciation.Tests
 	{
 		public readonly string Folder;
 		private readonly string oldDirectory = Environment.CurrentDirectory;
+		// the framework's own messages, as a new desktop has them
+		private readonly MiraLix.MM.Main.Windows.Forms.mmMessageBox messages;
 
 		public TestDatabase()
 		{
@@ -59,6 +61,7 @@ namespace eDepreciation.Tests
 			Directory.CreateDirectory(Folder);
 			Environment.CurrentDirectory = Folder;
 			new MiraLix.MM.Main.Windows.Forms.mmAppDesktop();
+			messages = MiraLix.MM.Main.Windows.Forms.mmAppDesktop.MessageBox;
 			mlistObject db = new mlistObject();
 			string schema = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BriravelCE.sql"));
 			foreach (string statement in schema.Split(new string[] {";\n"}, StringSplitOptions.RemoveEmptyEntries))
@@ -71,8 +74,16 @@ namespace eDepreciation.Tests
 		public void Dispose()
 		{
 			// the next test starts as a new run of the program: no form of this one stays
-			// registered, and the filter, columns and sort chosen (kept for a run) are none
+			// registered and the program holds none, the messages show as the framework shows them,
+			// no data path is chosen, and the filter, columns and sort chosen (kept for a run) are none
 			MiraLix.MM.Main.Windows.Forms.mmAppDesktop.FormMgr.Clear();
+			MiraLix.MM.Main.Windows.Forms.mmAppDesktop.MessageBox = messages;
+			ALVERO.Briravel.Main.AppDesktop.oMainForm = null;
+			ALVERO.Briravel.Main.AppDesktop.oHomeForm = null;
+			ALVERO.Briravel.Main.AppDesktop.oAssetForm = null;
+			ALVERO.Briravel.Main.AppDesktop.oReportForm = null;
+			ALVERO.Briravel.Main.AppDesktop.oAuditForm = null;
+			ALVERO.Briravel.Business.appSettings.UserDataPath = "";
 			ALVERO.Briravel.Business.DeprDates.SelFilterName = null;
 			ALVERO.Briravel.Business.DeprDates.SelFilter = "";
 			ALVERO.Briravel.Business.DeprDates.CipFilter = "";
