@@ -585,8 +585,10 @@ namespace ALVERO.Briravel
         private void AdjToBasisText_DoubleClick(object sender, System.EventArgs e)
         {
              decimal mytotal = new Decimal(0);
+            // The adjustments are kept under the book's type, as the calculation and the reports read them.
+            string[] aTypes = {appSettings.SchedType1, appSettings.SchedType2, appSettings.SchedType3, appSettings.SchedType4};
             ALVERO.Briravel.Windows.Forms.AbasisMaintForm frmAbasis =
-                new ALVERO.Briravel.Windows.Forms.AbasisMaintForm(BookNameLabel.Text);
+                new ALVERO.Briravel.Windows.Forms.AbasisMaintForm(aTypes[BookNum - 1]);
             frmAbasis.ShowDialog();
 
             // Read only after ShowDialog returns, so the total reflects whatever the dialog left

@@ -586,7 +586,15 @@ namespace ALVERO.Briravel
 
             // Retrieve the enumerator instance and then the data.
             SqlDataSourceEnumerator instance = SqlDataSourceEnumerator.Instance;
-            DataTable table = instance.GetDataSources();
+            DataTable table = new DataTable();
+            // Mono has no enumeration: the list stays empty, as .NET leaves it where no server answers
+            try
+            {
+                table = instance.GetDataSources();
+            }
+            catch (NotImplementedException)
+            {
+            }
             foreach (DataRow row in table.Rows)
             {
                 // Column 0 of the enumerator's table is the server name, so a named instance shows

@@ -550,6 +550,8 @@ namespace ALVERO.Briravel  {
             }
 
             FieldCombo.Text = ReturnValue;
+            // Focus moves to the box so the binding stores the value when it is left.
+            FieldCombo.Focus();
         
             this.Refresh();
         }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -74,6 +75,52 @@ namespace MiraLix.MM.Main.Windows.Forms
                 this.Controls[i].Anchor = this.ControlAnchorStyles[i];
             }
         }        
+
+        /// <summary>
+        /// Validates the focused control and the controls holding it, up to the form, as .NET's
+        /// ContainerControl.Validate does (Mono's validates nothing): their Validating and
+        /// Validated events push the values of bound controls into their rows. False when one
+        /// cancels.
+        /// </summary>
+        public new bool Validate()
+        {
+            Control control = this.ActiveControl;
+            while (control is ContainerControl && ((ContainerControl)control).ActiveControl != null)
+                control = ((ContainerControl)control).ActiveControl;
+            for (; control != null && control != this; control = control.Parent)
+            {
+                if (!control.CausesValidation)
+                    continue;
+                CancelEventArgs e = new CancelEventArgs();
+                typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+                if (e.Cancel)
+                    return false;
+                typeof(Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            }
+            return true;
+        }
+
+        private bool _closing = false;
+
+        /// <summary>
+        /// Notes while a close (WM_CLOSE) is handled, for ValidateChildren.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            bool closing = _closing;
+            _closing = m.Msg == 0x0010;
+            base.WndProc(ref m);
+            _closing = closing;
+        }
+
+        /// <summary>
+        /// Mono validates every child control when a form closes (Form.WmClose calls
+        /// ValidateChildren); .NET validates the focused one, and so does this then.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return _closing ? this.Validate() : base.ValidateChildren();
+        }
 
 		#region mmISecurityForm Area
 		[Browsable(false)]

@@ -108,7 +108,7 @@ namespace CrystalDecisions.Windows.Forms
 			txtObjects.Text = lines.ToString();
 			// With no rows to show, the text takes the whole viewer.
 			tabData.Visible = tabData.TabPages.Count > 0;
-			txtObjects.Dock = tabData.Visible ? DockStyle.Top : DockStyle.Fill;
+			txtObjects.Dock = tabData.TabPages.Count > 0 ? DockStyle.Top : DockStyle.Fill;
 		}
 	}
 }

@@ -231,6 +231,8 @@ namespace eDepreciation.Tests
 			filters.SaveRow();
 
 			OpenAssets();
+			form.NavigateData(mmNavigate.Next);
+			Assert.Equal(2, appSettings.Assetid);
 			BriravelHomeForm home = AppDesktop.oHomeForm;
 			foreach (string choice in new string[] {"cboColumns:Costs", "cboSort:By name", "cboFilter:Over 5000"})
 			{
@@ -252,6 +254,9 @@ namespace eDepreciation.Tests
 		public void NewAssetTakesTheScheduleDefaultsAndSavesWithFourBooks()
 		{
 			OpenAssets();
+			// holding no asset, the form closes
+			form.Close();
+			OpenAssets();
 			form.alveroNew();
 			Type(Get<Control>("txtDescription"), "Truck");
 			Type(Get<Control>("txtPurchase"), "12000");
@@ -272,6 +277,9 @@ namespace eDepreciation.Tests
 			Assert.Equal("Truck", Stored("SELECT description FROM asset WHERE AssetNo = 1")[0]);
 			Assert.Equal(1200.0, Convert.ToDouble(Stored("SELECT baseyear3 FROM bbook WHERE assetid = 1 AND booknumber = 2")[0]), 2);
 			Assert.Equal(4L, Stored("SELECT COUNT(*) FROM bbook WHERE assetid = 1")[0]);
+			Type(Get<Control>("txtDescription"), "Van");
+			form.NavigateData(mmNavigate.First);
+			Assert.Equal(1, appSettings.Assetid);
 		}
 
 		/// <summary>
@@ -315,6 +323,7 @@ namespace eDepreciation.Tests
 			OpenAssets();
 			Tab("pagFields");
 			Type(Get<Control>("txtDescription"), "Truck 2");
+			Type(Get<Control>("txtPurchase"), "31500");
 			Type(Get<FieldObject>("afoUser1").FieldText, "TRK-2");
 			Tab("pagBooks");
 			Type(Panel("B").SalvageValueText, "2000");
@@ -326,6 +335,7 @@ namespace eDepreciation.Tests
 			Assert.Equal(2, appSettings.Assetid);
 			DataRow truck = Stored("SELECT description, user1, notes, image FROM asset WHERE AssetNo = 1");
 			Assert.Equal(new object[] {"Truck 2", "TRK-2", "Bought used.", "/tmp/truck.png"}, truck.ItemArray);
+			Assert.Equal(31500.0, Convert.ToDouble(Stored("SELECT purchase_amt FROM asset WHERE AssetNo = 1")[0]));
 			Assert.Equal(2000.0, Convert.ToDouble(Stored("SELECT salvageval FROM bbook WHERE assetid = 1 AND booknumber = 2")[0]));
 		}
 
@@ -436,8 +446,11 @@ namespace eDepreciation.Tests
 				}
 				Click(dialog, "btnClose");
 			}, () => Invoke(Panel("B"), "AdjToBasisText_DoubleClick", EventArgs.Empty));
-			Assert.Equal(2L, Stored("SELECT COUNT(*) FROM Abasis WHERE assetid = 1 AND booktype = 'Book'")[0]);
+			Assert.Equal(2L, Stored("SELECT COUNT(*) FROM Abasis WHERE assetid = 1 AND booktype = 'BOOK'")[0]);
 			Assert.Equal(1000m, Convert.ToDecimal(Book("B").DataRow["adjusttoba"]));
+			// dated today, they leave 2024's straight line as it was
+			form.alveroRecalculate();
+			Assert.Equal(1200, Book("B").DeprObj.DepreCurrent, 2);
 		}
 
 		/// <summary>
@@ -485,16 +498,20 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J38: an amount typed as the depreciation adjustment goes into the book.
+		/// J38: an amount typed as the depreciation adjustment goes into the book, less the prior
+		/// depreciation (the desk's 600 of 2023), and stays when the box is left again.
 		/// </summary>
 		[Fact]
 		public void DepreciationAdjustmentGoesIntoTheBook()
 		{
 			ThreeAssets();
 			OpenAssets();
+			form.AssetGoto("3");
+			form.alveroRecalculate();
 			Tab("pagBooks");
 			Type(Panel("A").AdjToDepreText, "2000");
-			Assert.Equal(2000m, Convert.ToDecimal(Book("A").DataRow["adjusttode"]));
+			Edit(Panel("A").AdjToDepreText, () => { });
+			Assert.Equal(1400m, Convert.ToDecimal(Book("A").DataRow["adjusttode"]));
 		}
 
 		/// <summary>
@@ -519,6 +536,8 @@ namespace eDepreciation.Tests
 			Assert.True(user1.bInputRequired);
 			Assert.False(user1.FieldValidate());
 
+			Tab("pagFields");
+			Type(user1.FieldText, "T-1");
 			FieldObject type = Get<FieldObject>("afoPropType");
 			Dialog(dialog =>
 			{
@@ -527,6 +546,8 @@ namespace eDepreciation.Tests
 				Click(dialog, "btnSelect");
 			}, () => Invoke(type, "btnAsterisk_Click", EventArgs.Empty));
 			Assert.Equal("R", type.FieldCombo.Text);
+			form.NavigateData(mmNavigate.Next);
+			Assert.Equal("R", Stored("SELECT propertype FROM asset WHERE AssetNo = 1")[0]);
 		}
 
 		/// <summary>

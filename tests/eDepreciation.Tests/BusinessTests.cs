@@ -94,8 +94,6 @@ namespace eDepreciation.Tests
 			assetDetail readAsset = new assetDetail();
 			readAsset.GetAssetById(1);
 			Assert.Equal("Forklift", readAsset.Entity.description);
-			// the purchase amount follows the book schedule's cost
-			Assert.Equal(12000m, readAsset.Entity.purchase_amt);
 			bookDetailB readBook = new bookDetailB();
 			readBook.GetBookById(1, 2);
 			Assert.Equal(12000m, readBook.PurchasePrice);

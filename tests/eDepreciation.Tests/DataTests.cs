@@ -157,6 +157,8 @@ namespace eDepreciation.Tests
 			Click(form, "btnSaveMapping");
 			Get<TextBox>(form, "txtFieldMapName").Text = "Assets";
 			Click(form, "btnMapNameSave");
+			// the saved map is reloaded: each mapped row shows its own sample
+			Assert.Equal("FURN|1500|Office desk|01/15/2024|MACRS|7", string.Join("|", Get<DataSet>(form, "mappingTable").Tables[0].Select("Import_Column <> ''").Select(r => r["SampleData"])));
 			Click(form, "btnSkipValidation");
 			Click(form, "btnProcess");
 
@@ -361,12 +363,12 @@ namespace eDepreciation.Tests
 			ReportData.Make();
 			for (int number = 1; number <= 7; number++)
 				Accounts(number, number < 4 ? "1590" : "1690", number < 4 ? "6100" : "6200");
-			MelroLor.exports header = new MelroLor.exports();
-			header.NewRow();
-			header.DataRow["ExportName"] = "Journal";
-			header.SaveRow();
+			// blank codes as New ('') and Close (' ') keep them: one account
+			Accounts(6, "1690", "");
+			Accounts(7, "1690", " ");
+			// the shipped export definition
 			gldef fields = new gldef();
-			fields.GetGlDef("Journal");
+			fields.GetGlDef("GL Export");
 			string[][] layout = {new[] {"GLCODE", "Account", "", "8"}, new[] {"DEBIT", "Debit", "", "12"}, new[] {"CREDIT", "Credit", "", "12"}, new[] {"DEFAULT_VALUE", "Source", "DEPR", "4"}};
 			foreach (string[] field in layout)
 			{
@@ -400,10 +402,10 @@ namespace eDepreciation.Tests
 			}
 
 			DataTable journal = Get<DataSet>(form, "dsDisplay").Tables["Summary"];
-			Assert.Equal("A1590|A1690|E6100|E6200", string.Join("|", journal.Rows.Cast<DataRow>().Select(r => r["cKey"])));
+			Assert.Equal("A1590|A1690|E |E6100|E6200", string.Join("|", journal.Rows.Cast<DataRow>().Select(r => r["cKey"])));
 			decimal debit = Convert.ToDecimal(journal.Rows[0]["Debit"]);
 			Assert.True(debit > 0);
-			Assert.Equal(debit, Convert.ToDecimal(journal.Rows[2]["Credit"]));
+			Assert.Equal(debit, Convert.ToDecimal(journal.Rows[3]["Credit"]));
 			Assert.Equal(14, Get<DataSet>(form, "dsDisplay").Tables["Detail"].Rows.Count);
 			// one analysis view for each Export with Analyze ticked
 			Assert.Equal(4, Application.OpenForms.OfType<MelroLor.GlExportAnalysisView>().Count());
@@ -413,6 +415,11 @@ namespace eDepreciation.Tests
 			object first = Get<DataSet>(form, "dsDisplay").Tables["Detail"].Rows[0]["Debit"];
 			Assert.Equal("1590    " + first.ToString().PadRight(12).Substring(0, 12) + "0           DEPR", texts[1]);
 			Assert.Equal("1590, " + first + ", 0, DEPR", texts[2]);
+
+			// nothing to post: a total of 0, and the empty journal shows
+			new mlistObject().ExecNonQuery("DELETE FROM asset");
+			Click(form, "btnProcess");
+			Assert.Equal("0", Get<string>(form, "sTotalAmount"));
 		}
 	
 

@@ -73,7 +73,7 @@ namespace eDepreciation.Tests
 				Assert.Equal("B", form.List.DataRow["mvalue"]);
 
 				form.txtDescription.Text = "Land";
-				form.ValidateChildren();
+				form.Validate();
 				Assert.True(form.IsChanged());
 				form.Cancel();
 				Assert.Equal("Buildings", form.txtDescription.Text);

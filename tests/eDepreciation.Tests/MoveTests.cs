@@ -221,6 +221,7 @@ namespace eDepreciation.Tests
 			Assert.Equal(new DateTime(2024, 6, 30), Asset(1).Entity.t_date_out);
 			Assert.Equal(new int?[] {3, 4}, new int?[] {Asset(1).Entity.trans_new, Asset(1).Entity.trans_remain});
 			Assert.Equal(new decimal[] {2500, 7500, 6000}, new decimal[] {Book(3).PurchasePrice, Book(4).PurchasePrice, Book(5).PurchasePrice});
+			Assert.Equal(new decimal?[] {2500, 7500, 6000}, new decimal?[] {Asset(3).Entity.purchase_amt, Asset(4).Entity.purchase_amt, Asset(5).Entity.purchase_amt});
 			Assert.Equal(truck / 4, Book(3).CalcedCurrent, 2);
 			Assert.Equal(truck * 3 / 4, Book(4).CalcedCurrent, 2);
 			Assert.Equal(desk, Book(5).CalcedCurrent, 2);
@@ -252,6 +253,7 @@ namespace eDepreciation.Tests
 			Menu("UtilityDisposeBar");
 
 			Assert.Equal(new decimal[] {6000, 4000}, new decimal[] {Book(1).PurchasePrice, Book(3).PurchasePrice});
+			Assert.Equal(new decimal?[] {6000, 4000}, new decimal?[] {Asset(1).Entity.purchase_amt, Asset(3).Entity.purchase_amt});
 			Assert.Equal(new int?[] {3, 1}, new int?[] {Asset(1).Entity.dispos_to, Asset(3).Entity.dispos_from});
 			Assert.Equal("A", Asset(3).Entity.disposmthd);
 			Assert.Equal(new DateTime(2024, 8, 31), new asuspend().GetSuspend(1).Single()["startdate"]);
@@ -334,6 +336,7 @@ namespace eDepreciation.Tests
 			ProgramForms.Get<Button>(suspend, "btnNew").PerformClick();
 			Field<TextBox>(suspend, "txtStartDate").Text = Date(2024, 3, 1);
 			Field<TextBox>(suspend, "txtEndDate").Text = Date(2024, 6, 1);
+			suspend.ValidateChildren();
 			Field<Button>(suspend, "btnSave").PerformClick();
 			suspend.Close();
 

@@ -73,6 +73,8 @@ namespace eDepreciation.Tests
 				}
 			};
 			answer.Start();
+			// as Main sets it for the shipped configuration
+			appSettings.SqlType = "SqlCE";
 			ProgramForms.LogIn(db);
 			ReportData.Make();
 			main = new alveroMainForm();
@@ -87,6 +89,7 @@ namespace eDepreciation.Tests
 			}
 			answer.Stop();
 			main.Dispose();
+			appSettings.SqlType = "";
 			db.Dispose();
 		}
 
@@ -102,7 +105,8 @@ namespace eDepreciation.Tests
 		private static string Viewed(Form preview)
 		{
 			CrystalReportViewer viewer = Get<CrystalReportViewer>(preview, "DepreciationReportViewer");
-			string text = viewer.Controls.OfType<TextBox>().First().Text;
+			TextBox box = viewer.Controls.OfType<TextBox>().First();
+			string text = box.Text + "text docked " + box.Dock + Environment.NewLine;
 			foreach (DataGridView grid in viewer.Controls.OfType<TabControl>().First().TabPages.Cast<TabPage>().SelectMany(p => p.Controls.OfType<DataGridView>()))
 			{
 				DataView view = (DataView)grid.DataSource;
@@ -165,6 +169,8 @@ namespace eDepreciation.Tests
 				Assert.Contains("txtAsOfDate2: " + new DateTime(2024, 12, 31).ToShortDateString(), viewed[name]);
 				Assert.Contains("totals (7 rows)", viewed[name]);
 			}
+			// the text above the rows, not under them
+			Assert.Contains("text docked Top", viewed["D1"]);
 			// building 12,820.51 + truck 12,000 + forklift to August 2,500 + copier 3,000 before
 			// its transfer in May and 5,400 (the year) after it
 			Assert.Contains("priordepre " + 40730.77m.ToString("N2") + " currentdepre " + 35720.51m.ToString("N2") + " totaldepre " + 76451.28m.ToString("N2"), viewed["D1"]);
@@ -227,6 +233,7 @@ namespace eDepreciation.Tests
 			Get<ComboBox>(home, "cboPeriodEnd").Text = "MAR";
 			Get<Button>(home, "btnRefresh").PerformClick();
 			Assert.Equal("0", text("txtTotalDisposals"));
+			Assert.Equal(new[] {7605.13m, 775664.10m, 7605.13m}.Select(d => d.ToString("C")), new[] {"txtCurrent", "txtNetBook", "txtYearToDate"}.Select(text));
 			page.SelectedIndex = 6;
 			Application.DoEvents();
 			Assert.Contains("Sorry, there are not any matching assets.", string.Join("", shown));
@@ -324,6 +331,7 @@ namespace eDepreciation.Tests
 						binding.WriteValue();
 					}
 				}
+				Get<RadioButton>(form, "rbtnDescending").Checked = name.EndsWith("descending");
 				Get<Button>(form, "btnOk").PerformClick();
 			};
 		}
@@ -349,6 +357,8 @@ namespace eDepreciation.Tests
 			onColumns = Layout("By G/L", "Asset G/L", "System Number");
 			Menu("ViewSortBar");
 			Assert.Equal("ASSET_GL, AssetNo", layouts.GetHeaderFields(layouts.GetHeaderNumber("By G/L")));
+			onColumns = Layout("Price descending", "Purchase Price");
+			Menu("ViewSortBar");
 
 			Menu("FilePrintReportsBar");
 			ReportSelectionForm form = AppDesktop.oReportForm;
@@ -357,6 +367,9 @@ namespace eDepreciation.Tests
 			Assert.Contains("txtSort2: By G/L", viewed);
 			Assert.Equal("ASSET_GL", ReportSettings.GroupField1);
 			Assert.Equal(new[] {"3", "1", "2", "5", "4", "6", "7"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]));
+			Get<ComboBox>(form, "cboSort").Text = "Price descending";
+			viewed = Report(form, Get<ReportLink>(form, "rptD1"));
+			Assert.Equal(new[] {"1", "3", "2", "5"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]).Take(4));
 		}
 
 		private static IEnumerable<Control> All(Control control)

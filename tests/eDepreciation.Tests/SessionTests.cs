@@ -351,8 +351,10 @@ namespace eDepreciation.Tests
 			Get<TextBox>(form, "txtDataPath").Text = moved;
 			Get<TextBox>(form, "txtCompany").Text = "Acme Ltd";
 			Get<CheckBox>(form, "chkAutoCalc").Checked = true;
+			Control sets = Get<Control>(form, "DataControl");
+			Assert.DoesNotContain(form.Controls.Cast<Control>(), c => c != sets && c.Visible && c.Bounds.IntersectsWith(sets.Bounds));
 			Click(form, "btnOK");
-			form.Close();
+			Assert.False(form.Visible);
 
 			Assert.Equal("Acme Ltd", Setting(exeConfig, "OrganizationName"));
 			Assert.Equal(moved, Setting(exeConfig, "DataPath"));
@@ -405,6 +407,7 @@ namespace eDepreciation.Tests
 			Assert.True(Get<Button>(form, "btnMassRecalc").Visible);
 			Click(form, "btnOK");
 			Assert.Contains("Base Year has changed: Mass Recalculate is required to save Base Year change.", Said);
+			Assert.True(form.Visible);
 			Assert.Equal(exeConfigText, File.ReadAllText(exeConfig));
 
 			Act = recalc =>
@@ -428,19 +431,26 @@ namespace eDepreciation.Tests
 		{
 			alveroUserOptionsForm form = OpenSettings();
 			string shown = null;
+			int servers = -1;
 			Act = connection =>
 			{
 				if (connection is ConnectionForm)
 				{
 					shown = Get<TextBox>(connection, "txtConnectionString").Text;
+					Click(connection, "btnServers");
+					servers = Get<ListBox>(connection, "lstServers").Items.Count;
 					Get<TextBox>(connection, "txtConnectionString").Text = "Data Source=Other.sdf";
 					Click(connection, "cmdOk");
 				}
 				return connection is ConnectionForm;
 			};
 			Click(form, "btnConnection");
-			form.Close();
 			Assert.Equal("Data Source=BriravelCE.sdf", shown);
+			Assert.Equal(0, servers);
+			// opened again, it shows the connection saved
+			Click(form, "btnConnection");
+			form.Close();
+			Assert.Equal("Data Source=Other.sdf", shown);
 			Assert.Equal("Data Source=Other.sdf", new AppConfig().GetKeyFromConfigSection("CustA\\BriravelData\\Connection", "databases", exeConfig));
 			Assert.Equal("mmDataAccessSqlCe", new AppConfig().GetKeyFromConfigSection("CustA\\BriravelData\\DataAccessClass", "databases", exeConfig));
 		}
@@ -512,6 +522,11 @@ namespace eDepreciation.Tests
 			Assert.Equal("STATE", DeprDates.SelBook);
 			Assert.Equal(3, DeprDates.SelBookNumber);
 			Assert.Equal("BookTypeC", DeprDates.SelSchedule);
+			// View › Schedule without a key sets the schedule and opens no asset form
+			Act = f => { if (f is ScheduleForm) { Get<ListBox>(f, "lstSchedule").SelectedIndex = 0; Click(f, "btnOk"); } return f is ScheduleForm; };
+			Click(main, "ViewScheduleBar");
+			Assert.Equal(1, DeprDates.SelBookNumber);
+			Assert.Null(AppDesktop.oAssetForm);
 		}
 
 		[Fact]
@@ -529,11 +544,18 @@ namespace eDepreciation.Tests
 			Application.DoEvents();
 			Get<TabControl>(form, "TabControl").SelectedTab = Get<TabPage>(form, "SettingsPage");
 			Application.DoEvents();
-			Get<TextBox>(form, "txtAssetView").Text = "Sales";
+			// Cancel binds the form's controls again
+			Click(form, "btnCancelSettings");
+			Get<TabControl>(form, "TabControl").SelectedTab = Get<TabPage>(form, "SettingsPage");
+			// the start page and view are picked from their lists
+			Get<ComboBox>(form, "cboStart").Focus();
+			Pick(form, "cboStart", "Browse");
+			Pick(form, "cboAssetView", "Sales");
+			Get<TextBox>(form, "txtSchedule").Focus();
 			Get<TextBox>(form, "txtSchedule").Text = "IRS";
 			form.ValidateChildren();
 			Click(form, "btnSaveSettings");
-			Assert.Equal("Sales|IRS", new mlistObject().ExecScalar("SELECT DefaultView || '|' || DefaultSchedule FROM Users WHERE UserID = 'clerk'"));
+			Assert.Equal("Browse|Sales|IRS", new mlistObject().ExecScalar("SELECT StartPage || '|' || DefaultView || '|' || DefaultSchedule FROM Users WHERE UserID = 'clerk'"));
 
 			Get<TabControl>(form, "TabControl").SelectedTab = Get<TabPage>(form, "ListPage");
 			Application.DoEvents();
@@ -541,6 +563,8 @@ namespace eDepreciation.Tests
 			Assert.Contains("Are you sure you want to delete this record?", kept.Texts);
 			Assert.Equal(0L, new mlistObject().ExecScalar("SELECT COUNT(*) FROM Users WHERE UserID = 'clerk'"));
 			Assert.Equal(1L, new mlistObject().ExecScalar("SELECT COUNT(*) FROM Users WHERE UserID = 'demo'"));
+			// New, reached from behind the SQL CE check, adds a row through the grid's view
+			Assert.Equal(System.Data.DataRowState.Added, form.NewRow(Get<MiraLix.MM.Main.Business.mmBusinessObject>(form, "oUser"), (System.Data.DataView)list.DataSource).RowState);
 		}
 
 		[Fact]
@@ -585,9 +609,12 @@ namespace eDepreciation.Tests
 		}
 
 		[Fact]
-		public void TheMissingUsersGuideIsReportedOnTheErrorFormWhoseSendWritesTheSettings()
+		public void TheUsersGuideGoesToXdgOpenWhoseAbsenceIsReportedOnTheErrorFormWhoseSendWritesTheSettings()
 		{
-			string error = null;
+			// xdg-open here is a script that notes what it is given; the second click finds none
+			string error = null, bin = Directory.CreateDirectory(Path.Combine(db.Folder, "bin")).FullName, path = Environment.GetEnvironmentVariable("PATH");
+			File.WriteAllText(bin + "/xdg-open", "#!/bin/sh\necho \"$1\" > \"$0.txt\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
 			Act = form =>
 			{
 				if (form is UserLoginForm)
@@ -598,8 +625,14 @@ namespace eDepreciation.Tests
 					mouse.Tick += delegate
 					{
 						mouse.Dispose();
-						Get<ToolStripMenuItem>(form, "HelpPad").ShowDropDown();
-						MouseClick(Get<ToolStripItem>(form, "HelpUsersGuideBar"));
+						// as from the program's folder (the runner's here), where the build puts the guide
+						appSettings.ExePath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
+						foreach (string folder in new[] {bin, db.Folder})
+						{
+							Environment.SetEnvironmentVariable("PATH", folder);
+							Get<ToolStripMenuItem>(form, "HelpPad").ShowDropDown();
+							MouseClick(Get<ToolStripItem>(form, "HelpUsersGuideBar"));
+						}
 					};
 					mouse.Start();
 				}
@@ -616,6 +649,8 @@ namespace eDepreciation.Tests
 			Form done = new Form();
 			done.Shown += delegate { done.Close(); };
 			Application.Run(done);
+			Environment.SetEnvironmentVariable("PATH", path);
+			Assert.Equal(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "2011eDepreciation User Guide.pdf"), File.ReadAllText(bin + "/xdg-open.txt").Trim());
 			Assert.Equal(new Win32Exception(2).Message, error);
 			string settings = File.ReadAllText(Path.Combine(db.Folder, "BriravelSettings.xml"));
 			Assert.Contains("HelpUsersGuideBar_Click", settings);

@@ -75,12 +75,12 @@ namespace eDepreciation.Tests
 		{
 			appSettings.UserDataPath = db.Folder;
 			// No alvero.config yet: no default set, which the start takes as "CustA"; so is a set that
-			// the shipped app.config does not list.
+			// the shipped eDepreciation.exe.config does not list.
 			alveroAppConfig none = new alveroAppConfig();
 			none.ReadAllKeys();
 			Assert.Null(none.DatabaseSetDefault);
 			AppConfig app = new AppConfig();
-			string appConfig = AppDomain.CurrentDomain.BaseDirectory + "\\app.config";
+			string appConfig = AppDomain.CurrentDomain.BaseDirectory + "\\eDepreciation.exe.config";
 			Assert.Null(app.GetKeyFromConfigSection("CustB", "databaseSets", appConfig));
 			Assert.Equal("BriravelData", app.GetKeyFromConfigSection("CustA", "databaseSets", appConfig));
 			Assert.Equal("mmDataAccessSqlCe", app.GetKeyFromConfigSection("CustA\\BriravelData\\DataAccessClass", "databases", appConfig));

@@ -59,6 +59,8 @@ namespace MelroLor
 		public void ShowData(mmDataSet dsDisplay)
 		{
 			grdSummary.SetDataBinding(dsDisplay, "Summary");
+			// a view adds no entries (Mono's DataGrid edits the new entry of an empty list it does not show)
+			((System.Data.DataView)((CurrencyManager)BindingContext[dsDisplay, "Summary"]).List).AllowNew = false;
 		}
 	}
 }

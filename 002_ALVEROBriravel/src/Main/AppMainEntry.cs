@@ -78,7 +78,7 @@ namespace ALVERO.Briravel.Main
                 }
                 else
                 {
-                    ALVERO.Briravel.Business.appSettings.DatabaseName = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet, "databaseSets", ALVERO.Briravel.Business.appSettings.ExePath + "\\app.config");
+                    ALVERO.Briravel.Business.appSettings.DatabaseName = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet, "databaseSets", ALVERO.Briravel.Business.appSettings.ExePath + "\\eDepreciation.exe.config");
                     // A set with no entry under databaseSets also falls back to "CustA". The name
                     // is then looked up again below for whichever set is final.
                     if (ALVERO.Briravel.Business.appSettings.DatabaseName == null)
@@ -86,15 +86,15 @@ namespace ALVERO.Briravel.Main
                         ALVERO.Briravel.Business.appSettings.DatabaseSet = "CustA";
                     }
                 }
-                ALVERO.Briravel.Business.appSettings.DatabaseName = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet, "databaseSets", ALVERO.Briravel.Business.appSettings.ExePath +"\\app.config");
+                ALVERO.Briravel.Business.appSettings.DatabaseName = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet, "databaseSets", ALVERO.Briravel.Business.appSettings.ExePath +"\\eDepreciation.exe.config");
                 System.Diagnostics.Debug.WriteLine("DatabaseSet: " + ALVERO.Briravel.Business.appSettings.DatabaseSet);
                 // The data access class is read from the "databases" section under the key
                 // "<set>\BriravelData\DataAccessClass".
-                ALVERO.Briravel.Business.appSettings.SqlType = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet + "\\BriravelData\\DataAccessClass", "databases", ALVERO.Briravel.Business.appSettings.ExePath + "\\app.config");
+                ALVERO.Briravel.Business.appSettings.SqlType = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet + "\\BriravelData\\DataAccessClass", "databases", ALVERO.Briravel.Business.appSettings.ExePath + "\\eDepreciation.exe.config");
                 if (ALVERO.Briravel.Business.appSettings.SqlType == "mmDataAccessSqlCe")
                 {
                     ALVERO.Briravel.Business.appSettings.SqlType = "SqlCE";
-                    string sDatabase = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet + "\\BriravelData\\Connection", "databases",ALVERO.Briravel.Business.appSettings.ExePath + "\\app.config");
+                    string sDatabase = moConfig.GetKeyFromConfigSection(ALVERO.Briravel.Business.appSettings.DatabaseSet + "\\BriravelData\\Connection", "databases",ALVERO.Briravel.Business.appSettings.ExePath + "\\eDepreciation.exe.config");
                     // Turns the connection string into a file path, e.g. "Data Source=x.sdf"
                     // becomes "x.sdf". A value with no backslash is then placed under
                     // UserDataPath.

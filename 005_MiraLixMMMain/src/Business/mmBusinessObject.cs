@@ -387,9 +387,13 @@ namespace MiraLix.MM.Main.Business
 		public virtual DataRow NewRow(DataView dv, object defaultValues)
 		{
 			CallStateChange(mmBusinessState.Adding, dv.Table.TableName, null);
+			// A bound grid turns AllowNew off for its own new-row line only; the row is added all the same.
+			bool allowNew = dv.AllowNew;
+			dv.AllowNew = true;
 			DataRowView drv = dv.AddNew();
 			SetDefaultValues(drv.Row, defaultValues);
 			drv.EndEdit();
+			dv.AllowNew = allowNew;
 			DataRow = drv.Row;
 			CallStateChange(mmBusinessState.Added, dv.Table.TableName, drv.Row);
 			return drv.Row;
@@ -500,6 +504,9 @@ namespace MiraLix.MM.Main.Business
 			{
 				Exception = e;
 				ExceptionObject = this;
+				// The text the form shows when it offers to overwrite the other change.
+				if (e is DBConcurrencyException)
+					ConcurrencyExceptionMsg.CompleteMessage = ConcurrencyExceptionMsg.PrefaceMessage + " " + tableName + ".\n" + ConcurrencyExceptionMsg.PromptMessage;
 				HandleException(e);
 				return mmSaveDataResult.Exception;
 			}

@@ -81,15 +81,11 @@ namespace ALVERO.Briravel.Windows.Forms
             // When the save returns false, nothing moves and the user stays on the current asset.
             if (iSave)
             {
+                // The base moves the grid's row (the grid follows the binding's position), so Next
+                // and Prior need no move of their own here.
                 base.NavigateData(navPosition, raiseEvents);
                 switch (navPosition)
                 {
-                    case mmNavigate.Next:
-                        grdDetail.PerformAction(UltraGridAction.NextRow, false, false);
-                        break;
-                    case mmNavigate.Prior:
-                        grdDetail.PerformAction(UltraGridAction.PrevRow, false, false);
-                        break;
                     case mmNavigate.First:
                         grdDetail.PerformAction(UltraGridAction.FirstRowInBand, false, false);      // returns to the first row in the sorted order not by the crrent linenumber.
                         break;
@@ -383,6 +379,9 @@ namespace ALVERO.Briravel.Windows.Forms
             {
                 AppDesktop.oMainForm.BriravelStatusBar.Text = "Deleting System Asset Number " + appSettings.Assetid.ToString() + " - " + oAssetDetail.Entity.description;
                 oAssetDetail.MarkAssetAsDeleted(appSettings.Assetid);
+                // Read again, the deleted asset is no longer found, so the form holds no row of it
+                // to save again (on closing or New) when no other asset is shown.
+                dsAsset = oAssetDetail.GetAssetById(appSettings.Assetid);
                 lFormLoad = true;
                 DisplaySetup(sBizObjType);
             }

@@ -33,8 +33,8 @@ namespace ALVERO.Briravel.Windows.Forms
 
 		/// <summary>
 		/// The amount is written to the book row itself, because the panel changes its box after
-		/// the binding has already read it. The asset is recalculated when AutoCalc is on, as
-		/// GetAsset does.
+		/// the binding has already read it. The asset is recalculated, so the panel's calculation
+		/// holds the amount when the box is validated again.
 		/// </summary>
 		private void SetBookAmount(string bookName, string column, decimal amount)
 		{
@@ -47,10 +47,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			if (oBook != null && oBook.DataRow != null)
 			{
 				oBook.DataRow[column] = amount;
-				if (appSettings.AutoCalc == "Yes")
-				{
-					ReCalculate();
-				}
+				ReCalculate();
 			}
 		}
 

@@ -1298,7 +1298,8 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			ScheduleForm scheduleForm = new ScheduleForm();
 			scheduleForm.Show();
-			if (scheduleForm.ReturnValue == "OK")
+			// the asset form only where Asset Maintenance is allowed (the licence check keeps it off)
+			if (scheduleForm.ReturnValue == "OK" && ActivitesAssetBar.Enabled)
 			{
 				AssetFormRefresh(appSettings.DefaultView);
 			}
@@ -1688,7 +1689,13 @@ namespace ALVERO.Briravel.Windows.Forms
                 {
                 myProc.StartInfo.FileName = appSettings.ExePath + @"\Briravel eDepreciation Manual.doc";          
                 }
-                // Start hands the document to the program registered for its file type.
+                // Start hands the document to the program registered for its file type; on Unix
+                // that is xdg-open, started with the document as its argument.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                myProc.StartInfo.Arguments = "\"" + myProc.StartInfo.FileName.Replace('\\', '/') + "\"";
+                myProc.StartInfo.FileName = "xdg-open";
+                }
                 myProc.Start();
 
 

@@ -340,6 +340,8 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(589, 406);
+			// the base form's database set box goes above Organization Name, clear of Base Year
+			this.DataControl.Location = new System.Drawing.Point(197, 160);
 			this.Controls.Add(this.btnDataPath);
 			this.Controls.Add(this.txtDataPath);
 			this.Controls.Add(this.btnConnection);
@@ -407,6 +409,11 @@ namespace ALVERO.Briravel.Windows.Forms
 			SettingsObj.SetApp("OPTIONS", oCmaster, dsCsched, dsCyear, dsCglue);
 
 			AppDesktop.oMainForm.Text = "Briravel® eDepreciation™ Fixed Asset System   -   " + ALVERO.Briravel.Business.appSettings.DatabaseName;
+			// the saved settings close the dialog; a refused base-year change keeps it open
+			if (!lBaseYearChange)
+			{
+				this.Close();
+			}
 		}
 
 		private void SaveSettings()
@@ -446,7 +453,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			string tSet = DataControl.GetSelectedDatabaseSet();
 			// The connection entry for the selected database set becomes DatabaseName, which
 			// btnOK_Click shows in the main window title.
-			ALVERO.Briravel.Business.appSettings.DatabaseName = appCon.GetKeyFromConfigSection(tSet, "databaseSets", "app.config");
+			ALVERO.Briravel.Business.appSettings.DatabaseName = appCon.GetKeyFromConfigSection(tSet, "databaseSets", "eDepreciation.exe.config");
 			AlveroApp.DatabaseSetDefault = tSet;
 			ALVERO.Briravel.Business.appSettings.DatabaseSet = tSet;
 
@@ -673,11 +680,11 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			string tSet, tConnection, tAccessClass;
 			tSet = DataControl.GetSelectedDatabaseSet();
-			tConnection = appCon.GetKeyFromConfigSection(tSet, "databaseSets", "app.config");
+			tConnection = appCon.GetKeyFromConfigSection(tSet, "databaseSets", "eDepreciation.exe.config");
 			// The data access class and connection are read from the "databases" section. Their
 			// keys are built from the selected set name plus a BriravelData sub-path.
-			tAccessClass = appCon.GetKeyFromConfigSection(tSet +"\\BriravelData\\DataAccessClass", "databases", "app.config");
-			string selectSource = appCon.GetKeyFromConfigSection(tSet + "\\BriravelData\\Connection", "databases", "app.config");
+			tAccessClass = appCon.GetKeyFromConfigSection(tSet +"\\BriravelData\\DataAccessClass", "databases", "eDepreciation.exe.config");
+			string selectSource = appCon.GetKeyFromConfigSection(tSet + "\\BriravelData\\Connection", "databases", "eDepreciation.exe.config");
 			ConnectionForm ConnectForm = new ConnectionForm(tConnection, tAccessClass, selectSource);
 			ConnectForm.ShowDialog(); 
 		}

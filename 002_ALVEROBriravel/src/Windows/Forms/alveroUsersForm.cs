@@ -266,8 +266,8 @@ namespace ALVERO.Briravel.Windows.Forms
 			this.cboStart.BindingSource = null;
 			this.cboStart.BindingSourceDisplayMember = null;
 			this.cboStart.BindingSourceValueMember = null;
-			this.cboStart.BindingValueSource = "mmUser";
-			this.cboStart.BindingValueSourceMember = "Users.dvUsers.StartPage";
+			this.cboStart.BindingValueSource = null;
+			this.cboStart.BindingValueSourceMember = null;
 			this.cboStart.ControlID = new System.Guid("00000000-0000-0000-0000-000000000000");
 			this.cboStart.Items.AddRange(new object[] {
 														  "Home",
@@ -510,11 +510,13 @@ namespace ALVERO.Briravel.Windows.Forms
 		#region Settings Combos
 
 		/// <summary>
-		/// The combo only offers choices; the bound text box holds the value that gets saved.
+		/// The combo only offers choices; the bound text box holds the value that gets saved. The
+		/// box, which does not have the focus, is not validated, so its binding writes the value.
 		/// </summary>
 		private void cboStart_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			this.txtStart.Text = cboStart.Text;
+			this.txtStart.DataBindings[0].WriteValue();
 		}
 
 
@@ -536,6 +538,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		private void cboAssetView_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			this.txtAssetView.Text = cboAssetView.Text;
+			this.txtAssetView.DataBindings[0].WriteValue();
 		}
 		#endregion
 

@@ -70,11 +70,16 @@ namespace ALVERO.Briravel.Business
 		}
 
 		/// <summary>
-		/// The result gets a view "dv" + TableName, to which the asset form's grid binds.
+		/// The result gets a view "dv" + TableName, to which the asset form's grid binds. An empty
+		/// result leaves AssetNo untyped, so it is made Int64, as a read with rows gives it.
 		/// </summary>
 		protected override void HookPostGetData()
 		{
 			MiraLix.MM.Main.Data.mmDataSet ds = (MiraLix.MM.Main.Data.mmDataSet)GetCurrentDataSet();
+			if (ds.Tables[TableName].Rows.Count == 0)
+			{
+				ds.Tables[TableName].Columns["AssetNo"].DataType = typeof(long);
+			}
 			if (ds.GetDataView("dv" + TableName, TableName) == null)
 			{
 				ds.AddDataView(new DataView(ds.Tables[TableName]), "dv" + TableName, TableName);

@@ -19,10 +19,11 @@ namespace ALVERO.Briravel.Business
 			string stmt = "Select ";
 			string order_by = " Order By cKey ";
 			stmt += sFields1;
-			stmt += " " + DeprDates.SelJoin + sWhere + " group by 'A' + Accum_GL ";
+			// blank codes are kept as '' or ' ': one account, as SQL CE groups without trailing spaces
+			stmt += " " + DeprDates.SelJoin + sWhere + " group by RTRIM('A' + Accum_GL) ";
 			stmt += " UNION ALL (SELECT ";
 			stmt += sFields2;
-			stmt += " " + DeprDates.SelJoin + sWhere + " group by 'E' + Expense_GL ";
+			stmt += " " + DeprDates.SelJoin + sWhere + " group by RTRIM('E' + Expense_GL) ";
 			stmt += ") " + order_by;
 			dsOutput = (mmDataSet)GetDataSet(stmt,"Summary");
 
@@ -49,7 +50,9 @@ namespace ALVERO.Briravel.Business
 		{
 			string tmpField = "SELECT " + cField;
 
-			return System.Convert.ToDecimal(this.ExecScalar(tmpField + DeprDates.SelJoin + sWhere)).ToString();
+			object total = this.ExecScalar(tmpField + DeprDates.SelJoin + sWhere);
+			// a SUM over no rows is null: nothing to post, a total of 0
+			return (total is System.DBNull ? 0 : System.Convert.ToDecimal(total)).ToString();
 		}
 
 	}

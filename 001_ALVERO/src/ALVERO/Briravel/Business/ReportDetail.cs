@@ -12,7 +12,9 @@ namespace ALVERO.Briravel.Business
 	/// it, except: "Sort" fields hold the report's group fields (ReportSettings.GroupField1..3);
 	/// priordepre, currentdepre, totaldepre and netbook come from the period sums
 	/// (DeprDates.ReportPrior / ReportCurrent); a field "prebase" stands for the column the
-	/// report field is named after (0 for the amount1.. slots) unless a formula fills it.
+	/// report field is named after (0 for the amount1.. slots) unless a formula fills it. On SQL
+	/// CE the report selection gives the sort without its "desc": ReportSettings.SortDescending
+	/// adds it.
 	/// </summary>
 	public class ReportDetail : ABusinessObject
 	{
@@ -231,7 +233,8 @@ namespace ALVERO.Briravel.Business
 			parameters.CopyTo(all, 2);
 			return GetDataSet("SELECT " + columns + " FROM bbook, asset WHERE bbook.assetid = asset.AssetNo"
 				+ " AND bbook.ClientId = asset.Client_Id AND booknumber = @Book AND Client_Id = @ClientId"
-				+ condition + DeprDates.ReportFilter + DeprDates.ReportSortFields, all);
+				+ condition + DeprDates.ReportFilter + DeprDates.ReportSortFields + (ReportSettings.SortDescending
+				&& appSettings.SqlType == "SqlCE" && DeprDates.ReportSortFields.Length > 0 ? " desc" : ""), all);
 		}
 
 		/// <summary>

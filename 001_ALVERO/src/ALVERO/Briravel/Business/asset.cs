@@ -136,7 +136,7 @@ namespace ALVERO.Briravel.Business
 				string current = Live(DeprDates.CurrentCalc, "<");
 				string ytd = Live(YtdCalc(), "<");
 				string net = Live("acqvalue - (" + DeprDates.PriorCalc + " + " + DeprDates.CurrentCalc + ") + adjusttoba - amount179", "<=");
-				DataRow row = Info("SUM", "COUNT(*), SUM(acqvalue), SUM(" + prior + "), SUM(" + current + "), SUM(" + net + "), SUM(" + ytd + ")", null,
+				DataRow row = Info("SUM", "COUNT(*) AS assetCount, SUM(acqvalue) AS acqSum, SUM(" + prior + ") AS priorSum, SUM(" + current + ") AS currentSum, SUM(" + net + ") AS netSum, SUM(" + ytd + ") AS ytdSum", null,
 					CreateParameter("@Beg", DeprDates.StartDate), CreateParameter("@End", DeprDates.EndDate));
 				_assetCount = Convert.ToInt32(row[0]);
 				_sumAcq = Amount(row[1]);

@@ -33,7 +33,7 @@ namespace ALVERO.Briravel.Business
 		}
 
 		/// <summary>
-		/// Book B (the book schedule) whose cost the asset's purchase amount follows.
+		/// Book B (the book schedule) of the asset form.
 		/// </summary>
 		public void RegisterBook(bookDetailB oBookDetailB)
 		{
@@ -114,12 +114,12 @@ namespace ALVERO.Briravel.Business
 			string code = dTransferAssetOut == 0 ? "Complete" : "Partial";
 			SetFields(dTransferAssetFrom, new string[] {"t_date_out", "transamt", "trans_new", "trans_remain"},
 				new object[] {dTransferDate, dTransferAmount, dTransferAssetTo, dTransferAssetOut});
-			SetFields(dTransferAssetTo, new string[] {"t_date_in", "transamt", "trans_orig", "trans_remain", "transcode", "t_date_out"},
-				new object[] {dTransferDate, dTransferAmount, dTransferAssetFrom, dTransferAssetOut, code, DBNull.Value});
+			SetFields(dTransferAssetTo, new string[] {"t_date_in", "transamt", "trans_orig", "trans_remain", "transcode", "t_date_out", "purchase_amt"},
+				new object[] {dTransferDate, dTransferAmount, dTransferAssetFrom, dTransferAssetOut, code, DBNull.Value, dTransferAmount});
 			if (dTransferAssetOut != 0)
 			{
-				SetFields(dTransferAssetOut, new string[] {"t_date_in", "transamt", "trans_orig", "trans_remain", "transcode", "t_date_out"},
-					new object[] {dTransferDate, dCurrentCostNew, dTransferAssetFrom, 0, code, DBNull.Value});
+				SetFields(dTransferAssetOut, new string[] {"t_date_in", "transamt", "trans_orig", "trans_remain", "transcode", "t_date_out", "purchase_amt"},
+					new object[] {dTransferDate, dCurrentCostNew, dTransferAssetFrom, 0, code, DBNull.Value, dCurrentCostNew});
 			}
 			return dTransferAssetTo;
 		}
@@ -127,7 +127,7 @@ namespace ALVERO.Briravel.Business
 		/// <summary>
 		/// Records the disposal on the current asset. When only part was disposed of, the current
 		/// asset is the copy holding that part (cost dDispAsset): it points back to the original
-		/// (dDispAsset2), and the original points to it.
+		/// (dDispAsset2), and the original points to it and keeps the rest of the cost.
 		/// </summary>
 		public void AssetDispose(double dDispAsset2, DateTime dDisposeDate, decimal dDispAmount, decimal dDispAsset, string sDisposeStatus)
 		{
@@ -137,8 +137,8 @@ namespace ALVERO.Briravel.Business
 			Entity.dispos_from = (int)dDispAsset2;
 			if (dDispAsset2 != 0)
 			{
+				SetFields(dDispAsset2, new string[] {"dispos_to", "purchase_amt"}, new object[] {AssetNumber, Entity.purchase_amt - dDispAsset});
 				Entity.purchase_amt = dDispAsset;
-				SetFields(dDispAsset2, new string[] {"dispos_to"}, new object[] {AssetNumber});
 			}
 			SaveRow();
 		}
@@ -168,19 +168,6 @@ namespace ALVERO.Briravel.Business
 			parameters[columns.Length] = ClientParameter();
 			parameters[columns.Length + 1] = CreateParameter("@Asset", assetNo);
 			ExecNonQuery("UPDATE asset SET " + set + ClientWhere("AssetNo = @Asset"), parameters);
-		}
-
-		/// <summary>
-		/// The purchase amount follows the cost of book B before the asset is saved.
-		/// </summary>
-		protected override mmSaveDataResult SaveDataSet(DataSet ds, string tableName, DataView dv)
-		{
-			if (_bookB != null && _bookB.DataRow != null && DataRow != null && tableName == TableName
-				&& Convert.ToDouble(_bookB.DataRow["assetid"]) == AssetNumber)
-			{
-				DataRow["purchase_amt"] = _bookB.DataRow["acqvalue"];
-			}
-			return base.SaveDataSet(ds, tableName, dv);
 		}
 	}
 

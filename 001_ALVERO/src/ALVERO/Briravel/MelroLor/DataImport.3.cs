@@ -35,6 +35,10 @@ namespace ALVERO.Briravel.MelroLor
                     aRow["SampleData"] = "";
                 }
 
+                // SetSample returns each row's sample only while no cell is active, as on a freshly
+                // opened form; with one active it writes the sample into the active row.
+                grdMapping.ActiveCell = null;
+
                 //Open the selected map from the drop down
                 oMapHeader.openSavedMap(sMap);
                 mapNumber = oMapHeader.mapNumber;

@@ -277,9 +277,9 @@ namespace ALVERO.Briravel.MelroLor
         private void cmdStartBackupBAK_Click(object sender, EventArgs e)
         {
             String dbSet = appSettings.DatabaseSet;
-            String dbPro = appCon.GetKeyFromConfigSection(dbSet, "databaseSets", "app.config");
-            String daPath = appCon.GetKeyFromConfigSection(dbSet + @"\BriravelData\DataAccessClass", "databases", "app.config");
-            String str = appCon.GetKeyFromConfigSection(dbSet + @"\BriravelData\Connection", "databases", "app.config");
+            String dbPro = appCon.GetKeyFromConfigSection(dbSet, "databaseSets", "eDepreciation.exe.config");
+            String daPath = appCon.GetKeyFromConfigSection(dbSet + @"\BriravelData\DataAccessClass", "databases", "eDepreciation.exe.config");
+            String str = appCon.GetKeyFromConfigSection(dbSet + @"\BriravelData\Connection", "databases", "eDepreciation.exe.config");
 
             String dataBase = "";
             int idx2 = str.IndexOf("database=");
