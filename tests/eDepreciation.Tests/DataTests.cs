@@ -398,7 +398,7 @@ namespace eDepreciation.Tests
 				kind.SelectedIndex = i;
 				Click(form, "btnProcess");
 				if (File.Exists(Path.Combine(db.Folder, "Export_Detail.txt")))
-					texts[i] = File.ReadAllLines(Path.Combine(db.Folder, "Export_Detail.txt"))[1];
+					texts[i] = File.ReadAllLines(Path.Combine(db.Folder, "Export_Detail.txt"))[1] + "|" + File.ReadAllLines(Path.Combine(db.Folder, "Export.txt"))[1];
 			}
 
 			DataTable journal = Get<DataSet>(form, "dsDisplay").Tables["Summary"];
@@ -413,8 +413,9 @@ namespace eDepreciation.Tests
 			Assert.Equal(new[] {"Export.xls", "Export.xml", "Export_Detail.xls", "Export_Detail.xml", "Export_Merged.xls", "Export.txt", "Export_Detail.txt"}.OrderBy(f => f),
 				Directory.GetFiles(db.Folder, "Export*").Select(Path.GetFileName).OrderBy(f => f));
 			object first = Get<DataSet>(form, "dsDisplay").Tables["Detail"].Rows[0]["Debit"];
-			Assert.Equal("1590    " + first.ToString().PadRight(12).Substring(0, 12) + "0           DEPR", texts[1]);
-			Assert.Equal("1590, " + first + ", 0, DEPR", texts[2]);
+			// the summary's fields take their own widths too
+			Assert.Equal("1590    " + first.ToString().PadRight(12).Substring(0, 12) + "0           DEPR|1590    " + debit.ToString().PadRight(12).Substring(0, 12) + "0           DEPR", texts[1]);
+			Assert.Equal("1590, " + first + ", 0, DEPR|1590, " + debit + ", 0, DEPR", texts[2]);
 
 			// nothing to post: a total of 0, and the empty journal shows
 			new mlistObject().ExecNonQuery("DELETE FROM asset");

@@ -1082,7 +1082,8 @@ namespace ALVERO.Briravel.MelroLor
                     {
                         if (tlIsFixedLength)
                         {
-                            int nLength = Convert.ToInt32(aFields[i, Column_Length]);
+                            // aFields holds cKey and ID first, so the summary's fields sit one place on.
+                            int nLength = Convert.ToInt32(aFields[i + 2 - nStartingColumn, Column_Length]);
                             // Padding comes before Substring so that Substring never runs past the
                             // end. With length 3, "12345" becomes "123", and "ab" with length 4
                             // becomes "ab  ".
