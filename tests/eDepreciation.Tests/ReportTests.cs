@@ -354,19 +354,20 @@ namespace eDepreciation.Tests
 			Assert.Equal("description AS \"Description\", ASSET_GL AS \"Asset G/L\", SELECTCOST AS Purchase Price, SELECTCURRENT AS CurrentSum",
 				layouts.GetHeaderResult(layouts.GetHeaderNumber("Basic")));
 
-			onColumns = Layout("By G/L", "Asset G/L", "System Number");
+			onColumns = Layout("By G/L descending", "Asset G/L", "System Number");
 			Menu("ViewSortBar");
-			Assert.Equal("ASSET_GL, AssetNo", layouts.GetHeaderFields(layouts.GetHeaderNumber("By G/L")));
+			Assert.Equal("ASSET_GL desc, AssetNo desc", layouts.GetHeaderFields(layouts.GetHeaderNumber("By G/L descending")));
 			onColumns = Layout("Price descending", "Purchase Price");
 			Menu("ViewSortBar");
 
 			Menu("FilePrintReportsBar");
 			ReportSelectionForm form = AppDesktop.oReportForm;
-			Get<ComboBox>(form, "cboSort").Text = "By G/L";
+			Get<ComboBox>(form, "cboSort").Text = "By G/L descending";
 			string viewed = Report(form, Get<ReportLink>(form, "rptD1"));
-			Assert.Contains("txtSort2: By G/L", viewed);
-			Assert.Equal("ASSET_GL", ReportSettings.GroupField1);
-			Assert.Equal(new[] {"3", "1", "2", "5", "4", "6", "7"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]));
+			Assert.Contains("txtSort2: By G/L descending", viewed);
+			// the first commit's setSort takes off only the last "desc"
+			Assert.Equal("ASSET_GL desc", ReportSettings.GroupField1);
+			Assert.Equal(new[] {"7", "6", "4", "5", "2", "1", "3"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]));
 			Get<ComboBox>(form, "cboSort").Text = "Price descending";
 			viewed = Report(form, Get<ReportLink>(form, "rptD1"));
 			Assert.Equal(new[] {"1", "3", "2", "5"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]).Take(4));

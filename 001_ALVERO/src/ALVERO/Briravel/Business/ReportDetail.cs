@@ -100,7 +100,8 @@ namespace ALVERO.Briravel.Business
 			for (int i = 0; i < names.Length; i++)
 			{
 				string formula = i < formulas.Length ? formulas[i].Trim() : "";
-				expressions[i] = reportComp.ReportFieldTypes[i] == "Sort" ? GroupField(++sortField)
+				// a descending sort of several fields leaves "desc" on its group fields
+				expressions[i] = reportComp.ReportFieldTypes[i] == "Sort" ? GroupField(++sortField).Replace(" desc", "")
 					: Expression(names[i], Field(reportComp.ReportFields[i], names[i]), formula, expressions, i);
 				select.Append(i == 0 ? "" : ", ").Append(expressions[i]).Append(" AS ").Append(names[i]);
 			}
