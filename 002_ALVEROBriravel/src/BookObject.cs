@@ -586,9 +586,8 @@ namespace ALVERO.Briravel
         {
              decimal mytotal = new Decimal(0);
             // The adjustments are kept under the book's type, as the calculation and the reports read them.
-            string[] aTypes = {appSettings.SchedType1, appSettings.SchedType2, appSettings.SchedType3, appSettings.SchedType4};
             ALVERO.Briravel.Windows.Forms.AbasisMaintForm frmAbasis =
-                new ALVERO.Briravel.Windows.Forms.AbasisMaintForm(aTypes[BookNum - 1]);
+                new ALVERO.Briravel.Windows.Forms.AbasisMaintForm(bookDetail.SchedType(BookNum));
             frmAbasis.ShowDialog();
 
             // Read only after ShowDialog returns, so the total reflects whatever the dialog left

@@ -223,7 +223,10 @@ namespace ALVERO.Briravel.Business
 			DataRow["estlifemon"] = months;
 		}
 
-		private static string SchedType(int bookNumber)
+		/// <summary>
+		/// The schedule type (booktype) of book 1 to 4.
+		/// </summary>
+		public static string SchedType(int bookNumber)
 		{
 			switch (bookNumber)
 			{
