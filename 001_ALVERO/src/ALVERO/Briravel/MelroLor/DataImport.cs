@@ -355,6 +355,7 @@ namespace ALVERO.Briravel.MelroLor
                 // The file is read twice, once for the schema and once for the rows, so very large
                 // files cost two full reads.
                 objDataAdapter.Fill(importSet.Tables[0]);
+                objConnection.Close();
             }
             catch (Exception errImport)
             {
