@@ -458,6 +458,7 @@ namespace eDepreciation.Tests
 		[Fact]
 		public void ApInterfaceImportsInvoicesIntoCipAndIntoAssets()
 		{
+			new mlistObject().ExecNonQuery("UPDATE cSched SET SchedInactive = 1 WHERE SchedType = 'STATE'");
 			Start();
 			string csv = Write("invoices.csv", "Project,PO,Vendor,Invoice,Description,Date,Amount\n" +
 				"P-1,PO-7,Acme,INV-100,Roof repair,03/15/2024,12500.50\nP-1,PO-8,Bolt,INV-101,Wiring,04/01/2024,3200\n");
@@ -489,6 +490,23 @@ namespace eDepreciation.Tests
 			Click(form, "btnProcess");
 			Assert.Equal("1|Roof repair|2024-03-15|12500.5|12500.5" + Environment.NewLine + "2|Wiring|2024-04-01|3200|3200",
 				Rows(Query("SELECT AssetNo, description, acqdate, purchase_amt, acqvalue FROM asset, bbook WHERE assetid = AssetNo ORDER BY AssetNo")));
+
+			// an asset of a known G/L code gets a book for each active schedule, none for the inactive STATE
+			new mlistObject().ExecNonQuery("INSERT INTO mlist (fieldnum, mvalue, Client_Id, mlistid) VALUES (42, '1500', 1, 900)");
+			new mlistObject().ExecNonQuery("INSERT INTO mglcode (mlistid, asset_gl_code, irs_years, book_years, state_years, amt_years) VALUES (900, '1500', 39, 39, 39, 40)");
+			form = new DataImport("AP");
+			form.MdiParent = main;
+			form.Show();
+			Get<RadioButton>(form, "optUpdatesChanges").Checked = true;
+			Preview(form, "typeCSV", Write("shed.csv", "Description,GL,Date,Amount\nShed,1500,05/01/2024,9000\n"), true);
+			Click(form, "btnMapFields");
+			Map(form, "Description", "Description");
+			Map(form, "Asset G/L", "GL");
+			Map(form, "Acquisition Date", "Date");
+			Map(form, "Book Purchase Price", "Amount");
+			Click(form, "btnSkipValidation");
+			Click(form, "btnProcess");
+			Assert.Equal(new[] {1, 2, 4}, Query("SELECT booknumber FROM bbook WHERE assetid = 3 ORDER BY booknumber").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 		}
 
 		[Fact]

@@ -383,7 +383,7 @@ namespace ALVERO.Briravel.MelroLor
                                         oBbook.DataRow["estlifeyea"] = oMglcode.Entity.irs_years;
                                         oBbook.DataRow["estlifemon"] = oMglcode.Entity.irs_months;
                                     }
-                                    if (!appSettings.SchedInactive1)
+                                    if (!appSettings.SchedInactive2)
                                     {
                                         oBbook.BookNew2();
                                         oBbook.DataRow["booktype"] = appSettings.SchedType2;
@@ -395,7 +395,7 @@ namespace ALVERO.Briravel.MelroLor
                                         oBbook.DataRow["estlifeyea"] = oMglcode.Entity.book_years;
                                         oBbook.DataRow["estlifemon"] = oMglcode.Entity.book_months;
                                     }
-                                    if (!appSettings.SchedInactive1)
+                                    if (!appSettings.SchedInactive3)
                                     {
                                         oBbook.BookNew2();
                                         oBbook.DataRow["booktype"] = appSettings.SchedType3;
@@ -407,7 +407,7 @@ namespace ALVERO.Briravel.MelroLor
                                         oBbook.DataRow["estlifeyea"] = oMglcode.Entity.state_years;
                                         oBbook.DataRow["estlifemon"] = oMglcode.Entity.state_months;
                                     }
-                                    if (!appSettings.SchedInactive1)
+                                    if (!appSettings.SchedInactive4)
                                     {
                                         oBbook.BookNew2();
                                         oBbook.DataRow["booktype"] = appSettings.SchedType4;
@@ -455,7 +455,6 @@ namespace ALVERO.Briravel.MelroLor
 
                                 foreach (DataRow mapping in mappingTbl.Rows)
                                 {
-                                    nImportField = System.Int16.Parse(mapping["Import_Column_Number"].ToString());
                                     sFieldName = mapping["eDepre_Field_Name"].ToString().Trim().ToUpper();
                                     sFieldType = mapping["Field_Type"].ToString().Trim();
                                     sImportField = mapping["Import_Column"].ToString().Trim();
@@ -472,6 +471,7 @@ namespace ALVERO.Briravel.MelroLor
 
                                     if (sImportField.Length > 0)
                                     {
+                                        nImportField = System.Int16.Parse(mapping["Import_Column_Number"].ToString());
 
                                         sTable = "asset";
                                         // These field names live on the book record. Every other
