@@ -142,6 +142,14 @@ namespace ALVERO.Briravel.MelroLor
 			FieldMaintenanceForm frm = new FieldMaintenanceForm(oCurr.MLIST_CURRENCY);
 			frm.Text = "Currency Code Maintenance";
 			frm.ShowDialog();
+			string currText = this.cboCurrCode.Text;
+			this.dsMList = oMList.GetMlist(oCurr.MLIST_CURRENCY);
+			this.cboCurrCode.Items.Clear();
+			foreach (DataRow row in dsMList.Tables[0].Rows)
+				this.cboCurrCode.Items.Add(row["mvalue"].ToString());
+			this.cboCurrCode.Text = currText;
+			if (this.cboCurrCode.SelectedIndex < 0 && this.cboCurrCode.Items.Count > 0)
+				this.cboCurrCode.SelectedIndex = 0;
 			this.cboCurrCode.Refresh();
 		}
 
