@@ -552,9 +552,14 @@ namespace ALVERO.Briravel
         private void AdjToDepreText_Validated(object sender, System.EventArgs e)
         {
             // Parses with NumberStyles.Currency so text shown in "C" format, symbol and group
-            // separators included, reads back as a number. Text that will not parse throws here.
-            double dTemp = System.Convert.ToDouble(double.Parse(this.AdjToDepreText.Text.ToString(), 
-                                                System.Globalization.NumberStyles.Currency));
+            // separators included, reads back as a number. Text that will not parse is left as it is.
+            double dTemp;
+            if (!double.TryParse(this.AdjToDepreText.Text.ToString(),
+                                                System.Globalization.NumberStyles.Currency,
+                                                System.Globalization.NumberFormatInfo.CurrentInfo, out dTemp))
+            {
+                return;
+            }
 
             if (dTemp != 0)
             {
@@ -595,8 +600,11 @@ namespace ALVERO.Briravel
             mytotal = frmAbasis.nTotalAdj;
             AdjToBasisText.Text = mytotal.ToString("C");
 
-            // Unlike the depreciation adjustment path, there is no null check on oAssetForm here.
-            ALVERO.Briravel.Main.AppDesktop.oAssetForm.SetAdjBasisAmt(BookNameLabel.Text, mytotal);
+            // As in the depreciation adjustment path, the amount is passed on only when the asset form exists.
+            if (ALVERO.Briravel.Main.AppDesktop.oAssetForm != null)
+            {
+                ALVERO.Briravel.Main.AppDesktop.oAssetForm.SetAdjBasisAmt(BookNameLabel.Text, mytotal);
+            }
         }
 
         private void DepreciationMethodCombo_Validated(object sender, System.EventArgs e)
