@@ -225,7 +225,7 @@ namespace ALVERO.Briravel  {
 
                             // The column is compared as text, so only a value that renders as "1"
                             // marks the field required.
-                            if (Biz.DataRow["required"].ToString() == "1") { bInputRequired = true; }
+                            bInputRequired = (Biz.DataRow["required"].ToString() == "1");
 
                             FieldDefault = Biz.DataRow["default_value"].ToString().TrimEnd();
                             FieldType = Biz.DataRow["field_type"].ToString().TrimEnd();
@@ -255,6 +255,9 @@ namespace ALVERO.Briravel  {
                                     FieldText = new alveroTextBox();
                                     FieldText.TextChanged += new System.EventHandler(this.FieldText_TextChanged);
                                 }
+                                this.TextOrCombo = 0;
+                                FieldText.Visible  = true;
+                                FieldText.Enabled  = true;
 
                                 FieldText.BindingFlag               = BindingFlag;
                                 FieldText.BindingProperty           = BindingProperty;
@@ -284,6 +287,10 @@ namespace ALVERO.Briravel  {
                                 if (FieldCombo == null) {
                                     FieldCombo = new alveroComboBox();
                                 }
+                                FieldCombo.Visible  = true;
+                                FieldCombo.Enabled  = true;
+                                btnAsterisk.Visible = true;
+                                btnAsterisk.Enabled = true;
 
                                 FieldCombo.BindingFlag          = BindingFlag;
 
@@ -380,9 +387,9 @@ namespace ALVERO.Briravel  {
         }
         //
         private void SetControlID() {
-            // When both controls exist, only the combo receives the ID. The button is given an ID
+            // When both controls exist, only the one in use receives the ID. The button is given an ID
             // only in this branch.
-            if (this.FieldCombo != null) {
+            if (this.FieldCombo != null && (this.TextOrCombo == 1 || this.FieldText == null)) {
                 this.FieldCombo.ControlID = this.ControlID;
                 this.btnAsterisk.ControlID = this.ControlID;
             }
