@@ -129,16 +129,18 @@ namespace eDepreciation.Tests
 
 		/// <summary>
 		/// Fills the transfer or dispose dialog: a part (percent below 100) or the whole, the date,
-		/// and for a disposal the proceeds and method.
+		/// and for a disposal the proceeds and method. For the whole, a user may first have typed a
+		/// part and then gone back to Complete.
 		/// </summary>
-		private void Fill(decimal percent, string date, string proceeds = null, string method = null)
+		private void Fill(decimal percent, string date, string proceeds = null, string method = null, bool partFirst = false)
 		{
 			fill = dialog =>
 			{
-				if (percent < 100)
+				if (percent < 100 || partFirst)
 				{
 					Field<RadioButton>(dialog, "rbtnPartial").Checked = true;
-					Field<TextBox>(dialog, "txtPercentage").Text = percent.ToString();
+					Field<TextBox>(dialog, "txtPercentage").Text = (partFirst ? 40 : percent).ToString();
+					Field<RadioButton>(dialog, "rbtnComplete").Checked = partFirst;
 				}
 				Field<TextBox>(dialog, dialog is AssetTransfer ? "txtTransferDate" : "txtDisposalDate").Text = date;
 				if (method != null)
@@ -240,7 +242,7 @@ namespace eDepreciation.Tests
 			OpenAssets();
 			Go(2);
 			double before = Current();
-			Fill(100, Date(2024, 12, 15), "3000", "S");
+			Fill(100, Date(2024, 12, 15), "3000", "S", true);
 			Menu("UtilityDisposeBar");
 			bookDetailB desk = ProgramForms.Get<bookDetailB>(form, "oBookDetailB");
 			Assert.True(desk.DeprObj.DepreCurrent < before);
@@ -305,7 +307,7 @@ namespace eDepreciation.Tests
 			OpenAssets();
 			Go(2);
 			double before = Current();
-			Fill(100, Date(2024, 12, 15), "3000", "S");
+			Fill(100, Date(2024, 12, 15), "3000", "S", true);
 			Menu("UtilityDisposeBar");
 
 			FillBoxes("txtDisposalDate", Date(2024, 6, 30), "txtProceeds", "500", "txtDisposalMethod", "A");

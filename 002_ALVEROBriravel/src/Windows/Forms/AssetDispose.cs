@@ -460,13 +460,26 @@ namespace ALVERO.Briravel.Windows.Forms
 			string Flag = "Good";
 			// The dollar box always holds the disposed amount, filled from the cost or derived
 			// from the percentage, so a complete disposal returns the full cost.
-			ReturnValue = decimal.Parse(txtDollar.Text.ToString());
+			decimal dollar;
+			if (!decimal.TryParse(txtDollar.Text, out dollar))
+			{
+				MessageBox.Show(txtDollar.Text + " is not a valid amount, please correct.", "Amount Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				txtDollar.Select();
+				return;
+			}
 			
 			if (txtProceeds.Text.Length > 0)
 			{
 				// When the proceeds box is empty, DisposeAmount keeps its previous value, 0 by
 				// default.
-				DisposeAmount = decimal.Parse(txtProceeds.Text.ToString());
+				decimal proceeds;
+				if (!decimal.TryParse(txtProceeds.Text, out proceeds))
+				{
+					MessageBox.Show(txtProceeds.Text + " is not a valid amount, please correct.", "Amount Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+					txtProceeds.Select();
+					return;
+				}
+				DisposeAmount = proceeds;
 			} 
 			
 			DisposeMethod = afoDisposalMethod.FieldCombo.Text;
@@ -474,7 +487,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			try
 			{
 				// On a bad date the dialog stays open with today's date restored so the user can
-				// retry; the other values are already written by then.
+				// retry; the proceeds and method are already written by then.
 				DisposeDate = DateTime.Parse(txtDisposalDate.Text);
 			}
 			catch
@@ -486,6 +499,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			}
 			if (Flag == "Good")
 			{
+				ReturnValue = dollar;
 				this.Close();
 			}
 		}
@@ -533,8 +547,10 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			if (rbtnComplete.Checked)
 			{
-				// A complete disposal locks the share inputs so the dollar box keeps the value
-				// last computed for it.
+				// A complete disposal locks the share inputs and restores the full cost in the
+				// dollar box.
+				txtPercentage.Text = "100";
+				txtDollar.Text = OrigCost.ToString();
 				rbtnPercentage.Enabled = false;
 				txtPercentage.Enabled = false;
 				rbtnDollar.Enabled = false;
