@@ -837,10 +837,10 @@ namespace ALVERO.Briravel.Windows.Forms
                 {
                     foreach (UltraGridRow row in grdDetail.Rows)
                     {
-                        // The match uses Contains, not equality, so "12" also matches "112" or
-                        // "1203"; the first matching row in grid order is chosen and scrolled to
-                        // the top.
-                        if (row.Cells[0].Text.Contains(searchString))
+                        // The cell's number must equal the requested number; the first matching
+                        // row in grid order is chosen and scrolled to the top.
+                        double dCell;
+                        if (Double.TryParse(row.Cells[0].Text, out dCell) && dCell == iSearch)
                         {
                             row.Cells[0].Activate();
                             grdDetail.DisplayLayout.RowScrollRegions[0].FirstRow = row;
