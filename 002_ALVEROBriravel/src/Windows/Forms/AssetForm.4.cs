@@ -94,7 +94,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			else
 			{
 				this.lnkPartial.Text = "";
-				this.lnkRemainder.Text = "";
+				if (oAssetDetail.Entity.t_date_in == null) this.lnkRemainder.Text = "";
 				this.txtTranToDate.Text = "";
 				this.txtTranToAmount.Text = "";
 				this.lblOriginal.Text = "";
@@ -163,7 +163,7 @@ namespace ALVERO.Briravel.Windows.Forms
 					this.lblActivity.Text = "Suspended";
 					lOff = false;
 				}
-				else	if (oAssetDetail.Entity.dispos_to != 0 || oAssetDetail.Entity.dispos_to == null)
+				else	if (oAssetDetail.Entity.dispos_to != 0 && oAssetDetail.Entity.dispos_to != null)
 					this.lblActivity.Text = "Partial";
 				else
 					this.lblActivity.Text = "Disposed";
