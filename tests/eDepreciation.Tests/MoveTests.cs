@@ -217,7 +217,7 @@ namespace eDepreciation.Tests
 			Fill(25, Date(2024, 6, 30));
 			Menu("UtilityTransferBar");
 			Go(2);
-			Fill(100, Date(2024, 9, 30));
+			Fill(100, Date(2024, 9, 30), partFirst: true);
 			Menu("UtilityTransferBar");
 
 			Assert.Equal(new DateTime(2024, 6, 30), Asset(1).Entity.t_date_out);

@@ -409,7 +409,16 @@ namespace ALVERO.Briravel.Windows.Forms
 		{
 			ReturnValue = "Transferred";
 			// The amount always comes from txtDollar, whichever mode set it.
-			TransferAmount = System.Decimal.Parse(txtDollar.Text.ToString());
+			decimal DollarAmount;
+			if (!System.Decimal.TryParse(txtDollar.Text.ToString(), out DollarAmount))
+			{
+				System.Windows.Forms.MessageBox.Show(txtDollar.Text + " is not a valid amount, please correct.","Amount Error", 
+					System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+				txtDollar.Select();
+				ReturnValue = "";
+				return;
+			}
+			TransferAmount = DollarAmount;
 			try
 			{
 				TransferDate = System.DateTime.Parse(txtTransferDate.Text.ToString());
@@ -469,6 +478,8 @@ namespace ALVERO.Briravel.Windows.Forms
 				txtPercentage.Enabled = false;
 				rbtnDollar.Enabled = false;
 				txtDollar.Enabled = false;
+				txtPercentage.Text = "100.00";
+				txtDollar.Text = OrigCost.ToString();
 			}
 		}
 
