@@ -319,7 +319,8 @@ namespace ALVERO.Briravel.Windows.Forms
 		public override void alveroNew()
 		{
 			ChangeFocus();
-			CipSave();
+			if (!CipSave())
+				return;
 			oCIP.CipNew();
 			iActiveAdd = (int)oCIP.CipNumber;
 			lFormLoad = true;
@@ -662,6 +663,8 @@ namespace ALVERO.Briravel.Windows.Forms
 					if (sReturn == "OK")
 					{
 						double dAssetId = this.Consolidate(iTotAmt);
+						if (dAssetId <= 0)
+							return;
 
 						foreach (DataRow drow in dtBase.Rows)
 						{
