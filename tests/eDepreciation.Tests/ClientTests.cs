@@ -235,6 +235,8 @@ namespace eDepreciation.Tests
 			ClientSettings form = OpenClientMaster();
 			newName = "Beta Inc";
 			Click(form, "btnNew");
+			// a name typed over the client's, not picked from the list, deletes the client shown
+			Get<ComboBox>(form, "cboClientName").Text = "Beta";
 			Click(form, "btnDelete");
 
 			Assert.Equal("Delete Client", boxes.Last());

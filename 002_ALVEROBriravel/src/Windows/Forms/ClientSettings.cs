@@ -1348,8 +1348,7 @@ namespace ALVERO.Briravel.Windows.Forms
                     sDay = "12";
                     break;
             }
-            // The day/month order of the label follows the international date format setting, and
-            // the parse at the end of this method depends on that order.
+            // The day/month order of the label follows the international date format setting.
             switch (ALVERO.Briravel.Business.DeprDates.IntlDateFormat)
             {
                 case "DD/MM/YYYY":
@@ -1360,10 +1359,10 @@ namespace ALVERO.Briravel.Windows.Forms
                     this.lblTaxYear2.Text = sDay + "/" + sMonth;
                     break;
             }
-            // Builds the period end from the label text plus the current calendar year, so the
-            // label order must match the parse culture. Example: "12/31" becomes 12/31 of this
-            // year; "02/28" always gives the 28th, even in a leap year.
-            this.dEndDate = DateTime.Parse(this.lblTaxYear2.Text + "/" + DateTime.Today.Year.ToString());
+            // Builds the period end from the month and last day plus the current calendar year.
+            // Example: "12/31" becomes 12/31 of this year; "02/28" always gives the 28th, even in a
+            // leap year.
+            this.dEndDate = new DateTime(DateTime.Today.Year, Int32.Parse(sDay), Int32.Parse(sMonth));
             // Beginning date is the day after the end, one year back. Example: end 06/30 gives
             // 07/01 of the prior year.
             this.dBegDate = dEndDate.AddDays(1);
@@ -1559,6 +1558,7 @@ namespace ALVERO.Briravel.Windows.Forms
                     // layouts below.
                     RetVal = oCmaster.NewClient(sNewClient);
                     this.ClientNumber = RetVal;
+                    Int32 PrevClientId = Business.appSettings.ClientId;
                     Business.appSettings.ClientId = RetVal;
                     oCsched.NewClient(RetVal, "IRS");
                     oCsched.NewClient(RetVal, "Book");
@@ -1574,6 +1574,7 @@ namespace ALVERO.Briravel.Windows.Forms
                     oColumnDetail.NewColumns(" ", "Columns", "Asset");
                     oColumnDetail.NewColumns(" ", "Sort", "Asset");
                     cboClientName.Items.Add(sNewClient);
+                    Business.appSettings.ClientId = PrevClientId;
                     // Setting the text selects the new item, and the selection handler reloads the
                     // client and its record sets.
                     cboClientName.Text = sNewClient;
@@ -1589,7 +1590,7 @@ namespace ALVERO.Briravel.Windows.Forms
             // The first item in the combo box is treated as the protected client and can never be
             // deleted here.
             ClientName = cboClientName.Items[0].ToString().Trim();
-            String ClientToDelete = cboClientName.Text.Trim();
+            String ClientToDelete = oCmaster.Entity.ClientName.Trim();
             if (ClientToDelete == ClientName)
             {
                 MessageBox.Show(this, "Can not delete the first client.", "Delete Client", MessageBoxButtons.OK, MessageBoxIcon.Information);
