@@ -565,7 +565,7 @@ namespace eDepreciation.Tests
 				"mlist4x.sdf", " " + Right(500, 10) + Right(41, 3) + Left("EQUIP", 25) + Left("Equipment", 25),
 				"mglcode4x.sdf", Right(500, 6) + Left("EQUIP", 30) + string.Concat(gl.Select(g => Left(g, 30))) + "PN" + string.Concat(Enumerable.Repeat(Right(7, 11), 8)),
 				"mfields4x.sdf", "",
-				"notes4x.sdf", ""
+				"notes4x.sdf", Right(1, 6) + "\r\n" + new string(' ', 6) + "Needs new forks"
 			};
 			for (int i = 0; i < files.Length; i += 2)
 				File.WriteAllText(Path.Combine(folder, files[i]), files[i + 1] + (files[i + 1].Length > 0 ? "\r\n" : ""));
@@ -575,6 +575,8 @@ namespace eDepreciation.Tests
 			Assert.Contains(shown, m => m.StartsWith("The conversion is complete - "));
 			Assert.DoesNotContain(shown, m => m.Contains("is missing"));
 			Assert.Equal("1|Forklift|EQUIP|1600|1690|6200|2024-02-20|18500|1", Rows(Query("SELECT AssetNo, description, classcode, asset_gl, accum_gl, expense_gl, servdate, purchase_amt, Client_Id FROM asset")));
+			// the notes of the file's last asset too
+			Assert.Equal("Needs new forks", Query("SELECT notes FROM asset").Rows[0][0].ToString().Trim());
 			Assert.Equal("1|BOOK|2|18500|SL|2024-02-20|7|HALFYR|1", Rows(Query("SELECT assetid, booktype, booknumber, acqvalue, depremetho, depredate, estlifeyea, firstyearc, ClientId FROM bbook")));
 			Assert.Equal("1|BOOK|2024-06-01|-500", Rows(Query("SELECT assetid, booktype, basisdate, basisamt FROM Abasis")));
 			Assert.Equal("41|Equipment|500", Rows(Query("SELECT fieldnum, description, mlistid FROM mlist WHERE mvalue = 'EQUIP'")));

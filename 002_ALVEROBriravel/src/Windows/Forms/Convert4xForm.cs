@@ -1424,10 +1424,10 @@ namespace ALVERO.Briravel.Windows.Forms
 						{
 							if (LoadIt)
 							{
-								// The asset row is looked up by the number from the file, and its
+								// The asset row is looked up by the offset asset number, and its
 								// first column gives the key used to load the row. If no row is
 								// found, the key from the previous asset is reused.
-								dDs = this.oAsset.GetIdByAssetNo(lRecNum);
+								dDs = this.oAsset.GetIdByAssetNo(lAssetID);
 								if (dDs.Tables[0].Rows.Count > 0)
 								{
 									lClientNo = long.Parse(dDs.Tables[0].Rows[0].ItemArray[0].ToString());
@@ -1446,6 +1446,11 @@ namespace ALVERO.Briravel.Windows.Forms
 							}
 						}
 					}
+				}
+				if (Saveit)
+				{
+					this.oAsset.SaveRow();
+					this.oAsset.ClearDataSet();
 				}
 				cFile.Close();
 
