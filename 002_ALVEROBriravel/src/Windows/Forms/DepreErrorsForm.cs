@@ -73,6 +73,8 @@ namespace ALVERO.Briravel.Windows.Forms
             // Added on every load, so showing the same instance twice would add a second style
             // with the same mapping name.
             this.grdErrors.TableStyles.Add(myTableStyle);
+
+            base.OnLoad(e);
         }
 		/// <summary>
 		/// Clean up any resources being used.
