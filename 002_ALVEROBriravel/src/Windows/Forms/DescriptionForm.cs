@@ -135,7 +135,8 @@ namespace ALVERO.Briravel.Windows.Forms
           switch (DescType)
           {
               case "year":
-                  int NY = System.Convert.ToInt16(txtDescription.Text);
+                  short parsedYear;
+                  int NY = short.TryParse(txtDescription.Text, out parsedYear) ? parsedYear : 0;
                   // Years 1950 through 2050 inclusive are accepted. For example, 2049 closes the
                   // dialog, while 2051 leaves it open for another try.
                   if(NY<1950 || NY >2050)
