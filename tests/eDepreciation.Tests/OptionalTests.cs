@@ -448,6 +448,16 @@ namespace eDepreciation.Tests
 			form = main.MdiChildren.OfType<LeaseForm>().Single();
 			Assert.Equal(new[] {"Truck lease", "Capital", "Lessee", "Closed", "Monthly"},
 				new[] {"txtDescription", "cboLeaseType", "cboLessee", "cboOpen", "cboFrequency"}.Select(box => Get<Control>(form, box).Text).ToArray());
+
+			// a new lease saved as it opens keeps the types its boxes show
+			form.Close();
+			new mlistObject().ExecNonQuery("DELETE FROM Lease");
+			Menu("OptionalLeased_Click");
+			form = main.MdiChildren.OfType<LeaseForm>().Single();
+			Type(form, "txtDescription", "Van lease");
+			Click(form, "btnSave");
+			Assert.Equal(new object[] {"Operating", "Lessee", "Open", "Monthly"},
+				Rows("SELECT leasetype, lessee, opncldend, frequency FROM Lease WHERE assetid = " + appSettings.Assetid).Rows[0].ItemArray);
 		}
 	
 		[Fact]

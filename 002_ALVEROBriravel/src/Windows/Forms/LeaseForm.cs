@@ -17,15 +17,15 @@ namespace ALVERO.Briravel.Windows.Forms
             dsLease = oLease.GetAssetLease(ALVERO.Briravel.Business.appSettings.Assetid);
 
             // With no lease row for the asset, a new row is started: the dates are set to today,
-            // amounts and term to zero, plus fixed type codes.
+            // amounts and term to zero, plus default type values matching the combo items.
             if (dsLease.Tables[0].Rows.Count == 0)
             {
                 oLease.NewRow();
                 oLease.Entity.assetid = Convert.ToInt64(Business.appSettings.Assetid);
                 oLease.Entity.Client_Id = Business.appSettings.ClientId;
-                oLease.Entity.leasetype = "O";
-                oLease.Entity.opncldend = "O";
-                oLease.Entity.lessee = "L";
+                oLease.Entity.leasetype = "Operating";
+                oLease.Entity.opncldend = "Open";
+                oLease.Entity.lessee = "Lessee";
                 oLease.Entity.contract = DateTime.Today.Date;
                 oLease.Entity.expiration = DateTime.Today.Date;
                 oLease.Entity.optiondate = DateTime.Today.Date;
@@ -34,8 +34,12 @@ namespace ALVERO.Briravel.Windows.Forms
                 oLease.Entity.purchase = 0;
                 oLease.Entity.cntrctint = 0;
                 oLease.Entity.maintenanc = 0;
-                oLease.Entity.frequency = "M";
+                oLease.Entity.frequency = "Monthly";
                 oLease.Entity.totalcontr = 0;
+                cboLeaseType.Text = oLease.Entity.leasetype;
+                cboOpen.Text = oLease.Entity.opncldend;
+                cboLessee.Text = oLease.Entity.lessee;
+                cboFrequency.Text = oLease.Entity.frequency;
             }
             else
             {
@@ -503,7 +507,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
             // The combo boxes' display text, such as "Operating", is written into the entity just
-            // before the save. New rows start with one-letter values.
+            // before the save. New rows start with the same display values.
             oLease.Entity.leasetype = cboLeaseType.Text;
             oLease.Entity.opncldend = cboOpen.Text;
             oLease.Entity.lessee = cboLessee.Text;
@@ -548,25 +552,31 @@ namespace ALVERO.Briravel.Windows.Forms
 		private MiraLix.MM.Main.Windows.Forms.mmLabel lblTotal;
 		private MiraLix.MM.Main.Windows.Forms.mmTextBox txtTotal;
 		private System.Data.DataSet dsLease;
+		private int lastContractLength;
+		private int lastExpirationLength;
+		private int lastOptionLength;
 		
 		private void txtContract_TextChanged(object sender, System.EventArgs e)
 		{
             // Assigning Text raises TextChanged again. The new length is 3 or 6, which the mask
             // leaves alone, so the second pass stops there.
-            txtContract.Text = DateInputMask(txtContract.Text);
+            if (txtContract.Text.Length > lastContractLength) txtContract.Text = DateInputMask(txtContract.Text);
+            lastContractLength = txtContract.Text.Length;
             // Assigning Text moves the caret, so it is put back at the end for the next keystroke.
             txtContract.SelectionStart = txtContract.Text.Length;
 		}
 
 		private void txtExpiration_TextChanged(object sender, System.EventArgs e)
 		{
-            txtExpiration.Text = DateInputMask(txtExpiration.Text);
+            if (txtExpiration.Text.Length > lastExpirationLength) txtExpiration.Text = DateInputMask(txtExpiration.Text);
+            lastExpirationLength = txtExpiration.Text.Length;
             txtExpiration.SelectionStart = txtExpiration.Text.Length;
 		}
 
 		private void txtOption_TextChanged(object sender, System.EventArgs e)
 		{
-            txtOption.Text = DateInputMask(txtOption.Text);
+            if (txtOption.Text.Length > lastOptionLength) txtOption.Text = DateInputMask(txtOption.Text);
+            lastOptionLength = txtOption.Text.Length;
             txtOption.SelectionStart = txtOption.Text.Length;
 		}
 
