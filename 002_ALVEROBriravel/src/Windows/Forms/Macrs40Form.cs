@@ -268,7 +268,8 @@ namespace ALVERO.Briravel.Windows.Forms
         private void RefreshDates()
         {
             // There is no zero padding, so a 6/30 fiscal year with 2010 gives "6/30/2010".
-            lblTaxYear2.Text = appSettings.FiscalYear.Month.ToString() + "/" + appSettings.FiscalYear.Day.ToString() + "/" + nudTaxYear.Value.ToString();
+            int day = Math.Min(appSettings.FiscalYear.Day, DateTime.DaysInMonth((int)nudTaxYear.Value, appSettings.FiscalYear.Month));
+            lblTaxYear2.Text = appSettings.FiscalYear.Month.ToString() + "/" + day.ToString() + "/" + nudTaxYear.Value.ToString();
         }
     }
 }
