@@ -156,7 +156,7 @@ namespace eDepreciation.Tests
 			Menu("FilePrintReportsBar");
 			ReportSelectionForm form = AppDesktop.oReportForm;
 			Dictionary<string, string> viewed = new Dictionary<string, string>();
-			// T2 runs last, as it leaves the AMT schedule set for the reports after it
+			// T2 runs last; it runs on the AMT schedule, whatever the schedule box shows
 			foreach (ReportLink link in All(form).OfType<ReportLink>().OrderBy(l => l.ReportName == "T2"))
 			{
 				viewed[link.ReportName] = Report(form, link);
@@ -181,6 +181,8 @@ namespace eDepreciation.Tests
 			Assert.Contains("nLine19bg: " + 12000m.ToString("C"), viewed["T4562"]);
 			Assert.Contains("currentdepre " + ReportVariables.nLine22.ToString("N2"), viewed["T1"]);
 			Assert.Contains("Report45622.rpt", viewed["T4562"]);
+			// a report after it runs on the schedule of the box again, IRS since the Tax tab was picked
+			Assert.Contains("txtSchedule: IRS", Report(form, Get<ReportLink>(form, "rptD1")));
 
 			Get<TabControl>(form, "tabReports").SelectedIndex = 0;
 			Get<RadioButton>(form, "rbtnFully").Checked = true;

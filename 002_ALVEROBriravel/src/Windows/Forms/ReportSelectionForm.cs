@@ -2920,7 +2920,7 @@ namespace ALVERO.Briravel.Windows.Forms
 					}
 				}
 				DateTime oPriorPeriodEnd = BeginDate.ActualDate.AddDays(-1);
-				DeprDates.ReportPriorYearEnd = DeprDates.YearEnd.AddYears(-1);
+				DeprDates.ReportPriorYearEnd = YearEndDate.ActualDate.AddYears(-1);
 				DeprDates.HeadingPriorTaxYear = oPriorPeriodEnd.ToShortDateString();
 				DeprDates.ReportSortDisplay = cboSort.Text;
 				// With no sort chosen, the grouping left over from an earlier sort is reset so the
@@ -3006,10 +3006,14 @@ namespace ALVERO.Briravel.Windows.Forms
 						ReportSettings.SuppressDetail = true;
 						ReportSettings.SuppressGroup1 = false;
 					}
-					// T2 always runs against the AMT schedule, whatever the schedule box says, and
-					// the shared value stays changed afterwards.
+					// T2 always runs against the AMT schedule, whatever the schedule box says;
+					// other reports take the schedule from the box.
 					DeprDates.ReportSchedule = "AMT";
 					DeprDates.ReportScheduleNumber = 4;
+				}
+				else
+				{
+					cboSchedule_SelectedIndexChanged(this, System.EventArgs.Empty);
 				}
 				//currency
 				if (Main.AppDesktop.oRules.HasCurrency)
