@@ -259,15 +259,16 @@ namespace ALVERO.Briravel.Windows.Forms
         }
 
         /// <summary>
-        /// Enter becomes two Tabs and an Enter, meant to reach OK and press it. Where the Tabs land
-        /// depends on TabIndex order and on which controls are visible.
+        /// Enter becomes Tabs and an Enter, meant to reach OK and press it: two Tabs while the company
+        /// box is shown, one while it is hidden, as the Tabs follow TabIndex over visible controls.
         /// </summary>
         private void txtSearch_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == '\r')
             {
                 SendKeys.Send("{tab}");
-                SendKeys.Send("{tab}");
+                if (txtCompany.Visible)
+                    SendKeys.Send("{tab}");
                 SendKeys.Send("{enter}");
             }
         }
