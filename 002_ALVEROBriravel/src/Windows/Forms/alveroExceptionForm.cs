@@ -314,11 +314,11 @@ namespace ALVERO.Briravel.Windows.Forms
 
 			// The "> 0" test never matches a name at the very start of the trace, only later in
 			// it.
-			if (sErrorStack.IndexOf("ReportForm") > 0)
+			if ((sErrorStack ?? "").IndexOf("ReportForm") > 0)
 				sType = "ReportForm";
 			// This check runs after the ReportForm one, so a trace naming both forms is treated as
 			// AssetForm.
-			if (sErrorStack.IndexOf("AssetForm") > 0)
+			if ((sErrorStack ?? "").IndexOf("AssetForm") > 0)
 				sType = "AssetForm";
 			switch (sType)
 			{
