@@ -1297,7 +1297,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		private void ViewScheduleBar_Click(object sender, System.EventArgs e)
 		{
 			ScheduleForm scheduleForm = new ScheduleForm();
-			scheduleForm.Show();
+			scheduleForm.ShowDialog();
 			// the asset form only where Asset Maintenance is allowed (the licence check keeps it off)
 			if (scheduleForm.ReturnValue == "OK" && ActivitesAssetBar.Enabled)
 			{
