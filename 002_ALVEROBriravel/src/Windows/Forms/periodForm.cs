@@ -116,7 +116,8 @@ namespace ALVERO.Briravel.Windows.Forms
 			// bThirteenPeriod then makes CalcTotals count it in the year total and end date.
 			if (appSettings.ThirteenPeriod1|appSettings.ThirteenPeriod2|appSettings.ThirteenPeriod3|appSettings.ThirteenPeriod4)
 			{
-				this.txtP13s.Enabled=true;
+				this.txtP13e.Enabled=true;
+				this.txtP13e.Visible=true;
 				this.txtP13s.Visible=true;					
 				this.lblP13.Visible=true;
 				this.lblP13d.Visible=true;
