@@ -56,6 +56,7 @@ namespace ALVERO.Briravel
  
         protected override void OnTextChanged(EventArgs e)
         {
+            base.OnTextChanged(e);
         }
     }//end class
 
