@@ -413,9 +413,12 @@ namespace ALVERO.Briravel
             DataSet dsSummary = oCIP.GetBudget_Summary();
 
             DataTable dtTable = dsDetail.Tables[0];
-            // The first detail row seeds the current project, so the detail set must hold at least
-            // one row. Trimming and uppercasing make "ab1 " and "AB1" count as the same project.
-            sProject = dsDetail.Tables[0].Rows[0]["projectno"].ToString().Trim().ToUpper();
+            // The first detail row, when there is one, seeds the current project. Trimming and
+            // uppercasing make "ab1 " and "AB1" count as the same project.
+            if (dtTable.Rows.Count > 0)
+            {
+                sProject = dsDetail.Tables[0].Rows[0]["projectno"].ToString().Trim().ToUpper();
+            }
 
  
             //Determine Budget for first project
