@@ -22,9 +22,8 @@ namespace MiraLix.MM.Main.Business
 		/// <returns></returns>
 		public virtual System.Collections.Specialized.NameValueCollection GetSection(string section)
 		{			
-			// Every call reads the "persistence" section of business.config, whatever section is
-			// passed.
-			return AppConfiguration.GetAllKeysFromConfigSection("persistence", "business.config");			
+			// Every call reads the section of business.config that is passed.
+			return AppConfiguration.GetAllKeysFromConfigSection(section, "business.config");			
 		}
 
 		/// <summary>
