@@ -11,6 +11,6 @@ namespace MiraLix.MM.Main.Business
     Between = 1,
     From    = 3,
     UpTo    = 2,
-    List    = 3
+    List    = 4
   }
 }
