@@ -337,7 +337,7 @@ namespace MiraLix.MM.Main.Data
 							case ("timestamp"):
 							case ("varbinary"):
 							{
-								dbType += "[Byte]";
+								dbType += "Byte()";
 
 								//0.8.12: OleDb doesn't support nullable arrays
 								nullable = false;
@@ -766,6 +766,7 @@ namespace MiraLix.MM.Main.Data
 
 		public override DataTable GetStoredProcedureList()
 		{
+			bool connectionClose = (Connection == null || Connection.State == ConnectionState.Closed);
 			if(Connection == null) Connection = OpenOleDbConnection();
 			
 			OleDbConnection cn;
@@ -773,9 +774,9 @@ namespace MiraLix.MM.Main.Data
 			{
 				cn.Open();
 			}
-			DataTable dt = new DataTable("StoredProcedures");
-			cn.GetOleDbSchemaTable(OleDbSchemaGuid.Procedures, null);
-			cn.Close();
+			DataTable dt = cn.GetOleDbSchemaTable(OleDbSchemaGuid.Procedures, null);
+			dt.TableName = "StoredProcedures";
+			if(connectionClose) cn.Close();
 
 			//add column to DataSet
 			dt.Columns.Add("Text", typeof(System.String));
@@ -891,8 +892,7 @@ namespace MiraLix.MM.Main.Data
 					command.CommandText = ConfigureInsertForAutoIncrement(command.CommandText);
 				}
 			}
-			// Updates the first table of the DataSet, not the table named by tableName.
-			rc = DataAdapter.Update(ds, ds.Tables[0].ToString());
+			rc = DataAdapter.Update(ds, ds.Tables[tableName].ToString());
 			return(rc);
 		}
 
