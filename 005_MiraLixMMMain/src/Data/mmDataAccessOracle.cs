@@ -230,6 +230,7 @@ namespace MiraLix.MM.Main.Data
 							case "nclob":
 							case "varchar2":
 							case "nvarchar2":
+							case "nvarchar":
 							case "varchar":
 							case "char":
 							case "nchar":
@@ -287,7 +288,7 @@ namespace MiraLix.MM.Main.Data
 							case "binary":
 							case "raw":
 							case "longraw":
-								s	+= "[Byte]";
+								s	+= "Byte()";
 								nullable	= false;
 								break;
 							case "byte":
@@ -884,6 +885,9 @@ namespace MiraLix.MM.Main.Data
 					case "decimal":         row["DATATYPE"] = "number";       break;
 					case "ref cursor":      row["DATATYPE"] = "cursor";       break;
 					case "varchar2":        row["DATATYPE"] = "varchar";	  break;
+					case "nvarchar2":       row["DATATYPE"] = "nvarchar";     break;
+					case "pls_integer":     row["DATATYPE"] = "int32";        break;
+					case "binary_integer":  row["DATATYPE"] = "int32";        break;
 				}
 
 				OracleType type	= (OracleType)Enum.Parse(typeof(OracleType), row["DATATYPE"].ToString(), true);
