@@ -209,7 +209,7 @@ namespace MiraLix.MM.Main.Globalization
 			// Trailing whitespace is trimmed first, so "Name: " is treated like "Name:". A null
 			// text throws.
 			text = text.TrimEnd();
-			if(text.EndsWith(separator.ToString()))
+			if(separator.Length > 0 && text.EndsWith(separator.ToString()))
 			{
 				text = text.Remove(text.Length-1,1);
 				return separator;
@@ -273,9 +273,7 @@ namespace MiraLix.MM.Main.Globalization
 			if (existingTranslatedText == null)
 			{					
 				StringDictionary cache = GetMessageCache(languagePK);
-				// The cache changes before the write, so it holds the new text even when the
-				// insert returns -1 or throws.
-				cache.Add(messageKey, translatedText);					
+				// The cache changes only after the insert succeeds.
 					
 				// With names and prefix "@", this gives values
 				// (@MessageKey,@MessageText,@LanguageFK,@DialogText). Without names, the prefix
@@ -288,7 +286,10 @@ namespace MiraLix.MM.Main.Globalization
 					, TableName, MessageKeyField, MessageTextField, LanguageField, DialogTextField);
 				
 				if (ExecNonQuery(Query, paramMessageKey, paramMessageText, paramLanguage, paramDialogText) > -1)
-					return true;						
+				{
+					cache.Add(messageKey, translatedText);
+					return true;
+				}
 			}
 			else
 			{
