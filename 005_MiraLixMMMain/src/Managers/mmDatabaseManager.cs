@@ -445,7 +445,7 @@ namespace MiraLix.MM.Main.Managers
       {
         mask = connectString.Substring(pos + pattern.Length);
         int cut = mask.IndexOf(';');
-        if (cut > 0)
+        if (cut != -1)
         {
           mask = mask.Substring(0, cut);
         }
