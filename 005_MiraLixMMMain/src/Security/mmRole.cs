@@ -377,7 +377,7 @@ namespace MiraLix.MM.Main.Security
 					Object pk = GetPrimaryKeyValue(dr);
 					
 					// Add only if not already linked to the user
-					DataRow[] rowMatch = ds.Tables[UserRolesTable].Select(RoleFKField + " = " + pk);
+					DataRow[] rowMatch = ds.Tables[UserRolesTable].Select(RoleFKField + " = '" + Convert.ToString(pk).Replace("'", "''") + "'");
 					
 					if(rowMatch.Length == 0)
 					{
