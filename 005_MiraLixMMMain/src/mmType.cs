@@ -227,7 +227,7 @@ namespace MiraLix.MM.Main
 							case "image":
 							case "timestamp":
 							case "varbinary":
-								result += "[Byte]";
+								result += "Byte()";
 								nullable = false;
 								break;
 							
@@ -339,8 +339,10 @@ namespace MiraLix.MM.Main
 						// Other names keep their CLR name, so ("System.Int64", true, CSharp) gives
 						// "Int64?".
 						case "Byte[]":
-						case "Byte":
 							nullable = false;
+							break;
+
+						case "Byte":
 							break;
 
 						case "Boolean":
