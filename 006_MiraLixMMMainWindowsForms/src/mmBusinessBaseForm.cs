@@ -747,6 +747,13 @@ namespace MiraLix.MM.Main.Windows.Forms
 					{
 					components.Dispose();
 					}
+				if (mmAppDesktop.PersistenceManager != null)
+					{
+					foreach (mmBusinessProxy proxy in BusinessStateChangeProxies.GetAllKeyValues())
+						{
+						mmAppDesktop.PersistenceManager.StateChange -= new mmProxyStateChangeDelegate(proxy.StateChangeHandler);
+						}
+					}
 				}
 			base.Dispose( disposing );
 			}
