@@ -1512,7 +1512,7 @@ namespace MiraLix.MM.Main.Windows.Forms
         if (arg.DataView == null)
         {
           // When the current provider does not match, the list is searched; if none matches,
-          // CurrentErrorProvider stays null.
+          // a new provider is created below.
           if (this.CurrentErrorProvider.DataSource != this.CurrentErrorDataSet
                 || this.CurrentErrorProvider.DataMember != arg.TableName)
           {
@@ -1526,6 +1526,10 @@ namespace MiraLix.MM.Main.Windows.Forms
               {
                 this.CurrentErrorProvider = ep;
               }
+            }
+            if (this.CurrentErrorProvider == null)
+            {
+              createNewEP = true;
             }
           }
         }
@@ -1542,6 +1546,10 @@ namespace MiraLix.MM.Main.Windows.Forms
               {
                 this.CurrentErrorProvider = ep;
               }
+            }
+            if (this.CurrentErrorProvider == null)
+            {
+              createNewEP = true;
             }
           }
         }
