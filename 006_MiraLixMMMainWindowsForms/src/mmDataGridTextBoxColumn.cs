@@ -107,6 +107,8 @@ namespace MiraLix.MM.Main.Windows.Forms
             get { return _securitySetup; }
             set
             {
+                if (_securitySetup == value)
+                    return;
                 _securitySetup = value;
                 // The prefix marks the column while security setup is active, for example "*" with
                 // "Name" gives "*Name".
@@ -121,9 +123,8 @@ namespace MiraLix.MM.Main.Windows.Forms
                 {
                     DataGridTableStyle.DataGrid.Invalidate();
                     // Strips the prefix by length alone, assuming the header still starts with it.
-                    // Setting this to false when it was not set before, or after changing
-                    // SecureColumnPrefix, cuts real header text or throws if the header is shorter
-                    // than the prefix.
+                    // Changing SecureColumnPrefix while this is set cuts real header text or throws
+                    // if the header is shorter than the prefix.
                     string headerTextBuffer = HeaderText.Remove(0, SecureColumnPrefix.Length);
                     HeaderText = headerTextBuffer;
                 }
