@@ -161,7 +161,7 @@ namespace MiraLix.MM.Main.Windows.Forms
       }
       public virtual void SetAccessReadOnly()
       {
-         this.Enabled = true;
+         this.Enabled = false;
          this.Visible = true;
       }
       #endregion
