@@ -217,13 +217,13 @@ namespace MiraLix.MM.Main.Windows.Forms
 			mmEntityBusinessObject bizObj = null;
 			DialogResult result = DialogResult.Yes;
 			
-			// Only changed records trigger the save prompt; unchanged or null records go straight
-			// on as if Yes had been answered.
+			// Only changed records trigger the save prompt; unchanged records go straight on as if
+			// Yes had been answered, and a null record gives null.
 			if ((businessObject != null) && businessObject.IsChanged())
 			{
 				result = AskSaveChanges(businessObject);
 			}
-			if (result != DialogResult.Cancel)
+			if ((result != DialogResult.Cancel) && (businessObject != null))
 			{		
 				bizObj = NewObject(persistenceKey, businessObject.GetType());
 			}
@@ -281,7 +281,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 			{
 				result = AskSaveChanges(businessObject);
 			}
-			if (result != DialogResult.Cancel)
+			if ((result != DialogResult.Cancel) && (businessObject != null))
 			{
 				bizObj = GetObject(persistenceKey, businessObject.GetType(), id);
 			}
@@ -365,8 +365,10 @@ namespace MiraLix.MM.Main.Windows.Forms
 						DisplayException(businessObject.Exception);
 					}
 					break;
-				// Only results other than validation failures, warnings and exceptions reach
-				// HookPostSave, so the hook never runs after a save that reported those results.
+				case mmSaveDataResult.SaveCanceled :
+					break;
+				// Only results other than cancelled saves, validation failures, warnings and exceptions
+				// reach HookPostSave, so the hook never runs after a save that reported those results.
 				default :
 					HookPostSave(businessObject);
 					break;
@@ -415,9 +417,9 @@ namespace MiraLix.MM.Main.Windows.Forms
 			
 			mmEntityBusinessObject bizObj = businessObject;
 
-			// Stays Failure when HookPreSave returns false, and PostSaveProcessing still runs with
-			// that result.
-			mmSaveDataResult result = mmSaveDataResult.RulesBroken;
+			// Stays SaveCanceled when HookPreSave returns false, and PostSaveProcessing still runs
+			// with that result.
+			mmSaveDataResult result = mmSaveDataResult.SaveCanceled;
 			
 			if (HookPreSave(bizObj))
 			{
