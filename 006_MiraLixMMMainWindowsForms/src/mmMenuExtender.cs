@@ -358,8 +358,12 @@ namespace MiraLix.MM.Main.Windows.Forms
 
         protected virtual Image GetSubMenuImage()
         {
-            Stream stream = this.GetType().Assembly.GetManifestResourceStream("MiraLix.MM.Main.Windows.Forms.Images.RightArrow.ico");
-            return Image.FromStream(stream);
+            if (_rightArrowImage == null)
+            {
+                Stream stream = this.GetType().Assembly.GetManifestResourceStream("MiraLix.MM.Main.Windows.Forms.Images.RightArrow.ico");
+                _rightArrowImage = Image.FromStream(stream);
+            }
+            return _rightArrowImage;
         }
 
         public virtual string GetShortcutText(MenuItem menuItem)
