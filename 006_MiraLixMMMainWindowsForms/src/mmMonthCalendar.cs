@@ -156,10 +156,10 @@ namespace MiraLix.MM.Main.Windows.Forms
             this.Visible = false;
         }
 
-        /// <summary>Sets the control to read-only access, leaving it enabled and visible.</summary>
+        /// <summary>Sets the control to read-only access, leaving it disabled and visible.</summary>
         public virtual void SetAccessReadOnly()
         {
-            this.Enabled = true;
+            this.Enabled = false;
             this.Visible = true;
         }
         #endregion
