@@ -163,8 +163,8 @@ namespace MiraLix.MM.Main.Windows.Forms
 
         public virtual void SetAccessReadOnly()
         {
-            // Read-only access leaves the spinner enabled, exactly like full access.
-            Enabled = true;
+            // Read-only access disables the spinner so its value cannot be changed.
+            Enabled = false;
             Visible = true;
         }
 
