@@ -325,11 +325,19 @@ namespace MiraLix.MM.Main.Windows.Forms
                 {
                     if(hit.Type == DataGrid.HitTestType.ColumnHeader)
                     {
-                        // Assumes a single table style at index 0, which SetupGrid adds only when
-                        // column definitions were given.
-                        DataGridTableStyle ts = grdPickList.TableStyles[0];
-                        SortColumnField =
-                            ts.GridColumnStyles[hit.Column].MappingName.ToString();
+                        // Uses the single table style at index 0, which SetupGrid adds only when
+                        // column definitions were given; otherwise the bound table's columns.
+                        if(grdPickList.TableStyles.Count > 0)
+                        {
+                            DataGridTableStyle ts = grdPickList.TableStyles[0];
+                            SortColumnField =
+                                ts.GridColumnStyles[hit.Column].MappingName.ToString();
+                        }
+                        else
+                        {
+                            DataView sortView = (DataView)grdPickList.GetCurrencyManager().List;
+                            SortColumnField = sortView.Table.Columns[hit.Column].ColumnName;
+                        }
 
                         // Clearing the search raises TextChanged, which repositions the grid for
                         // the new sort column.
