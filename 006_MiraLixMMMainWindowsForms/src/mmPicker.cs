@@ -275,11 +275,10 @@ namespace MiraLix.MM.Main.Windows.Forms
 		Editor(typeof(MiraLix.MM.Main.Builders.mmBindingSourceTypeEditor), typeof(System.Drawing.Design.UITypeEditor))] 
 		public virtual string BindingValueSource
 		{
-			// Falls back to BindingSource only when both the value source and its member are
-			// empty. A member set alone leaves this null.
+			// Falls back to BindingSource whenever no explicit value source is set.
 			get
 			{
-				if (mmString.Empty(_bindingValueSource) && mmString.Empty(this.BindingValueSourceMember))
+				if (mmString.Empty(_bindingValueSource))
 				{
 					return this.BindingSource;
 				}
