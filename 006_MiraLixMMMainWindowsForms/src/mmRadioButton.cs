@@ -125,11 +125,11 @@ namespace MiraLix.MM.Main.Windows.Forms
         }
 
         /// <summary>
-        /// Read-only access leaves the button enabled, the same as full access.
+        /// Read-only access shows the button but disables it, so the value cannot be changed.
         /// </summary>
         public virtual void SetAccessReadOnly()
         {
-            this.Enabled = true;
+            this.Enabled = false;
             this.Visible = true;
         }
         #endregion
