@@ -185,6 +185,7 @@ namespace MiraLix.MM.Main.Windows.Forms
         //--------------------------------------------------
         public virtual void LocalizeHandler(object sender, mmLocalizeEventArgs e)
         {
+            CurrentLanguage = e.CurrentLanguage;
             LocalizeToolBar(e.CurrentLanguage);
         }
         //--------------------------------------------------
