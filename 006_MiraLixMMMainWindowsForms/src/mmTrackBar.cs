@@ -252,7 +252,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 
 		public virtual void SetAccessReadOnly()
 		{
-			this.Enabled = true;
+			this.Enabled = false;
 			this.Visible = true;
 		}
 
