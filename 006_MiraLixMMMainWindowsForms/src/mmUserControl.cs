@@ -64,10 +64,13 @@ namespace MiraLix.MM.Main.Windows.Forms
     public virtual mmBaseBusinessObject RegisterPrimaryBizObj(mmBaseBusinessObject businessObject)
     {
       RegisterBizObj(businessObject);
-      mmBusinessBaseForm bizForm = mmAppDesktop.FormMgr.GetParentBusinessForm(this);
-      if (bizForm != null)
+      if (mmAppBase.IsRunning)
       {
-        bizForm.PrimaryBizObj = businessObject;
+        mmBusinessBaseForm bizForm = mmAppDesktop.FormMgr.GetParentBusinessForm(this);
+        if (bizForm != null)
+        {
+          bizForm.PrimaryBizObj = businessObject;
+        }
       }
 
       return businessObject;
