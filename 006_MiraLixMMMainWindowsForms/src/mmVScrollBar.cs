@@ -173,8 +173,8 @@ public class mmVScrollBar : VScrollBar, ImmBindingSimple, ImmUISecurity
 	// Set the control so that the user can see this control.
 	public virtual void SetAccessReadOnly()
 	{
-		// Read-only leaves the scrollbar enabled, so the user can still move it.
-		this.Enabled = true;
+		// Read-only disables the scrollbar, so the user cannot move it.
+		this.Enabled = false;
 		this.Visible = true;
 	}
 	#endregion
