@@ -61,6 +61,8 @@ namespace MiraLix.MM.Main.Windows.Forms
                 {
                     this.btnPrevious.Enabled = false;
                     this.btnNext.Enabled = this.WizardPages.Count > 1;
+                    if (this.WizardPages.Count == 1)
+                        this.btnFinish.Enabled = true;
                 }
                 else if (value == this.WizardPages.Count)
                 {
