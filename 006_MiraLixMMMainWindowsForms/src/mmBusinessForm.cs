@@ -1278,8 +1278,8 @@ namespace MiraLix.MM.Main.Windows.Forms
         }
       }
 
-      // Post-save processing runs even when HookPreSave returned false, so it sees SaveCanceled
-      // and calls HookPostSave.
+      // Post-save processing runs even when HookPreSave returned false; it sees SaveCanceled
+      // and does not call HookPostSave.
       this.PostSaveProcessing(bizObj, dv.Table.TableName, result);
 
       // The follow-up new row or focus change happens only for the primary business object and
@@ -1476,8 +1476,10 @@ namespace MiraLix.MM.Main.Windows.Forms
             this.DisplayException(((mmBaseBusinessObject)bizObj).Exception);
           }
           break;
-        // HookPostSave runs for every other result, including RulesPassed and SaveCanceled, never
-        // for broken rules or exceptions.
+        case mmSaveDataResult.SaveCanceled:
+          break;
+        // HookPostSave runs for every other result, such as RulesPassed, never for cancelled
+        // saves, broken rules or exceptions.
         default:
           this.HookPostSave(bizObj);
           break;
