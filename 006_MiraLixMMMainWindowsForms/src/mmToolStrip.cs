@@ -276,8 +276,7 @@ namespace MiraLix.MM.Main.Windows.Forms
 
         public virtual void LocalizeHandler(object sender, mmLocalizeEventArgs e)
         {
-            // CurrentLanguage is not updated here, so ParentChanged relocalization keeps the
-            // language obtained at registration.
+            CurrentLanguage = e.CurrentLanguage;
             LocalizeToolBar(e.CurrentLanguage);
         }
 
