@@ -476,11 +476,15 @@ namespace ALVERO.Briravel
             depreErrForm.ShowDialog();
         }
 
+        private int lastDepreciationDateLength;
+        private int lastAdjustedDateLength;
+
         private void DepreciationDateText_TextChanged(object sender, System.EventArgs e)
         {
             // Setting Text from inside TextChanged raises TextChanged again; the mask only appends
             // when the length is exactly 2 or 5, so the second pass sees length 3 or 6 and stops.
-            this.DepreciationDateText.Text = DateInputMask(this.DepreciationDateText.Text);
+            if (this.DepreciationDateText.Text.Length > lastDepreciationDateLength) this.DepreciationDateText.Text = DateInputMask(this.DepreciationDateText.Text);
+            lastDepreciationDateLength = this.DepreciationDateText.Text.Length;
             // Assigning Text puts the caret back at position 0, so it is moved to the end to let
             // typing continue after the inserted slash.
             this.DepreciationDateText.SelectionStart = this.DepreciationDateText.Text.Length;
@@ -621,7 +625,8 @@ namespace ALVERO.Briravel
 
         private void AdjustedDateText_TextChanged(object sender, System.EventArgs e)
         {
-            this.AdjustedDateText.Text = DateInputMask(this.AdjustedDateText.Text);
+            if (this.AdjustedDateText.Text.Length > lastAdjustedDateLength) this.AdjustedDateText.Text = DateInputMask(this.AdjustedDateText.Text);
+            lastAdjustedDateLength = this.AdjustedDateText.Text.Length;
             this.AdjustedDateText.SelectionStart = this.AdjustedDateText.Text.Length;
 
             // The comparison result is computed but the branch is empty, so the date text is not

@@ -563,12 +563,15 @@ namespace ALVERO.Briravel  {
             this.Refresh();
         }
 
+        private int lastFieldTextLength;
+
         private void FieldText_TextChanged(object sender, System.EventArgs e) {
             // Setting Text here raises TextChanged again. The masked result has length 3 or 6,
             // which the mask leaves alone, so the recursion stops after one step. The caret is
             // then moved to the end past the added slash.
             if (this.FieldType == "Date") {
-                this.FieldText.Text = DateInputMask(this.FieldText.Text);
+                if (this.FieldText.Text.Length > lastFieldTextLength) this.FieldText.Text = DateInputMask(this.FieldText.Text);
+                lastFieldTextLength = this.FieldText.Text.Length;
                 this.FieldText.SelectionStart = this.FieldText.Text.Length;
             }
         }

@@ -289,11 +289,14 @@ namespace ALVERO.Briravel.Windows.Forms
             nTotalAdj = oAbasis.GetTotal(ALVERO.Briravel.Business.appSettings.Assetid,sType);
         }
 
+        private int lastBasisDateLength;
+
         private void txtBasisDate_TextChanged(object sender, System.EventArgs e)
         {
             // Setting Text raises TextChanged again. The second pass returns the text unchanged,
             // which ends the cycle.
-            txtBasisDate.Text = DateInputMask(txtBasisDate.Text);
+            if (txtBasisDate.Text.Length > lastBasisDateLength) txtBasisDate.Text = DateInputMask(txtBasisDate.Text);
+            lastBasisDateLength = txtBasisDate.Text.Length;
             // Puts the caret back at the end after the text is replaced.
             txtBasisDate.SelectionStart = txtBasisDate.Text.Length;  
         }

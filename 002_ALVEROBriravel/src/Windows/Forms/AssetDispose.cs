@@ -585,11 +585,14 @@ namespace ALVERO.Briravel.Windows.Forms
 			}
 		}
 		
+		private int lastDisposalDateLength;
+
 		private void txtDisposalDate_TextChanged(object sender, System.EventArgs e)
 		{
 			// Setting Text here raises TextChanged again; the second pass returns the text
 			// unchanged, so the recursion stops after one step.
-			txtDisposalDate.Text = DateInputMask(txtDisposalDate.Text);
+			if (txtDisposalDate.Text.Length > lastDisposalDateLength) txtDisposalDate.Text = DateInputMask(txtDisposalDate.Text);
+			lastDisposalDateLength = txtDisposalDate.Text.Length;
 			// Keeps the caret at the end after the slash is appended.
 			txtDisposalDate.SelectionStart = txtDisposalDate.Text.Length;
 		}

@@ -656,9 +656,13 @@ namespace ALVERO.Briravel.Windows.Forms
 			return strReturn;
 		}
 		
+		private int lastAcqDateLength;
+		private int lastServiceDateLength;
+
 		private void txtAcqDate_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtAcqDate.Text = DateInputMask(this.txtAcqDate.Text);
+			if (this.txtAcqDate.Text.Length > lastAcqDateLength) this.txtAcqDate.Text = DateInputMask(this.txtAcqDate.Text);
+			lastAcqDateLength = this.txtAcqDate.Text.Length;
 			// Setting Text re-raises TextChanged and moves the caret to the start, so the caret is
 			// put back at the end; the second pass leaves the text unchanged.
 			this.txtAcqDate.SelectionStart = this.txtAcqDate.Text.Length;
@@ -666,7 +670,8 @@ namespace ALVERO.Briravel.Windows.Forms
 
 		private void txtServiceDate_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtServiceDate.Text = DateInputMask(this.txtServiceDate.Text);
+			if (this.txtServiceDate.Text.Length > lastServiceDateLength) this.txtServiceDate.Text = DateInputMask(this.txtServiceDate.Text);
+			lastServiceDateLength = this.txtServiceDate.Text.Length;
 			this.txtServiceDate.SelectionStart = this.txtServiceDate.Text.Length;
 		}
 	}

@@ -508,11 +508,14 @@ namespace ALVERO.Briravel.Windows.Forms
 			}
 		}
 
+		private int lastTransferDateLength;
+
 		private void txtTransferDate_TextChanged(object sender, System.EventArgs e)
 		{
 			// Setting Text re-enters this handler. The new length of 3 or 6 matches no rule, so it
 			// stops. The caret is moved because setting Text resets it.
-			txtTransferDate.Text = DateInputMask(txtTransferDate.Text);
+			if (txtTransferDate.Text.Length > lastTransferDateLength) txtTransferDate.Text = DateInputMask(txtTransferDate.Text);
+			lastTransferDateLength = txtTransferDate.Text.Length;
 			txtTransferDate.SelectionStart = txtTransferDate.Text.Length;
 		}
 		private string DateInputMask(string DateString)

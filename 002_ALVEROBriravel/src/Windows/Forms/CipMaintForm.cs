@@ -721,11 +721,14 @@ namespace ALVERO.Briravel.Windows.Forms
 		}
 
 		//Summary format for date as mm/DD
+		private int lastInvoiceDateLength;
+
 		private void txtInvoiceDate_TextChanged(object sender, EventArgs e)
 		{
 			// Appends a slash after the month and after the day as the user types; the caret is
 			// then moved to the end because setting Text resets it.
-			this.txtInvoiceDate.Text = DateInputMask(this.txtInvoiceDate.Text);
+			if (this.txtInvoiceDate.Text.Length > lastInvoiceDateLength) this.txtInvoiceDate.Text = DateInputMask(this.txtInvoiceDate.Text);
+			lastInvoiceDateLength = this.txtInvoiceDate.Text.Length;
 			this.txtInvoiceDate.SelectionStart = this.txtInvoiceDate.Text.Length;
 		}
 

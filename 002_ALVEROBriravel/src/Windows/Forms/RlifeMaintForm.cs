@@ -71,12 +71,15 @@ namespace ALVERO.Briravel.Windows.Forms
             TabControl.SelectedTab = this.PropertiesPage;
         }
 
+        private int lastStartDateLength;
+
         private void txtStartDate_TextChanged(object sender, EventArgs e)
         {
 
             // Setting Text here raises TextChanged again. The mask only changes lengths 2 and 5,
             // so the second pass returns the text unchanged and the recursion stops.
-            this.txtStartDate.Text = DateInputMask(this.txtStartDate.Text);
+            if (this.txtStartDate.Text.Length > lastStartDateLength) this.txtStartDate.Text = DateInputMask(this.txtStartDate.Text);
+            lastStartDateLength = this.txtStartDate.Text.Length;
             // Keeps the caret at the end after the text is replaced.
             this.txtStartDate.SelectionStart = this.txtStartDate.Text.Length;
         }

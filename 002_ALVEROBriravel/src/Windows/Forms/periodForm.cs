@@ -468,11 +468,27 @@ namespace ALVERO.Briravel.Windows.Forms
 			return rString;
 		}
 
+		private int lastP1sLength;
+		private int lastP1eLength;
+		private int lastP2eLength;
+		private int lastP3eLength;
+		private int lastP4eLength;
+		private int lastP5eLength;
+		private int lastP6eLength;
+		private int lastP7eLength;
+		private int lastP8eLength;
+		private int lastP9eLength;
+		private int lastP10eLength;
+		private int lastP11eLength;
+		private int lastP12eLength;
+		private int lastP13eLength;
+
 		private void txtP1s_TextChanged(object sender, System.EventArgs e)
 		{
 			// Assigning Text raises TextChanged again, but the new length is 3 or 6, so the mask
 			// leaves it unchanged and the recursion stops.
-			this.txtP1s.Text = DateInputMask(this.txtP1s.Text);
+			if (this.txtP1s.Text.Length > lastP1sLength) this.txtP1s.Text = DateInputMask(this.txtP1s.Text);
+			lastP1sLength = this.txtP1s.Text.Length;
 			// Assigning Text moves the caret to the start, so it is put back at the end for
 			// further typing.
 			this.txtP1s.SelectionStart = this.txtP1s.Text.Length ;
@@ -480,79 +496,92 @@ namespace ALVERO.Briravel.Windows.Forms
 
 		private void txtP1e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP1e.Text = DateInputMask(this.txtP1e.Text);
+			if (this.txtP1e.Text.Length > lastP1eLength) this.txtP1e.Text = DateInputMask(this.txtP1e.Text);
+			lastP1eLength = this.txtP1e.Text.Length;
 			this.txtP1e.SelectionStart = this.txtP1e.Text.Length ;
 		}
 
 		private void txtP2e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP2e.Text = DateInputMask(this.txtP2e.Text);
+			if (this.txtP2e.Text.Length > lastP2eLength) this.txtP2e.Text = DateInputMask(this.txtP2e.Text);
+			lastP2eLength = this.txtP2e.Text.Length;
 			this.txtP2e.SelectionStart = this.txtP2e.Text.Length ;		
 		}
 
 		private void txtP3e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP3e.Text = DateInputMask(this.txtP3e.Text);
+			if (this.txtP3e.Text.Length > lastP3eLength) this.txtP3e.Text = DateInputMask(this.txtP3e.Text);
+			lastP3eLength = this.txtP3e.Text.Length;
 			this.txtP3e.SelectionStart = this.txtP3e.Text.Length ;
 		}
 
 		private void txtP4e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP4e.Text = DateInputMask(this.txtP4e.Text);
+			if (this.txtP4e.Text.Length > lastP4eLength) this.txtP4e.Text = DateInputMask(this.txtP4e.Text);
+			lastP4eLength = this.txtP4e.Text.Length;
 			this.txtP4e.SelectionStart = this.txtP4e.Text.Length ;
 		}
 
 		private void txtP5e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP5e.Text = DateInputMask(this.txtP5e.Text);
+			if (this.txtP5e.Text.Length > lastP5eLength) this.txtP5e.Text = DateInputMask(this.txtP5e.Text);
+			lastP5eLength = this.txtP5e.Text.Length;
 			this.txtP5e.SelectionStart = this.txtP5e.Text.Length ;
 		}
 
 		private void txtP6e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP6e.Text = DateInputMask(this.txtP6e.Text);
+			if (this.txtP6e.Text.Length > lastP6eLength) this.txtP6e.Text = DateInputMask(this.txtP6e.Text);
+			lastP6eLength = this.txtP6e.Text.Length;
 			this.txtP6e.SelectionStart = this.txtP6e.Text.Length ;
 		}
 
 		private void txtP7e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP7e.Text = DateInputMask(this.txtP7e.Text);
+			if (this.txtP7e.Text.Length > lastP7eLength) this.txtP7e.Text = DateInputMask(this.txtP7e.Text);
+			lastP7eLength = this.txtP7e.Text.Length;
 			this.txtP7e.SelectionStart = this.txtP7e.Text.Length ;
 		}
 
 		private void txtP8e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP8e.Text = DateInputMask(this.txtP8e.Text);
+			if (this.txtP8e.Text.Length > lastP8eLength) this.txtP8e.Text = DateInputMask(this.txtP8e.Text);
+			lastP8eLength = this.txtP8e.Text.Length;
 			this.txtP8e.SelectionStart = this.txtP8e.Text.Length ;
 		}
 
 		private void txtP9e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP9e.Text = DateInputMask(this.txtP9e.Text);
+			if (this.txtP9e.Text.Length > lastP9eLength) this.txtP9e.Text = DateInputMask(this.txtP9e.Text);
+			lastP9eLength = this.txtP9e.Text.Length;
 			this.txtP9e.SelectionStart = this.txtP9e.Text.Length ;
 		}
 
 		private void txtP10e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP10e.Text = DateInputMask(this.txtP10e.Text);
+			if (this.txtP10e.Text.Length > lastP10eLength) this.txtP10e.Text = DateInputMask(this.txtP10e.Text);
+			lastP10eLength = this.txtP10e.Text.Length;
 			this.txtP10e.SelectionStart = this.txtP10e.Text.Length ;
 		}
 
 		private void txtP11e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP11e.Text = DateInputMask(this.txtP11e.Text);
+			if (this.txtP11e.Text.Length > lastP11eLength) this.txtP11e.Text = DateInputMask(this.txtP11e.Text);
+			lastP11eLength = this.txtP11e.Text.Length;
 			this.txtP11e.SelectionStart = this.txtP11e.Text.Length ;
 		}
 
 		private void txtP12e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP12e.Text = DateInputMask(this.txtP12e.Text);
+			if (this.txtP12e.Text.Length > lastP12eLength) this.txtP12e.Text = DateInputMask(this.txtP12e.Text);
+			lastP12eLength = this.txtP12e.Text.Length;
 			this.txtP12e.SelectionStart = this.txtP12e.Text.Length ;
 		}
 
 		private void txtP13e_TextChanged(object sender, System.EventArgs e)
 		{
-			this.txtP13e.Text = DateInputMask(this.txtP13e.Text);
+			if (this.txtP13e.Text.Length > lastP13eLength) this.txtP13e.Text = DateInputMask(this.txtP13e.Text);
+			lastP13eLength = this.txtP13e.Text.Length;
 			this.txtP13e.SelectionStart = this.txtP13e.Text.Length ;
 		}
 
