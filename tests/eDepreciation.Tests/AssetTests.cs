@@ -187,7 +187,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J19: View › Asset View set to Acquisitions shows the asset form on the assets acquired in
+		/// View › Asset View set to Acquisitions shows the asset form on the assets acquired in
 		/// the period.
 		/// </summary>
 		[Fact]
@@ -209,7 +209,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J21: the column layout, filter and sort chosen on the Home page (as View › Columns,
+		/// The column layout, filter and sort chosen on the Home page (as View › Columns,
 		/// Filter and Sort stored them) give the grid its columns, rows and order.
 		/// </summary>
 		[Fact]
@@ -246,7 +246,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J22: New, with the description, cost and acquisition date typed in, gives the books the
+		/// New, with the description, cost and acquisition date typed in, gives the books the
 		/// schedules' methods, the cost and the date; with the lives typed the recalculation gives
 		/// the figures worked out by hand, and the next New saves the asset with its four books.
 		/// </summary>
@@ -283,7 +283,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J22: moving on from a new asset whose description was left empty on the Fields tab is
+		/// Moving on from a new asset whose description was left empty on the Fields tab is
 		/// refused with the message, and the new asset stays the current one.
 		/// </summary>
 		[Fact]
@@ -299,7 +299,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J23: Copy saves a new asset with the copied asset's fields and four books.
+		/// Copy saves a new asset with the copied asset's fields and four books.
 		/// </summary>
 		[Fact]
 		public void CopyMakesANewAssetWithTheBooks()
@@ -313,7 +313,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J24: fields, a book, the notes and the image typed on the tabs are saved when the user
+		/// Fields, a book, the notes and the image typed on the tabs are saved when the user
 		/// moves to another asset.
 		/// </summary>
 		[Fact]
@@ -340,7 +340,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J25: once the deletion is confirmed the asset leaves the grid and is kept among the
+		/// Once the deletion is confirmed the asset leaves the grid and is kept among the
 		/// deleted assets that Utility › Recall Deleted Assets lists.
 		/// </summary>
 		[Fact]
@@ -357,7 +357,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J26: the Search button's dialog finds an asset by its system number.
+		/// The Search button's dialog finds an asset by its system number.
 		/// </summary>
 		[Fact]
 		public void SearchGoesToTheAsset()
@@ -374,7 +374,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J27: Utility › Recalculate Depreciation takes a changed book into the current asset's
+		/// Utility › Recalculate Depreciation takes a changed book into the current asset's
 		/// depreciation: Section 179 of 2000 leaves 10000 over five years, 1000 in 2024.
 		/// </summary>
 		[Fact]
@@ -389,7 +389,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J28: the IRS schedule on the Detail tab lists the months: half of the first year's 20%
+		/// The IRS schedule on the Detail tab lists the months: half of the first year's 20%
 		/// from July 2024, then 32% of 12000 a year.
 		/// </summary>
 		[Fact]
@@ -406,7 +406,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J29: the grid written by the Export button's exporter opens as a workbook with the grid's
+		/// The grid written by the Export button's exporter opens as a workbook with the grid's
 		/// heading and rows.
 		/// </summary>
 		[Fact]
@@ -427,7 +427,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J35: two basis adjustments made in the form the Adjustment to Basis box opens are saved
+		/// Two basis adjustments made in the form the Adjustment to Basis box opens are saved
 		/// and their total goes into the book; the date New puts in is kept.
 		/// </summary>
 		[Fact]
@@ -454,7 +454,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J36: choosing RLIFE opens the remaining-life form; three years from 1/1/2025 spread the
+		/// Choosing RLIFE opens the remaining-life form; three years from 1/1/2025 spread the
 		/// 10800 left after 2024's straight line over 2025 to 2027, 3600 a year.
 		/// </summary>
 		[Fact]
@@ -478,7 +478,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J37: a book without a life shows its calculation error in the errors list.
+		/// A book without a life shows its calculation error in the errors list.
 		/// </summary>
 		[Fact]
 		public void ErrorsListShowsTheBooksCalculationErrors()
@@ -498,7 +498,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J38: an amount typed as the depreciation adjustment goes into the book, less the prior
+		/// An amount typed as the depreciation adjustment goes into the book, less the prior
 		/// depreciation (the desk's 600 of 2023), and stays when the box is left again.
 		/// </summary>
 		[Fact]
@@ -515,7 +515,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J39: the field properties a double click on a label opens rename the field and make it
+		/// The field properties a double click on a label opens rename the field and make it
 		/// required, so an empty value is refused; the "+" of Property Type picks a value from its
 		/// pick list.
 		/// </summary>
@@ -551,7 +551,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J53: Mass Recalculate works out every asset's books again, its progress bar stepping to
+		/// Mass Recalculate works out every asset's books again, its progress bar stepping to
 		/// the last asset, and stores them.
 		/// </summary>
 		[Fact]
@@ -570,7 +570,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J54: the check finds 45% of 2024's cost placed in the last quarter, and the change it
+		/// The check finds 45% of 2024's cost placed in the last quarter, and the change it
 		/// offers puts the 2024 assets' tax and AMT books on the mid-quarter convention, leaving the
 		/// 2023 desk and the other books as they are.
 		/// </summary>

@@ -201,7 +201,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J30: with no asset form open Utility › Transfer says so; a quarter of the truck moves to
+		/// With no asset form open Utility › Transfer says so; a quarter of the truck moves to
 		/// a new asset and the rest to a remainder asset, the desk moves whole, each with its share
 		/// of the cost and depreciation, and both originals show in the Transfers view.
 		/// </summary>
@@ -232,7 +232,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J31: the desk sold whole, 40% of the truck split off and disposed of by another method,
+		/// The desk sold whole, 40% of the truck split off and disposed of by another method,
 		/// then the rest of the truck "disposed" by U, which suspends it: the Disposals view lists
 		/// the sold desk and the split-off part, and D5 gives the desk's gain from its proceeds.
 		/// </summary>
@@ -272,7 +272,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J32: Utility › Untransfer moves the transfer date, then clears it, and the asset
+		/// Utility › Untransfer moves the transfer date, then clears it, and the asset
 		/// depreciates as before the transfer.
 		/// </summary>
 		[Fact]
@@ -298,7 +298,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J33: Utility › Undispose changes the disposal's date, proceeds and method, then clears
+		/// Utility › Undispose changes the disposal's date, proceeds and method, then clears
 		/// it, and the asset depreciates as before the disposal.
 		/// </summary>
 		[Fact]
@@ -324,7 +324,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J34: Utility › Suspend Maintenance adds a suspension from March to June, and the
+		/// Utility › Suspend Maintenance adds a suspension from March to June, and the
 		/// recalculation leaves those three months out.
 		/// </summary>
 		[Fact]

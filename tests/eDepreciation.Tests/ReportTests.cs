@@ -144,7 +144,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J4: each report of File › Print Reports opens in the viewer with its layout, the client,
+		/// Each report of File › Print Reports opens in the viewer with its layout, the client,
 		/// the schedule's period and the seven assets, totals as the BOOK schedule depreciates them
 		/// in 2024; Form 4562 (Tax tab, IRS schedule) totals on line 22 what T1 totals for its
 		/// rows. Fully Depreciated in 2022 picks no asset and the viewer shows none; Analyze shows
@@ -199,7 +199,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J20: the Home page, opened as Activities › Home Page opens it, sums the 2024 BOOK figures
+		/// The Home page, opened as Activities › Home Page opens it, sums the 2024 BOOK figures
 		/// of the assets; each page of Choose a Page opens the asset grid on the assets behind its
 		/// figure, and a figure of none says so.
 		/// </summary>
@@ -242,7 +242,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J17: View › Filter: New names a filter, its condition Asset G/L equals 1600 counts two
+		/// View › Filter: New names a filter, its condition Asset G/L equals 1600 counts two
 		/// assets, Activate saves and applies it: the Home page sums only those, the reports list
 		/// only those, and the filter comes back with its condition when the form opens again. A
 		/// CIP filter on the project picks its invoices alike.
@@ -339,7 +339,7 @@ namespace eDepreciation.Tests
 		}
 
 		/// <summary>
-		/// J18: View › Columns and View › Sort save a layout of the ticked fields in the order
+		/// View › Columns and View › Sort save a layout of the ticked fields in the order
 		/// ticked; the sort, chosen on the report selection, orders and groups the report by
 		/// Asset G/L.
 		/// </summary>
@@ -367,7 +367,7 @@ namespace eDepreciation.Tests
 			Get<ComboBox>(form, "cboSort").Text = "By G/L descending";
 			string viewed = Report(form, Get<ReportLink>(form, "rptD1"));
 			Assert.Contains("txtSort2: By G/L descending", viewed);
-			// the first commit's setSort takes off only the last "desc"
+			// setSort takes off only the last "desc"
 			Assert.Equal("ASSET_GL desc", ReportSettings.GroupField1);
 			Assert.Equal(new[] {"7", "6", "4", "5", "2", "1", "3"}, viewed.Split('\n').Where(l => l.Length > 0 && char.IsDigit(l[0])).Select(l => l.Split('|')[0]));
 			Get<ComboBox>(form, "cboSort").Text = "Price descending";
