@@ -1,5 +1,0 @@
-using System.Windows.Forms;
-
-namespace MiraLix.MM.Main.Windows.Forms
-{
-}

@@ -1,8 +1,0 @@
-using MiraLix.MM.Main;
-using MiraLix.MM.Main.Business;
-using MiraLix.MM.Main.Windows.Forms;
-
-
-namespace MiraLix.MM.Main.Windows.Forms
-{
-}
