@@ -558,7 +558,7 @@ namespace ALVERO.Briravel
             // Parses with NumberStyles.Currency so text shown in "C" format, symbol and group
             // separators included, reads back as a number. Text that will not parse is left as it is.
             double dTemp;
-            if (!double.TryParse(this.AdjToDepreText.Text.ToString(),
+            if (!double.TryParse(this.AdjToDepreText.Text,
                                                 System.Globalization.NumberStyles.Currency,
                                                 System.Globalization.NumberFormatInfo.CurrentInfo, out dTemp))
             {

@@ -239,14 +239,14 @@ namespace ALVERO.Briravel.Windows.Forms
 			// Currency style accepts symbols and separators, such as "$1,250.00" giving 1250; text
 			// that still fails to parse throws FormatException.
 			if (this.txtPurchase.Text.Trim().Length > 0)
-				appSettings.PurchaseAmt = System.Convert.ToDouble (double.Parse (this.txtPurchase.Text.ToString(),System.Globalization.NumberStyles.Currency));
+				appSettings.PurchaseAmt = double.Parse (this.txtPurchase.Text,System.Globalization.NumberStyles.Currency);
 			else
 				appSettings.PurchaseAmt = 0;
 
 			// The null check is on the stored service date but the parsed value comes from the
 			// text box, so an empty or invalid box throws here.
 			if (oAssetDetail.Entity.servdate != null)
-				appSettings.DepreDate = System.DateTime.Parse (this.txtServiceDate.Text.ToString());
+				appSettings.DepreDate = System.DateTime.Parse (this.txtServiceDate.Text);
 			else
 				appSettings.DepreDate = System.DateTime.Today;
 			oBookDetailA.SetDefaults();

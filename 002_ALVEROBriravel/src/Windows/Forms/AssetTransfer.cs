@@ -410,7 +410,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			ReturnValue = "Transferred";
 			// The amount always comes from txtDollar, whichever mode set it.
 			decimal DollarAmount;
-			if (!System.Decimal.TryParse(txtDollar.Text.ToString(), out DollarAmount))
+			if (!System.Decimal.TryParse(txtDollar.Text, out DollarAmount))
 			{
 				System.Windows.Forms.MessageBox.Show(txtDollar.Text + " is not a valid amount, please correct.","Amount Error", 
 					System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
@@ -421,7 +421,7 @@ namespace ALVERO.Briravel.Windows.Forms
 			TransferAmount = DollarAmount;
 			try
 			{
-				TransferDate = System.DateTime.Parse(txtTransferDate.Text.ToString());
+				TransferDate = System.DateTime.Parse(txtTransferDate.Text);
 			}
 			catch 
 			{

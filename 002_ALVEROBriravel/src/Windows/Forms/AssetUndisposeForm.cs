@@ -264,7 +264,7 @@ namespace ALVERO.Briravel.Windows.Forms
             {
                 // decimal.Parse uses the current culture, matching the ToString output placed in
                 // the box by the constructor.
-                this.DisposeAmount = decimal.Parse(this.txtProceeds.Text.ToString());
+                this.DisposeAmount = decimal.Parse(this.txtProceeds.Text);
             }
             catch
             {
@@ -273,7 +273,7 @@ namespace ALVERO.Briravel.Windows.Forms
             }
             try
             {
-                this.DisposeDate = DateTime.Parse(this.txtDisposalDate.Text.ToString());
+                this.DisposeDate = DateTime.Parse(this.txtDisposalDate.Text);
             }
             catch
             {

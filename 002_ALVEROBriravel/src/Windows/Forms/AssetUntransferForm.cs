@@ -70,7 +70,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		private void cmdOk_Click(object sender, EventArgs e)
 		{
             ReturnValue = "Untransferred";
-            string sDate = txtTransferDate.Text.ToString();
+            string sDate = txtTransferDate.Text;
             // A blank or whitespace-only box means no date. Other text is parsed with the current
             // culture and throws if it is not a date.
             if (sDate.Trim().Length == 0)
@@ -78,7 +78,7 @@ namespace ALVERO.Briravel.Windows.Forms
             else
                 TransferDate = DateTime.Parse(sDate);
 
-            string sAmount = txtTransferAmount.Text.ToString();
+            string sAmount = txtTransferAmount.Text;
             // A blank amount becomes zero rather than null.
             if (sAmount.Trim().Length == 0)
                 TransferAmount = 0;

@@ -1292,7 +1292,7 @@ namespace ALVERO.Briravel.Windows.Forms
                 {
                     if (cted.chkColumn.Checked)
                     {
-                        ColNum = short.Parse(cted.lblColumn.Text.ToString());
+                        ColNum = short.Parse(cted.lblColumn.Text);
                         if (ColNum <= 60)
                         {
                             if (cted.FieldName.Length > 0)

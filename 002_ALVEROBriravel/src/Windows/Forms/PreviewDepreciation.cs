@@ -75,8 +75,7 @@ namespace ALVERO.Briravel.Windows.Forms
 		private void PreviewDepreciation_Load(object sender, System.EventArgs e)
 		{
 			ReportD1 report = new ReportD1();
-			System.Data.DataSet dataSource = DsDetail;
-			report.SetDataSource(dataSource);
+			report.SetDataSource(DsDetail);
 
 			// Each text object is looked up by its name in ReportD1, so renaming an object in the
 			// report breaks the matching line below.
