@@ -41,8 +41,8 @@ namespace ALVERO.Briravel
 					{
 						// Throws InvalidCastException if the bound object is not an
 						// ABusinessObject.
-						ABusinessObject fred = (ABusinessObject) ctlDS;	
-						fred.Progress += new ProgressDelegate(this.ProgressHandler);
+						ABusinessObject bizObj = (ABusinessObject) ctlDS;	
+						bizObj.Progress += new ProgressDelegate(this.ProgressHandler);
 					}
 				}
 			}

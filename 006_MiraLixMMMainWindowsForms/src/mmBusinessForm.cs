@@ -1380,8 +1380,8 @@ namespace MiraLix.MM.Main.Windows.Forms
         // view cannot be looked up and the table is used instead.
         if (!mmString.Empty(this.PrimaryBindingSourceView))
         {
-          DataSet blinds = bizObj.GetCurrentDataSet();
-          mmDataSet ds = blinds as mmDataSet;
+          DataSet currentDataSet = bizObj.GetCurrentDataSet();
+          mmDataSet ds = currentDataSet as mmDataSet;
           if (ds != null)
           {
             DataView dv = ds.GetDataView(this.PrimaryBindingSourceView, this.PrimaryBindingSourceTable);

@@ -1299,53 +1299,53 @@ namespace ALVERO.Briravel.Windows.Forms
         private void refreshDates()
         {
 
-            // sDay holds the month number and sMonth holds the last day of the month, despite the
-            // names; the defaults "01" and "31" cover every 31-day month.
-            String sDay = "01";
-            String sMonth = "31";
+            // The month number and the last day of the month; the defaults "01" and "31" cover every
+            // 31-day month.
+            String sMonth = "01";
+            String sLastDay = "31";
 
             switch (this.cboPeriodEnd.Text)
             {
                 case "JAN":
-                    sDay = "01";
+                    sMonth = "01";
                     break;
                 case "FEB":
-                    sDay = "02";
-                    sMonth = "28";
+                    sMonth = "02";
+                    sLastDay = "28";
                     break;
                 case "MAR":
-                    sDay = "03";
+                    sMonth = "03";
                     break;
                 case "APR":
-                    sDay = "04";
-                    sMonth = "30";
+                    sMonth = "04";
+                    sLastDay = "30";
                     break;
                 case "MAY":
-                    sDay = "05";
+                    sMonth = "05";
                     break;
                 case "JUN":
-                    sDay = "06";
-                    sMonth = "30";
+                    sMonth = "06";
+                    sLastDay = "30";
                     break;
                 case "JUL":
-                    sDay = "07";
+                    sMonth = "07";
                     break;
                 case "AUG":
-                    sDay = "08";
+                    sMonth = "08";
                     break;
                 case "SEP":
-                    sDay = "09";
-                    sMonth = "30";
+                    sMonth = "09";
+                    sLastDay = "30";
                     break;
                 case "OCT":
-                    sDay = "10";
+                    sMonth = "10";
                     break;
                 case "NOV":
-                    sDay = "11";
-                    sMonth = "30";
+                    sMonth = "11";
+                    sLastDay = "30";
                     break;
                 case "DEC":
-                    sDay = "12";
+                    sMonth = "12";
                     break;
             }
             // The day/month order of the label follows the international date format setting.
@@ -1353,16 +1353,16 @@ namespace ALVERO.Briravel.Windows.Forms
             {
                 case "DD/MM/YYYY":
                 case "DD-MMM-YY":
-                    this.lblTaxYear2.Text = sMonth + "/" + sDay;
+                    this.lblTaxYear2.Text = sLastDay + "/" + sMonth;
                     break;
                 default:
-                    this.lblTaxYear2.Text = sDay + "/" + sMonth;
+                    this.lblTaxYear2.Text = sMonth + "/" + sLastDay;
                     break;
             }
             // Builds the period end from the month and last day plus the current calendar year.
             // Example: "12/31" becomes 12/31 of this year; "02/28" always gives the 28th, even in a
             // leap year.
-            this.dEndDate = new DateTime(DateTime.Today.Year, Int32.Parse(sDay), Int32.Parse(sMonth));
+            this.dEndDate = new DateTime(DateTime.Today.Year, Int32.Parse(sMonth), Int32.Parse(sLastDay));
             // Beginning date is the day after the end, one year back. Example: end 06/30 gives
             // 07/01 of the prior year.
             this.dBegDate = dEndDate.AddDays(1);

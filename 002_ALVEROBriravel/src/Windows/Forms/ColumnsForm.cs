@@ -1113,18 +1113,18 @@ namespace ALVERO.Briravel.Windows.Forms
         /// </summary>
         public void SetAllLabels(int colNum)
         {
-            ColumnCheckbox cted;
+            ColumnCheckbox columnBox;
             foreach (Control ctl in Controls)
             {
-                cted = ctl as ColumnCheckbox;
-                if (cted != null)
+                columnBox = ctl as ColumnCheckbox;
+                if (columnBox != null)
                 {
-                    if (cted.chkColumn.Checked)
+                    if (columnBox.chkColumn.Checked)
                     {
-                        if (cted.chkColumn.CheckedValue > colNum)
+                        if (columnBox.chkColumn.CheckedValue > colNum)
                         {
-                            cted.chkColumn.CheckedValue = cted.chkColumn.CheckedValue - 1;
-                            cted.SetCheckedValue();
+                            columnBox.chkColumn.CheckedValue = columnBox.chkColumn.CheckedValue - 1;
+                            columnBox.SetCheckedValue();
                         }
                     }
                 }
@@ -1136,26 +1136,26 @@ namespace ALVERO.Briravel.Windows.Forms
         /// </summary>
         public void SetAllColumns(Boolean SelectAll)
         {
-            ColumnCheckbox cted;
+            ColumnCheckbox columnBox;
             foreach (Control ctl in Controls)
             {
-                cted = ctl as ColumnCheckbox;
-                if (cted != null)
+                columnBox = ctl as ColumnCheckbox;
+                if (columnBox != null)
                 {
-                    if (cted.chkColumn.Checked)
+                    if (columnBox.chkColumn.Checked)
                     {
                         if (!SelectAll)
                         {
-                            cted.chkColumn.CheckedValue = 0;
-                            cted.SetCheckedValue();
+                            columnBox.chkColumn.CheckedValue = 0;
+                            columnBox.SetCheckedValue();
                         }
                     }
                     else
                     {
                         if (SelectAll)
                         {
-                            cted.chkColumn.CheckedValue = ColumnCount;
-                            cted.SetCheckedValue();
+                            columnBox.chkColumn.CheckedValue = ColumnCount;
+                            columnBox.SetCheckedValue();
                         }
                     }
                 }
@@ -1284,28 +1284,28 @@ namespace ALVERO.Briravel.Windows.Forms
             string[] PhysicalColumns = new string[61];
             string[] ActualColumns = new string[61];
             string HeaderFields, HeaderResult;
-            ColumnCheckbox cted;
+            ColumnCheckbox columnBox;
             foreach (Control ctl in Controls)
             {
-                cted = ctl as ColumnCheckbox;
-                if (cted != null)
+                columnBox = ctl as ColumnCheckbox;
+                if (columnBox != null)
                 {
-                    if (cted.chkColumn.Checked)
+                    if (columnBox.chkColumn.Checked)
                     {
-                        ColNum = short.Parse(cted.lblColumn.Text);
+                        ColNum = short.Parse(columnBox.lblColumn.Text);
                         if (ColNum <= 60)
                         {
-                            if (cted.FieldName.Length > 0)
+                            if (columnBox.FieldName.Length > 0)
                             {
                                 // A box with a field name always gets a PhysicalColumns entry, but
                                 // ActualColumns is filled only when its caption is non-empty. Such
                                 // a column then adds an empty piece to HeaderResult.
-                                PhysicalColumns[ColNum] = cted.FieldName;
-                                if (cted.chkColumn.Text.Length > 0)
+                                PhysicalColumns[ColNum] = columnBox.FieldName;
+                                if (columnBox.chkColumn.Text.Length > 0)
                                 {
                                     if (DetailType == "Columns")
                                     {
-                                        HeaderFields = cted.FieldName;
+                                        HeaderFields = columnBox.FieldName;
                                         switch (HeaderFields)
                                         {
                                             // These field names map to fixed select fragments
@@ -1340,7 +1340,7 @@ namespace ALVERO.Briravel.Windows.Forms
                                                 // The default alias is the box caption in double
                                                 // quotes, so a caption holding a double quote ends
                                                 // up inside the alias text.
-                                                ActualColumns[ColNum] = HeaderFields + " AS " + '"' + cted.chkColumn.Text + '"';
+                                                ActualColumns[ColNum] = HeaderFields + " AS " + '"' + columnBox.chkColumn.Text + '"';
                                                 break;
                                         }
                                     }
@@ -1348,7 +1348,7 @@ namespace ALVERO.Briravel.Windows.Forms
                                     {
                                         // In sort mode only the bare field name is kept; the
                                         // direction is added in the joining loop.
-                                        ActualColumns[ColNum] = cted.FieldName;
+                                        ActualColumns[ColNum] = columnBox.FieldName;
                                     }
                                 }
                             }

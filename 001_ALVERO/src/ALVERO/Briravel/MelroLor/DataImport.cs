@@ -295,11 +295,11 @@ namespace ALVERO.Briravel.MelroLor
             //Fix to flip flop 64 bit Access and Excel 
             //http://www.microsoft.com/en-us/download/details.aspx?id=13255
             
-            RegistryKey jeeRegKey = Registry.ClassesRoot.OpenSubKey(((string)OLEDB12), false);
+            RegistryKey aceRegKey = Registry.ClassesRoot.OpenSubKey(((string)OLEDB12), false);
             // The provider key's default value must be non-empty as well as present; an existing
             // but empty key leaves the Jet 4.0 provider in use.
-            bool BitJee = ((jeeRegKey != null) && jeeRegKey.GetValue("").ToString() != "");
-            if (is64Bit() || BitJee)
+            bool AceInstalled = ((aceRegKey != null) && aceRegKey.GetValue("").ToString() != "");
+            if (is64Bit() || AceInstalled)
             {
                 // OLEDB04 already ends in a semicolon and OLEDB12 does not, so one is added here;
                 // the connection string relies on that separator before "Extended Properties".
