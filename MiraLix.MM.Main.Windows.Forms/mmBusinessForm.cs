@@ -1529,10 +1529,6 @@ namespace MiraLix.MM.Main.Windows.Forms
                 this.CurrentErrorProvider = ep;
               }
             }
-            if (this.CurrentErrorProvider == null)
-            {
-              createNewEP = true;
-            }
           }
         }
         else
@@ -1549,11 +1545,12 @@ namespace MiraLix.MM.Main.Windows.Forms
                 this.CurrentErrorProvider = ep;
               }
             }
-            if (this.CurrentErrorProvider == null)
-            {
-              createNewEP = true;
-            }
           }
+        }
+        // With no provider left for the table or view, one is created below.
+        if (this.CurrentErrorProvider == null)
+        {
+          createNewEP = true;
         }
       }
 
