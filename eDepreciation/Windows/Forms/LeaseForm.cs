@@ -36,20 +36,13 @@ namespace ALVERO.Briravel.Windows.Forms
                 oLease.Entity.maintenanc = 0;
                 oLease.Entity.frequency = "Monthly";
                 oLease.Entity.totalcontr = 0;
-                cboLeaseType.Text = oLease.Entity.leasetype;
-                cboOpen.Text = oLease.Entity.opncldend;
-                cboLessee.Text = oLease.Entity.lessee;
-                cboFrequency.Text = oLease.Entity.frequency;
             }
-            else
-            {
-                // The lease type combo has no data binding, so its text is copied from the entity
-                // by hand.
-                cboLeaseType.Text = oLease.Entity.leasetype;
-                cboOpen.Text = oLease.Entity.opncldend;
-                cboLessee.Text = oLease.Entity.lessee;
-                cboFrequency.Text = oLease.Entity.frequency;
-            }
+            // The lease type combo has no data binding, so its text is copied from the entity
+            // by hand, for a new row as for a stored one.
+            cboLeaseType.Text = oLease.Entity.leasetype;
+            cboOpen.Text = oLease.Entity.opncldend;
+            cboLessee.Text = oLease.Entity.lessee;
+            cboFrequency.Text = oLease.Entity.frequency;
 
             this.Text = "Lease Maintenance - System Asset Number: " + Business.appSettings.Assetid.ToString();
 		}
