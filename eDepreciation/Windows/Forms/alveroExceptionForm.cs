@@ -69,12 +69,12 @@ namespace ALVERO.Briravel.Windows.Forms
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			// Trim throws NullReferenceException when exception is null; stackTrace may be null,
-			// and WriteSettings guards against that.
+			// Trim throws NullReferenceException when exception is null; a null stackTrace is kept
+			// as empty text.
 			txtError.Text = exception.Trim();
 			// The stack trace goes into the report as an XML comment and is also searched by
 			// FindCallingForm to choose which form's values to capture.
-			sErrorStack = stackTrace;
+			sErrorStack = stackTrace ?? "";
 		}
 
 		//-------------------------------------------------------------
@@ -314,11 +314,11 @@ namespace ALVERO.Briravel.Windows.Forms
 
 			// The "> 0" test never matches a name at the very start of the trace, only later in
 			// it.
-			if ((sErrorStack ?? "").IndexOf("ReportForm") > 0)
+			if (sErrorStack.IndexOf("ReportForm") > 0)
 				sType = "ReportForm";
 			// This check runs after the ReportForm one, so a trace naming both forms is treated as
 			// AssetForm.
-			if ((sErrorStack ?? "").IndexOf("AssetForm") > 0)
+			if (sErrorStack.IndexOf("AssetForm") > 0)
 				sType = "AssetForm";
 			switch (sType)
 			{
