@@ -39,7 +39,7 @@ namespace ALVERO.Briravel.Business
 		/// <summary>
 		/// Adds the code row of list entry imlistid, with zero lives, for the caller to fill.
 		/// </summary>
-		public void NewMglcode(short imlistid)
+		public void NewMglcode(int imlistid)
 		{
 			DataRow row = NewRow();
 			row["mlistid"] = imlistid;

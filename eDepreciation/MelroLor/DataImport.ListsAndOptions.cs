@@ -104,9 +104,9 @@ namespace ALVERO.Briravel.MelroLor
                             if(sGlCode.Length > 25)
                                 sGlCode = sGlCode.Substring(0,25);
 
-                            // A list id that does not fit in a short, or does not parse, throws.
-                            // The empty catch then skips that row and the loop goes on.
-                            short imlistid = short.Parse(oMRow[0].ToString());                            
+                            // A list id that does not parse throws. The empty catch then skips
+                            // that row and the loop goes on.
+                            int imlistid = int.Parse(oMRow[0].ToString());                            
                             oSet2 = oMglcode.GetMlist(imlistid);
                             // A GL code record is added only when the list entry has none, so
                             // existing GL codes are never overwritten.

@@ -114,13 +114,14 @@ namespace ALVERO.Briravel.MelroLor
             nudYear.Maximum = DeprDates.BaseYear + 2;
             DataSet ds = new mmDataSet();
             ds = oGLDef.GetExportList();
-            string cExportName;
+            // With no export defined, the fields list is that of an unnamed export.
+            string cExportName = "";
             if (ds.Tables[0].Rows.Count > 0)
             {
      
                 cExportName = ds.Tables[0].Rows[0]["ExportName"].ToString();
-                dsGLDef = oGLDef.GetGlDef(cExportName);
             }
+            dsGLDef = oGLDef.GetGlDef(cExportName);
 
             dsMFields = omFields.GetGlDefFields();
             oFilterHeader.GetAllRecs("Head0");
@@ -791,8 +792,6 @@ namespace ALVERO.Briravel.MelroLor
             
 
             int nNumberOfFieldsUsedByApp = 2;
-            // dsGLDef is only assigned in the constructor when at least one export definition
-            // exists.
             int nNumberOfFields = dsGLDef.Tables[0].Rows.Count;
             aFields = new string[nNumberOfFields + nNumberOfFieldsUsedByApp, 6];
 
@@ -1067,9 +1066,10 @@ namespace ALVERO.Briravel.MelroLor
                 int nNumberOfColumns = dtOutput.Columns.Count;
                 string cOutputLine = "";
                 int nLineCounter = 0;
-                // A header line carrying the period total is written before any data row.
-                // File.CreateText replaces an existing file.
-                cOutputLine = "*,0001,Briravel GL Interface,Depreciation,04/30/09,," + sTotalAmount;
+                // A header line carrying the end of the selected month and the period total is
+                // written before any data row. File.CreateText replaces an existing file.
+                DateTime periodEnd = new DateTime((int)nudYear.Value, (int)nudMonth.Value, 1).AddMonths(1).AddDays(-1);
+                cOutputLine = "*,0001,Briravel GL Interface,Depreciation," + periodEnd.ToString("MM/dd/yy", System.Globalization.CultureInfo.InvariantCulture) + ",," + sTotalAmount;
                 outputFile.WriteLine(cOutputLine);
                 cOutputLine = "";
                

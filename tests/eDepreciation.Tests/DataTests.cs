@@ -138,6 +138,8 @@ namespace eDepreciation.Tests
 		[Fact]
 		public void ImportMapsACsvFileFieldByFieldSavesTheMapAndAppendsTheAssets()
 		{
+			// list ids past the short range
+			new mlistObject().ExecNonQuery("INSERT INTO mlist (fieldnum, mvalue, description, Client_Id, mlistid) VALUES (7, 'X', 'X', 1, 40000)");
 			Start();
 			string csv = Write("assets.csv", "Description,InService,Class,Cost,Years,Method\n" +
 				"Office desk,01/15/2024,FURN,1500,7,MACRS\nDelivery van,03/01/2024,AUTO,32000,5,D200SL\n");
@@ -169,6 +171,8 @@ namespace eDepreciation.Tests
 			DataTable books = Query("SELECT assetid, booknumber, booktype, acqvalue, estlifeyea, depremetho FROM bbook ORDER BY assetid");
 			Assert.Equal(new[] {"1|2|BOOK|1500|7|MACRS", "2|2|BOOK|32000|5|D200SL"}, books.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 			Assert.Equal("Assets|asset|6", string.Join("|", Query("SELECT MapName, MapFor, (SELECT COUNT(*) FROM mapdetail d WHERE d.mapNumber = h.mapNumber) FROM mapheader h").Rows[0].ItemArray));
+			// each new class gets its G/L code record
+			Assert.Equal("AUTO|FURN", Rows(Query("SELECT m.mvalue FROM mlist m, mglcode g WHERE g.mlistid = m.mlistid AND m.fieldnum = 41 ORDER BY m.mvalue")).Replace(Environment.NewLine, "|"));
 			Assert.Contains("The import is complete|Data Import", shown);
 		}
 	
@@ -417,10 +421,21 @@ namespace eDepreciation.Tests
 			Assert.Equal("1590    " + first.ToString().PadRight(12).Substring(0, 12) + "0           DEPR|1590    " + debit.ToString().PadRight(12).Substring(0, 12) + "0           DEPR", texts[1]);
 			Assert.Equal("1590, " + first + ", 0, DEPR|1590, " + debit + ", 0, DEPR", texts[2]);
 
+			// the header carries the end of the month exported
+			Assert.StartsWith("*,0001,Briravel GL Interface,Depreciation,08/31/24,,", File.ReadAllLines(Path.Combine(db.Folder, "Export.txt"))[0]);
+
 			// nothing to post: a total of 0, and the empty journal shows
 			new mlistObject().ExecNonQuery("DELETE FROM asset");
 			Click(form, "btnProcess");
 			Assert.Equal("0", Get<string>(form, "sTotalAmount"));
+
+			// with no export defined the journal has its keys only
+			new mlistObject().ExecNonQuery("DELETE FROM exports");
+			form = new glExport();
+			form.MdiParent = main;
+			form.Show();
+			Click(form, "btnProcess");
+			Assert.Equal("cKey", string.Join("|", Get<DataSet>(form, "dsDisplay").Tables["Summary"].Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
 		}
 	
 
