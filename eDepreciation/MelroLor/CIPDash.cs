@@ -34,10 +34,6 @@ namespace ALVERO.Briravel.MelroLor
             this.oColumnHeader = (ColumnDetail)this.RegisterBizObj(new ColumnDetail());
 
             InitializeComponent();
-            // The year picker is limited to the four years before the current one through the next
-            // one. In a year Y, that is Y-4 to Y+1.
-            nudYear.Minimum = DateTime.Today.Year - 4;
-            nudYear.Maximum = DateTime.Today.Year + 1;
 
             this.wipPeriod1.SetParentForm(this);
             this.wipPeriod2.SetParentForm(this);
@@ -70,6 +66,11 @@ namespace ALVERO.Briravel.MelroLor
             // SetParentForm calls, because LoadYear queries oCip and calls SetPeriod on every
             // period control.
             nudYear.Value = DateTime.Today.Year;
+            // The year picker is limited to the four years before the current one through the next
+            // one. In a year Y, that is Y-4 to Y+1. These bounds come after the Value above, which
+            // the designer's range already holds, so they change nothing and LoadYear runs once.
+            nudYear.Minimum = DateTime.Today.Year - 4;
+            nudYear.Maximum = DateTime.Today.Year + 1;
 
             oColumnHeader.STableType = "cip";
 

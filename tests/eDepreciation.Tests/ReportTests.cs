@@ -239,6 +239,12 @@ namespace eDepreciation.Tests
 			page.SelectedIndex = 6;
 			Application.DoEvents();
 			Assert.Contains("Sorry, there are not any matching assets.", string.Join("", shown));
+
+			// a base year moved past the tax year's range, as Application Settings saves it
+			DeprDates.BaseYear = 2030;
+			Get<Button>(home, "btnRefresh").PerformClick();
+			DeprDates.BaseYear = 2024;
+			Assert.Equal(2030, Get<NumericUpDown>(home, "nudTaxYear").Value);
 		}
 
 		/// <summary>

@@ -95,6 +95,7 @@ namespace eDepreciation.Tests
 			File.WriteAllText(exeConfig, exeConfigText);
 			ConfigurationManager.RefreshSection("appSettings");
 			appSettings.SafeMode = false;
+			appSettings.DebugMode = "No";
 			appSettings.ConnectionString = null;
 			DeprDates.SelSchedule = "BookTypeB";
 			DeprDates.SelBook = "BOOK";
@@ -297,6 +298,20 @@ namespace eDepreciation.Tests
 			Assert.True(mainWindow);
 			Assert.True(appSettings.SafeMode);
 			Assert.Equal("", appSettings.StartPage);
+		}
+
+		[Fact]
+		public void InDebugModeApplicationSettingsStillSaveAndClose()
+		{
+			OpenMain();
+			// as the start leaves it when the login could not reach the database
+			appSettings.DebugMode = "Yes";
+			alveroUserOptionsForm form = new alveroUserOptionsForm();
+			form.Show();
+			Get<TextBox>(form, "txtCompany").Text = "Acme Ltd";
+			Click(form, "btnOK");
+			Assert.False(form.Visible);
+			Assert.Equal("Acme Ltd", Setting(exeConfig, "OrganizationName"));
 		}
 
 		[Fact]

@@ -1692,9 +1692,9 @@ ALVERO.Briravel.Main.AppDesktop.oMainForm.BriravelStatusBar.Text = "Refreshing .
 
             if (nudTaxYear.Value < ALVERO.Briravel.Business.DeprDates.BaseYear - 2 | nudTaxYear.Value > ALVERO.Briravel.Business.DeprDates.BaseYear + 2)
             {
-                nudTaxYear.Value = ALVERO.Briravel.Business.DeprDates.BaseYear;
                 nudTaxYear.Minimum = ALVERO.Briravel.Business.DeprDates.BaseYear - 2;
                 nudTaxYear.Maximum = ALVERO.Briravel.Business.DeprDates.BaseYear + 2;
+                nudTaxYear.Value = ALVERO.Briravel.Business.DeprDates.BaseYear;
             }
 
 			YearChanged();

@@ -53,8 +53,8 @@ namespace ALVERO.Briravel.Windows.Forms
             // base-year change and reveal Mass Recalculate.
             lFormLoad = true;
             lBaseYearChange = false;
-			// The business objects are registered only outside debug mode. btnOK_Click and
-			// btnMassRecalc_Click use oCmaster without checking it.
+			// The business objects are registered only outside debug mode, where btnOK_Click
+			// re-reads the settings through them.
 			if (ALVERO.Briravel.Business.appSettings.DebugMode != "Yes")
 			{
 				oCmaster = (ALVERO.Briravel.Business.cMaster)RegisterBizObj(new ALVERO.Briravel.Business.cMaster());
@@ -398,15 +398,19 @@ namespace ALVERO.Briravel.Windows.Forms
             }
 			
             // The master row is re-read after saving. A base year stored in the database then wins
-            // over the in-memory value, and a stored zero leaves the current year unchanged.
-            dsCmaster = oCmaster.GetAllRecs();
-			ClientId = (Int32)oCmaster.DataRow["ClientId"];
-      Int32 BaseYear = (Int32)oCmaster.DataRow["BaseYear"];
-      if (BaseYear > 0) { ALVERO.Briravel.Business.DeprDates.BaseYear = BaseYear; } 
-			dsCsched = oCsched.GetAllRecs(ClientId);
-			dsCyear = oCyear.GetAllRecs(ClientId);
-			dsCglue = oCglue.GetAllRecs(ClientId);
-			SettingsObj.SetApp("OPTIONS", oCmaster, dsCsched, dsCyear, dsCglue);
+            // over the in-memory value, and a stored zero leaves the current year unchanged. Debug
+            // mode has no database to read.
+			if (ALVERO.Briravel.Business.appSettings.DebugMode != "Yes")
+			{
+				dsCmaster = oCmaster.GetAllRecs();
+				ClientId = (Int32)oCmaster.DataRow["ClientId"];
+				Int32 BaseYear = (Int32)oCmaster.DataRow["BaseYear"];
+				if (BaseYear > 0) { ALVERO.Briravel.Business.DeprDates.BaseYear = BaseYear; }
+				dsCsched = oCsched.GetAllRecs(ClientId);
+				dsCyear = oCyear.GetAllRecs(ClientId);
+				dsCglue = oCglue.GetAllRecs(ClientId);
+				SettingsObj.SetApp("OPTIONS", oCmaster, dsCsched, dsCyear, dsCglue);
+			}
 
 			AppDesktop.oMainForm.Text = "Briravel® eDepreciation™ Fixed Asset System   -   " + ALVERO.Briravel.Business.appSettings.DatabaseName;
 			// the saved settings close the dialog; a refused base-year change keeps it open
