@@ -318,8 +318,8 @@ namespace MiraLix.MM.Main.Windows.Forms
 
 		#region Helpers
 		/// <summary>
-		/// The stored value of a level, which is also its index in the access level list; the full
-		/// level has no stored value of its own and takes the last entry.
+		/// The stored value of a level, which is also its index in the access level list; a level
+		/// with no stored value of its own takes the last entry.
 		/// </summary>
 		protected virtual int GetLevelIndex(mmSecurityAccessLevel level)
 		{

@@ -108,7 +108,8 @@ namespace MiraLix.MM.Main.Security
 			DataRowCollection rows = dsUserRoles.Tables[this.oRole.TableName].Rows;
 			foreach(DataRow thisUserRow in rows)
 			{
-				DataRow[] roleRows = dsRoleSecurity.Tables[0].Select(this.oRoleSecurity.SecurityFKField 
+				// With no role security at all, no role has a row for the item.
+				DataRow[] roleRows = dsRoleSecurity == null ? new DataRow[0] : dsRoleSecurity.Tables[0].Select(this.oRoleSecurity.SecurityFKField 
 					+ " = '" + securityID.ToString() + "' AND " + this.oRoleSecurity.RoleFKField + " = " + thisUserRow[this.oRole.PrimaryKey]);
 				if(roleRows.Length == 0)
 				{
@@ -212,13 +213,14 @@ namespace MiraLix.MM.Main.Security
 			if(filterRoleSecurity)
 			{
 				// Clone copies the schema only. For each of the user's roles, only the first
-				// matching security row is copied in.
+				// security row of this security item is copied in.
 				DataSet dsUserRoleSecurity = dsRoleSecurity.Clone();
 				DataSet userRoles = this.oRole.GetUserRoles(userPK);
 				foreach (DataRow roleRow in userRoles.Tables[0].Rows)
 				{
 					DataRow[] newRoleRow = dsRoleSecurity.Tables[0].Select(this.oRoleSecurity.RoleFKField 
-						+ " = " + roleRow[this.oRole.PrimaryKey].ToString());
+						+ " = " + roleRow[this.oRole.PrimaryKey].ToString() + " AND " + this.oRoleSecurity.SecurityFKField
+						+ " = '" + securityID.ToString() + "'");
 					if(newRoleRow.Length > 0)
 					{
 						int columnCount = newRoleRow[0].Table.Columns.Count;
@@ -333,7 +335,8 @@ namespace MiraLix.MM.Main.Security
 				foreach (DataRow roleRow in userRoles.Tables[0].Rows)
 				{
 					DataRow[] newRoleRow = dsRoleSecurity.Tables[0].Select(this.oRoleSecurity.RoleFKField 
-						+ " = " + roleRow[this.oRole.PrimaryKey].ToString());
+						+ " = " + roleRow[this.oRole.PrimaryKey].ToString() + " AND " + this.oRoleSecurity.SecurityFKField
+						+ " = '" + securityID.ToString() + "'");
 					if(newRoleRow.Length > 0)
 					{
 						int columnCount = newRoleRow[0].Table.Columns.Count;
@@ -394,7 +397,8 @@ namespace MiraLix.MM.Main.Security
 			return Result;
 		}
 		/// <summary>
-		/// Full has no case here and returns -1.
+		/// The stored value of a level, the higher the more access; Full is 3, the value that
+		/// ConvertAccessLevel(object) reads as Full. A level with no stored value returns -1.
 		/// </summary>
 		public virtual int ConvertAccessLevel(mmSecurityAccessLevel setting)
 		{
@@ -409,6 +413,9 @@ namespace MiraLix.MM.Main.Security
 					break;
 				case mmSecurityAccessLevel.ReadOnly :
 					result = 2;
+					break;
+				case mmSecurityAccessLevel.Full :
+					result = 3;
 					break;
 			}
 			return result;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -96,6 +97,28 @@ namespace eDepreciation.Tests
 			mmUIHelper.SetSecurityAccessLevel(text, mmSecurityAccessLevel.Full);
 			Assert.True(text.Visible);
 			Assert.False(text.ReadOnly);
+		}
+
+		[Fact]
+		public void RoleSecurityGivesTheUserTheLevelOfTheirRoles()
+		{
+			mlistObject sql = new mlistObject();
+			int user = Convert.ToInt32(sql.ExecScalar("SELECT UserPK FROM Users WHERE UserID = 'demo'"));
+			Guid item = Guid.NewGuid(), other = Guid.NewGuid();
+			sql.ExecNonQuery("INSERT INTO Roles (Description) VALUES ('Clerks'), ('Auditors')");
+			sql.ExecNonQuery("INSERT INTO UserRoles (UserFK, RoleFK) VALUES (" + user + ", 1)");
+			// the Clerks' first row is of another item
+			sql.ExecNonQuery("INSERT INTO RoleSecurity (RoleFK, SecurityFK, AccessLevel) VALUES (1, '" + other + "', 0), (1, '" + item + "', 2)");
+			mmSecurityManager security = new mmSecurityManager();
+			DataSet all = mmAppBase.Factory.CreateRoleSecurityObject().GetAllRoleSecurity();
+			// the security setup forms' lookups, on every role's rows
+			Assert.Equal(mmSecurityAccessLevel.ReadOnly, security.GetAccessLevel(user, item, null, all, true));
+			Assert.Equal(mmSecurityAccessFormLevel.Add, security.GetAccessLevelForm(user, item, null, all, true));
+			Assert.Equal(mmAppBase.DefaultSecurityAccessFormLevel, security.GetAccessLevelForm(user, item, null, null));
+
+			// a second role with no row for the item has the default, Full, the most privileged
+			sql.ExecNonQuery("INSERT INTO UserRoles (UserFK, RoleFK) VALUES (" + user + ", 2)");
+			Assert.Equal(mmSecurityAccessLevel.Full, security.GetAccessLevel(user, item));
 		}
 
 		[Fact]
