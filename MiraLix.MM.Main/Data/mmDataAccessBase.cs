@@ -119,12 +119,10 @@ namespace MiraLix.MM.Main.Data
 						}
 						else
 						{
-							// A bare placeholder gets the parameter name inserted after it when
-							// the provider wants names. The prefixed name is then inserted in
-							// front of it.
+							// A bare placeholder, now the prefix, gets the parameter name inserted
+							// after it when the provider wants names.
 							if (ParameterNameIncluded)
 								cmd.CommandText = cmd.CommandText.Insert(paramPos+1, hasChar ? parameter.ParameterName.Substring(1) : parameter.ParameterName);
-							cmd.CommandText = cmd.CommandText.Insert(paramPos, ParameterPrefixChar + parameter.ParameterName);
 						}
 					}
 				}
@@ -564,9 +562,16 @@ namespace MiraLix.MM.Main.Data
 		public virtual IDbCommand ExecSproc(string sprocName, IDbDataParameter[] dataParams)
 		{
 			IDbCommand dbCommand = ConfigureSproc(sprocName, dataParams);
-			Object returnValue = dbCommand.ExecuteNonQuery();
-			if (dbCommand.Transaction == null)
-				dbCommand.Connection.Close();
+			try
+			{
+				Object returnValue = dbCommand.ExecuteNonQuery();
+			}
+			finally
+			{
+				// also when the procedure raises an error
+				if (dbCommand.Transaction == null)
+					dbCommand.Connection.Close();
+			}
 			// The command is returned so the caller can read output and return-value parameters
 			// after execution.
 			return dbCommand;
@@ -577,28 +582,46 @@ namespace MiraLix.MM.Main.Data
 		public virtual IDataReader ExecSprocReader(string sprocName, IDbDataParameter[] dataParams)
 		{
 			IDbCommand dbCommand = ConfigureSproc(sprocName, dataParams);
-			IDataReader dataReader = dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
-			return dataReader;
+			try
+			{
+				return dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				// the reader closes the connection; without one it is closed here
+				dbCommand.Connection.Close();
+				throw;
+			}
 		}
 
 		// Execute Sproc to return a scalar
 		public virtual object ExecSprocScalar(string sprocName, out IDbCommand cmd, IDbDataParameter[] dataParams)
 		{
 			cmd = ConfigureSproc(sprocName, dataParams);
-			object scalar = cmd.ExecuteScalar();
-			if (cmd.Transaction == null)
-				cmd.Connection.Close();
-			return scalar;
+			try
+			{
+				return cmd.ExecuteScalar();
+			}
+			finally
+			{
+				if (cmd.Transaction == null)
+					cmd.Connection.Close();
+			}
 		}
 
 		// Execute Sproc to return a scalar
 		public virtual object ExecSprocScalar(string sprocName, IDbDataParameter[] dataParams)
 		{
 			IDbCommand dbCommand = ConfigureSproc(sprocName, dataParams);
-			object returnValue = dbCommand.ExecuteScalar();
-			if (dbCommand.Transaction == null)
-				dbCommand.Connection.Close();
-			return returnValue;
+			try
+			{
+				return dbCommand.ExecuteScalar();
+			}
+			finally
+			{
+				if (dbCommand.Transaction == null)
+					dbCommand.Connection.Close();
+			}
 		}
 
 		/// <summary>

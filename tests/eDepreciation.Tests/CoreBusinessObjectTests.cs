@@ -39,6 +39,8 @@ namespace eDepreciation.Tests
 			other.DataRow["description"] = "Furniture and fixtures";
 			Assert.Equal(mmSaveDataResult.RulesPassed, other.SaveRow());
 			Assert.Equal("Furniture and fixtures", new mlistObject().GetByField(7).Tables["mlist"].Rows[0]["description"]);
+			// a placeholder written "?" takes the parameter's name
+			Assert.Equal("OFFICE", other.ExecScalar("SELECT mvalue FROM mlist WHERE fieldnum = ?", other.CreateParameter("fieldnum", 7)));
 
 			Assert.True(other.Delete(pk));
 			Assert.Equal(0, new mlistObject().GetByField(7).Tables["mlist"].Rows.Count);
