@@ -694,9 +694,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 			OriginalColumnWidths = new int[gridColumnCount]; 
 			for (int i=0; i<gridColumnCount; i++) {
 				OriginalColumnWidths[i] = TableStyles[0].GridColumnStyles[i].Width;
-				// OriginalColumnWidthTotal is only ever added to. It is not reset here and this
-				// method runs only while OriginalColumnWidths is null, so it holds the total of
-				// the first snapshot.
+				// OriginalColumnWidthTotal is not reset here. This method runs only while
+				// OriginalColumnWidths is null, which a new data source resets with the total.
 				OriginalColumnWidthTotal += OriginalColumnWidths[i];
 			}
 		}
@@ -738,12 +737,12 @@ namespace MiraLix.MM.Main.Windows.Forms {
 		protected override void OnDataSourceChanged(System.EventArgs e)
 		{
 			base.OnDataSourceChanged(e);
-			// Sets the flag that makes the next paint refit the columns. The widths saved in
-			// OriginalColumnWidths are kept, so a new source with a different column count still
-			// uses them.
+			// Sets the flag that makes the next paint refit the columns. The widths are saved again
+			// from the column styles of the new source.
 			ResizeColumnsOnPaint = true;	// Causes re-sizing of columns in the next OnPaint operation
-			// Hooks the cell textboxes of the current column styles. Each data source change adds
-			// the handler again to any column style that is still in place.
+			OriginalColumnWidths = null;
+			OriginalColumnWidthTotal = 0;
+			// Hooks the cell textboxes of the current column styles, once each.
 			SetColumnStyleHandler();
 		}
 
@@ -871,13 +870,12 @@ namespace MiraLix.MM.Main.Windows.Forms {
 					}
 				}
 
-			} else {
+			} else if (GetCurrencyManager() != null) {
 
 				// Re-synch SelectedRows collection with actual selected rows
 				CurrencyManager cMgr = GetCurrencyManager();
-				DataView dataView = (DataView) cMgr.List;
 				SelectedRows.Clear();
-				for (int i=0; i<dataView.Count; i++) {
+				for (int i=0; i<cMgr.Count; i++) {
 					if (IsSelected(i)) {
 						SelectedRows.Add(i);
 					}
@@ -923,6 +921,7 @@ namespace MiraLix.MM.Main.Windows.Forms {
 			if (TableStyles.Count > 0) {
 				for (int i = 0; i < TableStyles[0].GridColumnStyles.Count; i++) {
 					DataGridTextBoxColumn col = TableStyles[0].GridColumnStyles[i] as DataGridTextBoxColumn;
+					if (col != null) col.TextBox.MouseDown -= new MouseEventHandler(GridTextBox_MouseDown);
 					if (col != null) col.TextBox.MouseDown += new MouseEventHandler(GridTextBox_MouseDown);
 				}
 			}
@@ -975,8 +974,9 @@ namespace MiraLix.MM.Main.Windows.Forms {
 
 		// EndEdit method is needed to EndEdit on current cell before saving
 		public virtual bool EndEdit() {
-			// The base edit is committed first, then the DataRow at the same index is ended. This
-			// assumes the grid row index matches the table row index.
+			// The base edit is committed first, then the DataRow of the current grid row is ended,
+			// found through the grid's own list, so a sorted or filtered grid ends the right row
+			// and an empty one none.
 			// Mono's grid needs the column of the current cell (where null stands for it on .NET).
 			bool result = TableStyles.Count > 0 && CurrentRowIndex >= 0
 				&& base.EndEdit(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber],CurrentRowIndex,false);
@@ -996,12 +996,14 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				if (!mmString.Empty(tableName)) {
 
 					// Late-bound dataview code
-					ds.Tables[tableName].Rows[CurrentRowIndex].EndEdit();
+					BindingManagerBase rows = BindingContext[ds, tableName];
+					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
 
 				} else {
 
 					// Standard typed dataset code
-					ds.Tables[0].Rows[CurrentRowIndex].EndEdit();
+					BindingManagerBase rows = BindingContext[ds, ds.Tables[0].TableName];
+					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
 
 				}
 
@@ -1011,7 +1013,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				DataView dataView = DataSource as DataView;
 				if (dataView != null) {
 					// Standard code 
-					dataView.Table.Rows[CurrentRowIndex].EndEdit();
+					BindingManagerBase rows = BindingContext[dataView];
+					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
 				}
 			}
 

@@ -147,14 +147,12 @@ namespace MiraLix.MM.Main.Windows.Forms
             switch (e.State)
             {
                 case mmBusinessState.BoundEmpty:
-                    // Unlike the list handler, an empty table rebinds the grid only while it is
-                    // disabled. An enabled grid is enabled again without rebinding.
+                    // As in the list handler, an empty table enables a disabled grid and then
+                    // rebinds it.
                     if (control.Enabled == false)
-                        imm.OnBindData(bizObj, e);
-                    else
                         mmBindingStrategyBase.SetEnabled(ctlSecure, true);
-
-                        break;
+                    imm.OnBindData(bizObj, e);
+                    break;
                 // Partial data only sets the enabled state here; the grid is not rebound for this
                 // state.
                 case mmBusinessState.BoundPartial:

@@ -1,5 +1,7 @@
 using System;
+using System.Windows.Forms;
 
+using MiraLix.MM.Main.Business;
 using MiraLix.MM.Main.Security;
 using MiraLix.MM.Main.Windows.Forms;
 using MiraLix.MM.Main.Windows.Forms.Infragistics;
@@ -12,10 +14,10 @@ namespace eDepreciation.Tests
 	/// </summary>
 	public class WrapperTests : IDisposable
 	{
-		private class GridForm : mmBusinessForm
+		private class GridForm<T> : mmBusinessForm where T : Control, ImmBindingDataGrid, new()
 		{
 			public readonly mlistObject List;
-			public readonly mmUltraGrid grdList = new mmUltraGrid();
+			public readonly T grdList = new T();
 
 			public GridForm()
 			{
@@ -40,7 +42,7 @@ namespace eDepreciation.Tests
 			mlistObject seed = new mlistObject();
 			seed.Add(7, "A", "Autos");
 			seed.Add(7, "B", "Buildings");
-			using (GridForm form = new GridForm())
+			using (GridForm<mmUltraGrid> form = new GridForm<mmUltraGrid>())
 			{
 				form.Show();
 				form.List.GetByField(7);
@@ -50,6 +52,26 @@ namespace eDepreciation.Tests
 				form.NavigateData(mmNavigate.Next);
 				Assert.Equal(1, form.grdList.ActiveRow.Index);
 				Assert.Equal("B", form.List.DataRow["mvalue"]);
+			}
+		}
+
+		/// <summary>
+		/// The list grid of the maintenance forms: it follows its table to no rows, and a save
+		/// with the empty grid focused goes through.
+		/// </summary>
+		[Fact]
+		public void DataGridEmptiesWithItsTableAndSavesWhenEmpty()
+		{
+			new mlistObject().Add(7, "A", "Autos");
+			using (GridForm<mmDataGrid> form = new GridForm<mmDataGrid>())
+			{
+				form.Show();
+				form.List.GetByField(7);
+				Assert.Equal(1, form.grdList.BindingContext[form.grdList.DataSource, form.grdList.DataMember].Count);
+				form.List.GetByField(8);
+				Assert.Equal(0, form.grdList.BindingContext[form.grdList.DataSource, form.grdList.DataMember].Count);
+				form.grdList.Focus();
+				Assert.Equal(mmSaveDataResult.RulesPassed, form.Save());
 			}
 		}
 
