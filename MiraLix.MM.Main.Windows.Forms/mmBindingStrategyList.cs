@@ -344,6 +344,11 @@ namespace MiraLix.MM.Main.Windows.Forms
         mmBusinessBaseForm bizForm = mmAppDesktop.FormMgr.GetParentBusinessForm(control);
         if (bizForm != null)
         {
+          // The form's error provider is created on first use, as in the simple strategy.
+          if (bizForm.CurrentErrorProvider == null)
+          {
+            bizForm.CurrentErrorProvider = bizForm.CreateErrorProvider();
+          }
           bizForm.CurrentErrorProvider.SetError(control, epArgs.ErrorText);
         }
       }

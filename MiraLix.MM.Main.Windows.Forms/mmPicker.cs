@@ -964,13 +964,13 @@ namespace MiraLix.MM.Main.Windows.Forms
 			switch (searchResult)
 			{
 				case mmPickerSearchResult.ItemSelected:
-					// OriginalText and ItemSelected are updated only when SetText actually wrote a
-					// value. A multi-select result, for example, fires neither.
+					// OriginalText is updated only when SetText actually wrote a value. ItemSelected
+					// hands on the selection either way, the rows of a multi-select result too.
 					if (this.SetText(dsSelectedItems))
 					{
 						this.OriginalText = txtEntry.Text;
-						this.OnItemSelected(dsSelectedItems);
 					}
+					this.OnItemSelected(dsSelectedItems);
 					break;
 				case mmPickerSearchResult.ItemNotFound:
 					this.OnItemNotFound();

@@ -72,8 +72,8 @@ namespace MiraLix.MM.Main.Windows.Forms
 		}
 
 		/// <summary>
-		/// Always reports the key as handled, even when no tab caption matches, so the mnemonic
-		/// does not pass on to other controls.
+		/// Reports the key as handled only when a tab caption matches, so other mnemonics on the
+		/// form still work.
 		/// </summary>
 		protected override bool ProcessMnemonic(char charCode)
 		{
@@ -86,10 +86,10 @@ namespace MiraLix.MM.Main.Windows.Forms
 				{
 					this.SelectedTab = this.TabPages[i];
 					this.Focus();
-					break;
+					return true;
 				}
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
