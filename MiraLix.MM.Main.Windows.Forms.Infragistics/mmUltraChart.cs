@@ -311,7 +311,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 				public virtual void LocalizeSetupHandler(System.Object sender, mmLocalizeSetupEventArgs e) {
 
-					// Only the ApplicationControls setup pass collects this chart's untranslated
+					// Only the form setup pass collects this chart's untranslated
 					// tooltip text.
 					if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm) {
 

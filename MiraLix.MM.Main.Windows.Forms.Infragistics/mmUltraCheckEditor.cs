@@ -451,7 +451,7 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics
         /// </summary>
         public virtual void LocalizeSetupHandler(object sender, mmLocalizeSetupEventArgs e)
         {
-            // Only the Detail setup type reports the tooltip text.
+            // Only the form setup pass reports the tooltip text.
             if (e.LocalizeSetupType == mmLocalizeSetupType.LocalizeForm)
             {
                 e.MessageManager.AddLocalizeSetupText(this.OriginalToolTipText);

@@ -55,10 +55,15 @@ namespace MiraLix.MM.Main.Windows.Forms.Infragistics {
 
 				public mmUltraTimeZoneEditor() {
 
-					// Unlike the other two wrappers, this constructor does not register with
-					// mmLocalizeStrategy, so CurrentLanguage stays null until LocalizeHandler
-					// assigns it.
 					InitializeComponent();
+
+					// Registers only at run time with localization on; otherwise CurrentLanguage
+					// stays null.
+					if (mmAppBase.IsRunning && mmAppBase.Localize) {
+
+						this.CurrentLanguage = mmLocalizeStrategy.RegisterLocalizableControl(this);
+
+					}
 
 				}
 
