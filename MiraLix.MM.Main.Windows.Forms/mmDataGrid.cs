@@ -870,14 +870,17 @@ namespace MiraLix.MM.Main.Windows.Forms {
 					}
 				}
 
-			} else if (GetCurrencyManager() != null) {
+			} else {
 
-				// Re-synch SelectedRows collection with actual selected rows
+				// Re-synch SelectedRows collection with actual selected rows (a grid off a business
+				// form has no currency manager, and keeps its collection)
 				CurrencyManager cMgr = GetCurrencyManager();
-				SelectedRows.Clear();
-				for (int i=0; i<cMgr.Count; i++) {
-					if (IsSelected(i)) {
-						SelectedRows.Add(i);
+				if (cMgr != null) {
+					SelectedRows.Clear();
+					for (int i=0; i<cMgr.Count; i++) {
+						if (IsSelected(i)) {
+							SelectedRows.Add(i);
+						}
 					}
 				}
 
@@ -982,6 +985,7 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				&& base.EndEdit(TableStyles[0].GridColumnStyles[CurrentCell.ColumnNumber],CurrentRowIndex,false);
 
 			// Handle late-binding datasets se we can cancel edit at a later time
+			BindingManagerBase rows = null;
 			DataSet ds = DataSource as DataSet;
 			if (ds != null) {
 
@@ -996,14 +1000,12 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				if (!mmString.Empty(tableName)) {
 
 					// Late-bound dataview code
-					BindingManagerBase rows = BindingContext[ds, tableName];
-					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
+					rows = BindingContext[ds, tableName];
 
 				} else {
 
 					// Standard typed dataset code
-					BindingManagerBase rows = BindingContext[ds, ds.Tables[0].TableName];
-					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
+					rows = BindingContext[ds, ds.Tables[0].TableName];
 
 				}
 
@@ -1013,10 +1015,10 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				DataView dataView = DataSource as DataView;
 				if (dataView != null) {
 					// Standard code 
-					BindingManagerBase rows = BindingContext[dataView];
-					if (rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
+					rows = BindingContext[dataView];
 				}
 			}
+			if (rows != null && rows.Position >= 0) ((DataRowView) rows.Current).Row.EndEdit();
 
 			return result;
 

@@ -564,7 +564,7 @@ namespace MiraLix.MM.Main.Data
 			IDbCommand dbCommand = ConfigureSproc(sprocName, dataParams);
 			try
 			{
-				Object returnValue = dbCommand.ExecuteNonQuery();
+				dbCommand.ExecuteNonQuery();
 			}
 			finally
 			{
@@ -588,8 +588,10 @@ namespace MiraLix.MM.Main.Data
 			}
 			catch
 			{
-				// the reader closes the connection; without one it is closed here
-				dbCommand.Connection.Close();
+				// the reader closes the connection; without one it is closed here, as in the
+				// other sproc methods
+				if (dbCommand.Transaction == null)
+					dbCommand.Connection.Close();
 				throw;
 			}
 		}

@@ -1068,7 +1068,7 @@ namespace ALVERO.Briravel.MelroLor
                 int nLineCounter = 0;
                 // A header line carrying the end of the selected month and the period total is
                 // written before any data row. File.CreateText replaces an existing file.
-                DateTime periodEnd = new DateTime((int)nudYear.Value, (int)nudMonth.Value, 1).AddMonths(1).AddDays(-1);
+                DateTime periodEnd = new DateTime((int)nudYear.Value, (int)nudMonth.Value, DateTime.DaysInMonth((int)nudYear.Value, (int)nudMonth.Value));
                 cOutputLine = "*,0001,Briravel GL Interface,Depreciation," + periodEnd.ToString("MM/dd/yy", System.Globalization.CultureInfo.InvariantCulture) + ",," + sTotalAmount;
                 outputFile.WriteLine(cOutputLine);
                 cOutputLine = "";
