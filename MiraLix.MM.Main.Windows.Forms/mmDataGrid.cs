@@ -872,8 +872,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 
 			} else {
 
-				// Re-synch SelectedRows collection with actual selected rows (a grid off a business
-				// form has no currency manager, and keeps its collection)
+				// Re-synch SelectedRows collection with actual selected rows (an unbound grid, or
+				// one on no form, has no currency manager, and keeps its collection)
 				CurrencyManager cMgr = GetCurrencyManager();
 				if (cMgr != null) {
 					SelectedRows.Clear();
@@ -1030,8 +1030,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 		// Gets the BindingContext currency manager for this grid's DataSource
 		public virtual CurrencyManager GetCurrencyManager() {
 
-			// Returns null when the grid has no parent business form. Callers that cast cm.List
-			// depend on the form being present.
+			// Off a business form the grid's own binding context serves. Returns null when the
+			// grid is unbound or sits on no form at all. Callers that cast cm.List depend on one.
 			CurrencyManager cMgr = null;
 
 			// Get form
@@ -1041,6 +1041,8 @@ namespace MiraLix.MM.Main.Windows.Forms {
 				// Get currency manager
 				cMgr = (CurrencyManager) form.BindingContext[DataSource, DataMember];
 
+			} else if (BindingContext != null && DataSource != null) {
+				cMgr = (CurrencyManager) BindingContext[DataSource, DataMember];
 			}
 
 			return cMgr;

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 
 using MiraLix.MM.Main.Business;
@@ -72,6 +73,24 @@ namespace eDepreciation.Tests
 				Assert.Equal(0, form.grdList.BindingContext[form.grdList.DataSource, form.grdList.DataMember].Count);
 				form.grdList.Focus();
 				Assert.Equal(mmSaveDataResult.RulesPassed, form.Save());
+			}
+		}
+
+		[Fact]
+		public void DataGridOnAPlainFormGivesTheRowsSelectedInIt()
+		{
+			DataTable table = new DataTable("mlist");
+			table.Columns.Add("mvalue");
+			table.Rows.Add("A");
+			table.Rows.Add("B");
+			using (Form form = new Form())
+			{
+				mmDataGrid grid = new mmDataGrid();
+				form.Controls.Add(grid);
+				grid.DataSource = table;
+				form.Show();
+				grid.SelectRow(1);
+				Assert.Equal("B", grid.GetSelectedRows().Tables[0].Rows[0]["mvalue"]);
 			}
 		}
 
