@@ -1155,10 +1155,11 @@ namespace ALVERO.Briravel.MelroLor
 
         private void BuildSummaryFile()
         {
-            // Everything from the first dot on is replaced by the current extension. For example,
-            // "Export.txt" with ext "xls" gives "Export.xls", "Export_Detail.xls" and
-            // "Export_Merged.xls". A name with no dot, or one starting with a dot, is kept whole.
-            int nIndex = txtExportFile.Text.IndexOf(".");
+            // Everything from the first dot of the file's name on is replaced by the current
+            // extension. For example, "Export.txt" with ext "xls" gives "Export.xls",
+            // "Export_Detail.xls" and "Export_Merged.xls". A name with no dot, or one starting
+            // with a dot, is kept whole. A dot in a folder's name is kept.
+            int nIndex = txtExportFile.Text.IndexOf(".", txtExportFile.Text.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
             string fileName = "";
             if (nIndex <= 0)
             {

@@ -423,6 +423,12 @@ namespace eDepreciation.Tests
 
 			// the header carries the end of the month exported
 			Assert.StartsWith("*,0001,Briravel GL Interface,Depreciation,08/31/24,,", File.ReadAllLines(Path.Combine(db.Folder, "Export.txt"))[0]);
+			// a file picked in a folder with a dot in its name is written in that folder
+			string folder = Directory.CreateDirectory(Path.Combine(db.Folder, "GL.2024")).FullName;
+			Get<TextBox>(form, "txtExportFile").Text = folder + "\\Export.txt";
+			kind.SelectedIndex = 1;
+			Click(form, "btnProcess");
+			Assert.True(File.Exists(Path.Combine(folder, "Export.txt")));
 
 			// nothing to post: a total of 0, and the empty journal shows
 			new mlistObject().ExecNonQuery("DELETE FROM asset");
