@@ -68,9 +68,9 @@ namespace eDepreciation.Tests
 			{
 				form.Show();
 				form.List.GetByField(7);
-				Assert.Equal(1, form.grdList.BindingContext[form.grdList.DataSource, form.grdList.DataMember].Count);
+				Assert.Equal(1, form.grdList.GetCurrencyManager().Count);
 				form.List.GetByField(8);
-				Assert.Equal(0, form.grdList.BindingContext[form.grdList.DataSource, form.grdList.DataMember].Count);
+				Assert.Equal(0, form.grdList.GetCurrencyManager().Count);
 				form.grdList.Focus();
 				Assert.Equal(mmSaveDataResult.RulesPassed, form.Save());
 			}
